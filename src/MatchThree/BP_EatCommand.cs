@@ -1,0 +1,14 @@
+using uFrame.MVVM;
+using uFrame.Attributes;
+using uFrame.Kernel;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace MatchThree{
+    /// <summary>
+    /// This instance of the ViewModelCommand "BP_EatCommand" can be used inside of a ViewModel to execute the command.
+    /// </summary>
+    public class BP_EatCommand : ViewModelCommand
+    {
+    }
+}

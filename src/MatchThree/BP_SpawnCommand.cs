@@ -1,0 +1,14 @@
+using uFrame.MVVM;
+using uFrame.Attributes;
+using uFrame.Kernel;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace MatchThree{
+    /// <summary>
+    /// This instance of the ViewModelCommand "BP_SpawnCommand" can be used inside of a ViewModel to execute the command.
+    /// </summary>
+    public class BP_SpawnCommand : ViewModelCommand
+    {
+    }
+}

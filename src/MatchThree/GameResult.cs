@@ -1,0 +1,9 @@
+namespace MatchThree
+{
+    /// <summary>
+    /// Game result type; all its members come from GameResultBase.
+    /// </summary>
+    public class GameResult : GameResultBase
+    {
+    }
+}

@@ -1,0 +1,57 @@
+using Assets.Scripts.Generated;
+using UnityEngine;
+using UnityEngine.UI;
+using uFrame.MVVM.Services;
+using uFrame.MVVM;
+using uFrame.MVVM.Bindings;
+using UniRx;
+using uFrame.IOC;
+using Invert.Data;
+namespace MatchThree
+{
+    /// <summary>
+    /// Test panel whose buttons call the MyGameService singleton directly for login, logout,
+    /// leaderboard display and score submission.
+    /// </summary>
+    public class MyGameServiceTestView : MyGameServiceTestViewBase
+    {
+        
+        public UnityEngine.UI.Button Login;
+        
+        public UnityEngine.UI.Button Logout;
+        
+        public UnityEngine.UI.Button ShowLeaderboard;
+        
+        public UnityEngine.UI.Button SubmitScore;
+        
+        public UnityEngine.UI.InputField ScoreInput;
+
+        protected override void InitializeViewModel(ViewModel model)
+        {
+            base.InitializeViewModel(model);
+        }
+
+        public override void Bind()
+        {
+            base.Bind();
+            this.BindButtonToHandler(Login, () =>
+            {
+                MyGameService.Instance.Connect();
+            });
+            this.BindButtonToHandler(Logout, () =>
+            {
+                MyGameService.Instance.Disconnect();
+            });
+            this.BindButtonToHandler(ShowLeaderboard, () =>
+            {
+                MyGameService.Instance.ShowLeaderBoard();
+            });
+            this.BindButtonToHandler(SubmitScore, () =>
+            {
+                // int.Parse throws on empty or non-numeric text and on values outside the int
+                // range, so the field must hold a whole number.
+                MyGameService.Instance.SubmitScore(int.Parse(ScoreInput.text));
+            });
+        }
+    }
+}
