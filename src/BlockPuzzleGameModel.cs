@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using Invert.Data;
 using MatchThree;
 
 [System.Serializable]

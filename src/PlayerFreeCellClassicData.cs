@@ -1,16 +1,9 @@
 using System.Xml.Serialization;
-using uFrame.Attributes;
-using uFrame.ECS;
 using uFrame.IOC;
 using uFrame.Kernel;
-using uFrame.Json;
 using SQLite4Unity3d;
 using uFrame.MVVM;
 using uFrame.MVVM.Services;
-using uFrame.MVVM.ViewModels;
-using uFrame.MVVM.Models;
-using uFrame.MVVM.Events;
-using uFrame.MVVM.Commands;
 using uFrame.Serialization;
 
 public class PlayerFreeCellClassicData

@@ -1,5 +1,4 @@
 using uFrame.MVVM;
-using uFrame.Attributes;
 using uFrame.Kernel;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,8 +1,6 @@
 using UnityEngine;
-using uFrame.Attributes;
 using System.Collections.Generic;
 using System.Linq;
-using Invert.Data;
 using UniRx;
 using uFrame.IOC;
 using uFrame.Kernel;

@@ -281,7 +281,7 @@ namespace MatchThree
         /// Wraps the cell in a new BP_DragOnCommand. BlockPuzzleBoardView sends this only when the
         /// hovered cell changes.
         /// </summary>
-        public virtual void ExecuteBP_DragOn(MatchThree.Point arg)
+        public virtual void ExecuteBP_DragOn(Point arg)
         {
             BlockPuzzleBoard.BP_DragOn.OnNext(new BP_DragOnCommand(){Sender=BlockPuzzleBoard,Argument=arg});
         }
@@ -289,7 +289,7 @@ namespace MatchThree
         /// Wraps the drop cell in a new BP_PlaceOnCommand. BlockPuzzleBoardView calls this once per
         /// release.
         /// </summary>
-        public virtual void ExecuteBP_PlaceOn(MatchThree.Point arg)
+        public virtual void ExecuteBP_PlaceOn(Point arg)
         {
             BlockPuzzleBoard.BP_PlaceOn.OnNext(new BP_PlaceOnCommand(){Sender=BlockPuzzleBoard,Argument=arg});
         }

@@ -78,11 +78,11 @@ namespace MatchThree
         [UFGroup("View Model Properties")]
         [UnityEngine.HideInInspector()]
         [UnityEngine.SerializeField()]
-        public MatchThree.BlockPuzzleItem _Descriptor;
+        public BlockPuzzleItem _Descriptor;
         [UnityEngine.SerializeField()]
         [UnityEngine.HideInInspector()]
         [UFGroup("View Model Properties")]
-        public MatchThree.Point _CurrentPoint;
+        public Point _CurrentPoint;
         [UnityEngine.SerializeField()]
         [UnityEngine.HideInInspector()]
         [UFGroup("View Model Properties")]

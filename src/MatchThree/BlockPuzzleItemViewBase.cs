@@ -92,7 +92,7 @@ namespace MatchThree
         [UnityEngine.SerializeField()]
         [UFGroup("View Model Properties")]
         [UnityEngine.HideInInspector()]
-        public MatchThree.Point _Point;
+        public Point _Point;
         [UnityEngine.SerializeField()]
         [UnityEngine.HideInInspector()]
         [UFGroup("View Model Properties")]
@@ -100,7 +100,7 @@ namespace MatchThree
         [UnityEngine.HideInInspector()]
         [UnityEngine.SerializeField()]
         [UFGroup("View Model Properties")]
-        public MatchThree.BlockPuzzleItem _Descriptor;
+        public BlockPuzzleItem _Descriptor;
         [UnityEngine.HideInInspector()]
         [UFGroup("View Model Properties")]
         [UnityEngine.SerializeField()]

@@ -1,7 +1,5 @@
 using UnityEngine;
-using uFrame.Attributes;
 using System.Linq;
-using Invert.Data;
 using UniRx;
 using uFrame.IOC;
 using uFrame.Kernel;

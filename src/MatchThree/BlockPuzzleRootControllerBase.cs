@@ -1,6 +1,5 @@
 using System;
 using uFrame.MVVM;
-using uFrame.Attributes;
 using uFrame.IOC;
 using System.Linq;
 using uFrame.Kernel;

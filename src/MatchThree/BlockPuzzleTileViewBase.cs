@@ -86,7 +86,7 @@ namespace MatchThree
         [UnityEngine.HideInInspector()]
         [UFGroup("View Model Properties")]
         [UnityEngine.SerializeField()]
-        public MatchThree.BlockPuzzleTile _Descriptor;
+        public BlockPuzzleTile _Descriptor;
         [UnityEngine.SerializeField()]
         [UnityEngine.HideInInspector()]
         [UFGroup("View Model Properties")]
@@ -135,7 +135,7 @@ namespace MatchThree
         /// <summary>
         /// Builds a new BP_PlaceToCommand with this tile as Sender and the cell as Argument.
         /// </summary>
-        public virtual void ExecuteBP_PlaceTo(MatchThree.Point arg)
+        public virtual void ExecuteBP_PlaceTo(Point arg)
         {
             this.BlockPuzzleTile.BP_PlaceTo.OnNext(new BP_PlaceToCommand(){Sender=this.BlockPuzzleTile,Argument=arg});
         }

@@ -238,7 +238,7 @@ namespace MatchThree
         /// <summary>
         /// Wraps the target point in a BP_PlaceToCommand and pushes it through the signal.
         /// </summary>
-        public virtual void ExecuteBP_PlaceTo(MatchThree.Point argument)
+        public virtual void ExecuteBP_PlaceTo(Point argument)
         {
             this.BP_PlaceTo.OnNext(new BP_PlaceToCommand() { 
                         Argument = argument}
@@ -280,7 +280,7 @@ namespace MatchThree
             );
             // BP_PlaceTo carries a Point, while BP_Burst carries an int.
             list.Add(new ViewModelCommandInfo("BP_PlaceTo", BP_PlaceTo) {
-                        ParameterType = typeof(MatchThree.Point)}
+                        ParameterType = typeof(Point)}
             );
         }
 

@@ -1,12 +1,9 @@
 namespace MatchThree
 {
-    using uFrame.Attributes;
     using uFrame.IOC;
     using uFrame.Kernel;
-    using uFrame.Json;
     using uFrame.MVVM;
     using uFrame.MVVM.Services;
-    using uFrame.MVVM.ViewModels;
     using uFrame.Serialization;
     using System.Collections.Generic;
     using UniRx;

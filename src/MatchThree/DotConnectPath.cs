@@ -2,16 +2,10 @@ namespace MatchThree
 {
     using System;
     using UniRx;
-    using uFrame.Attributes;
     using uFrame.IOC;
     using uFrame.Kernel;
-    using uFrame.ECS;
-    using uFrame.Collections;
-    using uFrame.Json;
     using uFrame.MVVM;
-    using uFrame.MVVM.Collections;
     using uFrame.MVVM.Services;
-    using uFrame.MVVM.ViewModels;
     using uFrame.Serialization;
     using System.Collections.Generic;
     using UnityEngine;

@@ -1,5 +1,4 @@
 using System;
-using Assets.Scripts.Game.UI;
 using UnityEngine;
 using UniRx;
 

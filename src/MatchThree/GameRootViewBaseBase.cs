@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using uFrame.MVVM;
 using uFrame.MVVM.Bindings;
 using uFrame.MVVM.Services;
-using uFrame.Attributes;
 using uFrame.IOC;
 using uFrame.Kernel;
 using UniRx;

@@ -2,16 +2,10 @@ namespace MatchThree {
     using uFrame.MVVM;
     using uFrame.MVVM.Bindings;
     using uFrame.MVVM.Services;
-    using uFrame.Attributes;
     using UnityEngine;
     using UnityEngine.Serialization;
-    using Invert.Core.GraphDesigner;
     using sysdec = System.Diagnostics;
     using UnityObject = UnityEngine.Object;
-    using uFrame.MVVM.EventsCommands;
-    using uFrame.Router;
-    using bbv.Common.StateMachine;
-    using bbv.Common.StateMachine.Internal;
     
     /// <summary>
     /// Base view for one piece waiting to be placed. Inspector fields seed its view model, and Bind

@@ -462,7 +462,7 @@ namespace MatchThree
         /// Descriptor, Point, SpawnPoint and View are never serialized, so Read leaves them as they
         /// were. PlaceMap still needs a Descriptor set by other means after loading.
         /// </summary>
-        public override void Read(uFrame.Kernel.ISerializerStream stream)
+        public override void Read(ISerializerStream stream)
         {
             base.Read(stream);
             this.Active = stream.DeserializeBool("Active");
@@ -493,7 +493,7 @@ namespace MatchThree
         /// only on deep streams must also be read only on deep streams, or a shallow load asks for
         /// a key that was never written.
         /// </summary>
-        public override void Write(uFrame.Kernel.ISerializerStream stream)
+        public override void Write(ISerializerStream stream)
         {
             base.Write(stream);
             stream.SerializeBool("Active", this.Active);

@@ -2,13 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Collections;
 using System.Linq;
-using ModestTree;
 using Newtonsoft.Json.Utilities;
 using UniRx;
 using UnityEngine;
 using uFrame.Kernel;
 using uFrame.MVVM;
-using uFrame.Attributes;
 using uFrame.IOC;
 using uFrame.Serialization;
 

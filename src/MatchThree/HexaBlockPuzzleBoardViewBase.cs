@@ -3,7 +3,6 @@ namespace MatchThree
     using MatchThree;
     using System;
     using UnityEngine;
-    using uFrame.Attributes;
     using uFrame.IOC;
     using uFrame.MVVM;
     using uFrame.MVVM.Bindings;

@@ -445,7 +445,7 @@ namespace MatchThree
         /// shallow stream restores only BoardSize and CurrentSkill here. The dragged item, the
         /// shadow and all collections keep their current values.
         /// </summary>
-        public override void Read(uFrame.Serialization.ISerializerStream stream)
+        public override void Read(ISerializerStream stream)
         {
             base.Read(stream);
             this.BoardSize = stream.DeserializeVector2("BoardSize");
@@ -514,7 +514,7 @@ namespace MatchThree
         /// Keys and DeepSerialize conditions must stay paired with Read. A field written here but
         /// not read there is dropped on load.
         /// </summary>
-        public override void Write(uFrame.Serialization.ISerializerStream stream)
+        public override void Write(ISerializerStream stream)
         {
             base.Write(stream);
             stream.SerializeVector2("BoardSize", this.BoardSize);

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using Invert.Common;
 using UnityEngine;
-using Invert.Core.GraphDesigner;
 
 namespace MatchThree
 {

@@ -4,7 +4,6 @@ using UniRx;
 using UnityEngine;
 using uFrame.Kernel;
 using uFrame.MVVM;
-using uFrame.Attributes;
 using uFrame.IOC;
 using uFrame.Serialization;
 

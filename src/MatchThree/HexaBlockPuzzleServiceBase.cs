@@ -1,16 +1,10 @@
 using System;
 using uFrame.Kernel;
-using uFrame.Attributes;
 using uFrame.IOC;
 using uFrame.MVVM.Services;
 using UnityEngine;
 using UnityEngine.EventSystems;
-using SampleApp;
 using Debug = UnityEngine.Debug;
-using Invert.Data;
-using Invert.Localization;
-using Invert.Logging;
-using Invert.Testing.uFrame;
 using Object = UnityEngine.Object;
 
 namespace MatchThree 

@@ -2,15 +2,9 @@ namespace MatchThree {
     using uFrame.MVVM;
     using uFrame.MVVM.Bindings;
     using uFrame.MVVM.Services;
-    using uFrame.Attributes;
     using UnityEngine;
-    using Invert.Core.GraphDesigner;
     using sysdec = System.Diagnostics;
     using UnityObject = UnityEngine.Object;
-    using uFrame.MVVM.EventsCommands;
-    using uFrame.Router;
-    using bbv.Common.StateMachine;
-    using bbv.Common.StateMachine.Internal;
     
     /// <summary>
     /// Base view for one hex tile of a piece. It has no child collections; Bind adds nothing beyond

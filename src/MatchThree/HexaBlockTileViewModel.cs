@@ -407,7 +407,7 @@ namespace MatchThree
         /// ItemView and View are never serialized, so after Read they keep whatever they held
         /// before.
         /// </summary>
-        public override void Read(uFrame.Kernel.ISerializerStream stream)
+        public override void Read(ISerializerStream stream)
         {
             // These keys must stay identical to the ones in Write. Renaming a key on one side
             // breaks loading of data written with the old key.
@@ -423,7 +423,7 @@ namespace MatchThree
             this.Color = stream.DeserializeInt("Color");
         }
         
-        public override void Write(uFrame.Kernel.ISerializerStream stream)
+        public override void Write(ISerializerStream stream)
         {
             base.Write(stream);
             stream.SerializeBool("Active", this.Active);

@@ -1,7 +1,5 @@
 using UnityEngine;
 using DG.Tweening;
-using Invert.Common;
-using Invert.Core.GraphDesigner;
 
 namespace MatchThree
 {

@@ -2,15 +2,9 @@ namespace MatchThree {
     using uFrame.MVVM;
     using uFrame.MVVM.Bindings;
     using uFrame.MVVM.Services;
-    using uFrame.Attributes;
     using UnityEngine;
-    using Invert.Core.GraphDesigner;
     using sysdec = System.Diagnostics;
     using UnityObject = UnityEngine.Object;
-    using uFrame.MVVM.EventsCommands;
-    using uFrame.Router;
-    using bbv.Common.StateMachine;
-    using bbv.Common.StateMachine.Internal;
     
     /// <summary>
     /// Base view for a slot that holds a waiting piece. Its Transform is handed to the view model

@@ -1,7 +1,5 @@
 namespace MatchThree
 {
-    using Invert.Data;
-    using SampleClassLibrary;
     using UnityEngine;
     using uFrame.IOC;
     using uFrame.Kernel;

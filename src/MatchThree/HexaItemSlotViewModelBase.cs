@@ -1,6 +1,5 @@
 namespace MatchThree
 {
-    using Invert.Data;
     using MatchThree;
     using System.Collections.Generic;
     using UnityEngine;

@@ -9,7 +9,6 @@ using SQLite4Unity3d;
 using DG.Tweening;
 using System.Collections.Generic;
 using uFrame.Kernel;
-using uFrame.Attributes;
 using uFrame.Serialization;
 namespace MatchThree {
     /// <summary>

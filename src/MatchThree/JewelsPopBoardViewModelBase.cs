@@ -3,7 +3,6 @@ using UniRx;
 using uFrame.Kernel;
 using uFrame.IOC;
 using uFrame.MVVM;
-using uFrame.Attributes;
 using UnityEngine;
 
 

@@ -1,9 +1,4 @@
-using Invert.Core;
-using Invert.Data;
-using Invert.Json;
-using Invert.Json.LitJson;
 using UniRx;
-using Invert.Common;
 
 namespace MatchThree
 {

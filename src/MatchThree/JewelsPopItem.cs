@@ -1,8 +1,3 @@
-using Invert.Common;
-using Invert.Core;
-using Invert.Data;
-using Invert.Json;
-using Invert.Json.LitJson;
 using UniRx;
 
 namespace MatchThree

@@ -7,11 +7,8 @@ using uFrame.IOC;
 using uFrame.Kernel;
 using uFrame.MVVM;
 using uFrame.MVVM.Services;
-using uFrame.Attributes;
-using Invert.Core.GraphDesigner;
 using UniRx;
 using UnityEngine.UI;
-using uFrame.Specifications;
 
 namespace MatchThree
 {

@@ -1,6 +1,4 @@
 using System.Linq;
-using Invert.Core;
-using Invert.Core.GraphDesigner;
 using uFrame.Kernel;
 namespace MatchThree
 {

@@ -5,7 +5,6 @@ using UniRx;
 using uFrame.Kernel;
 using uFrame.IOC;
 using uFrame.MVVM;
-using uFrame.Attributes;
 using UnityEngine;
 
 

@@ -1,9 +1,7 @@
 using DG.Tweening;
 using UniRx;
 using uFrame.IOC;
-using uFrame.Attributes;
 using uFrame.Kernel;
-using uFrame.Kernel.Serialization;
 using uFrame.MVVM;
 using uFrame.Serialization;
 using uFrame.MVVM.Services;

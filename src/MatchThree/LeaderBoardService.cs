@@ -3,12 +3,9 @@ using DG.Tweening;
 using UniRx;
 using uFrame.IOC;
 using uFrame.Kernel;
-using uFrame.Attributes;
 using uFrame.MVVM;
 using uFrame.MVVM.Services;
 using uFrame.Serialization;
-using uFrame.Systems;
-using uFrame.Kernel.Serialization;
 #pragma warning disable  
 namespace MatchThree
 {

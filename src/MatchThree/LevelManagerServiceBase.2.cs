@@ -1,18 +1,11 @@
 using System;
-using Invert.Data;
 using UniRx;
 using UnityEngine;
 using MatchThree;
-using SampleClassLibrary;
-using uFrame.Attributes;
-using uFrame.Enums;
 using uFrame.IOC;
 using uFrame.Kernel;
-using uFrame.Kernel.Serialization;
-using uFrame.Kernel.Systems;
 using uFrame.MVVM;
 using uFrame.MVVM.Services;
-using uFrame.MVVM.ViewModels;
 using uFrame.Serialization;
 namespace MatchThree {
     /// <summary>

@@ -1,11 +1,8 @@
 namespace MatchThree
 {
-    using uFrame.Attributes;
     using uFrame.IOC;
     using uFrame.Kernel;
-    using uFrame.Json;
     using uFrame.MVVM;
-    using uFrame.MVVM.Events;
     using uFrame.MVVM.Services;
     using UniRx;
     using UnityEngine;

@@ -1,7 +1,6 @@
 using System;
 using MatchThree;
 using UnityEngine;
-using uFrame.Attributes;
 using uFrame.MVVM;
 using uFrame.MVVM.Bindings;
 using uFrame.MVVM.Services;

@@ -1,11 +1,9 @@
 namespace MatchThree
 {
     using MatchThree;
-    using uFrame.Attributes;
     using uFrame.Kernel;
     using UniRx;
     using uFrame.MVVM;
-    using uFrame.MVVM.Commands;
     using uFrame.MVVM.Services;
     using uFrame.IOC;
     using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using Invert.Data;
 using Newtonsoft.Json;
 using UniRx;
 using UnityEngine;

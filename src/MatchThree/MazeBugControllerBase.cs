@@ -5,26 +5,14 @@ namespace MatchThree
     using System;
     using System.Linq;
     using MatchThree;
-    using Invert.Data;
-    using uFrame.Graphs;
     using uFrame.MVVM;
     using uFrame.Kernel;
-    using Invert.MVVM;
-    using Invert.IOC;
     using uFrame.MVVM.Services;
-    using uFrame.Attributes;
-    using uFrame.MVVM.Models;
-    using uFrame.MVVM.Views;
-    using uFrame.MVVM.ViewModels;
     using uFrame.IOC;
-    using Invert.Core;
     using UniRx;
     using UnityEngine.UI;
-    using SQLiter;
-    using Invert.Json;
     using System.Collections.Generic;
     using UnityEngine.Serialization;
-    using Invert.Core.GraphDesigner;
 
     /// <summary>
     /// Controller for MazeBugViewModel. It registers each bug in the "MazeBug" manager and gets the

@@ -1,7 +1,6 @@
 using System.Linq;
 using MatchThree;
 using uFrame.IOC;
-using uFrame.Attributes;
 using uFrame.MVVM;
 using uFrame.Kernel;
 

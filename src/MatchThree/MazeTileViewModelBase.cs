@@ -3,7 +3,6 @@ using MatchThree;
 using UnityEngine;
 using uFrame.IOC;
 using uFrame.Kernel;
-using uFrame.Attributes;
 using uFrame.MVVM;
 using UniRx;
 

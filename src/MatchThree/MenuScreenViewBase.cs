@@ -3,25 +3,13 @@ namespace MatchThree
     using UnityEngine;
     using System;
     using MatchThree;
-    using Invert.Data;
-    using uFrame.Graphs;
     using uFrame.MVVM;
     using uFrame.Kernel;
-    using Invert.MVVM;
-    using Invert.IOC;
     using uFrame.MVVM.Services;
-    using uFrame.Attributes;
-    using uFrame.MVVM.Models;
-    using uFrame.MVVM.Views;
-    using uFrame.MVVM.ViewModels;
     using uFrame.IOC;
-    using Invert.Core;
     using UniRx;
     using UnityEngine.UI;
-    using SQLiter;
-    using Invert.Json;
     using UnityEngine.Serialization;
-    using Invert.Core.GraphDesigner;
 
     /// <summary>
     /// Derives from SubScreenView rather than SubScreenViewBase, so menu screens inherit the in/out

@@ -1,4 +1,3 @@
-using Invert.Common;
 using UnityEngine;
 using Debug = UnityEngine.Debug;
 

@@ -6,16 +6,7 @@ namespace MatchThree
 	using System;
 	using UniRx;
 	using uFrame.Kernel;
-	using Invert.Core;
 	using System.Collections;
-
-    #region Enums
-    public enum SoundEnum
-    {
-        Move,
-        BGM,
-    }
-    #endregion Enums
 
 	public class MyAudioControllerService : MyAudioControllerServiceBase
 	{

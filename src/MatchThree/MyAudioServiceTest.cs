@@ -7,7 +7,6 @@ using uFrame.MVVM;
 using uFrame.MVVM.Bindings;
 using UniRx;
 using uFrame.IOC;
-using Invert.Data;
 namespace MatchThree
 {
     /// <summary>

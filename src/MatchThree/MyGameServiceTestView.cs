@@ -1,4 +1,3 @@
-using Assets.Scripts.Generated;
 using UnityEngine;
 using UnityEngine.UI;
 using uFrame.MVVM.Services;
@@ -6,7 +5,6 @@ using uFrame.MVVM;
 using uFrame.MVVM.Bindings;
 using UniRx;
 using uFrame.IOC;
-using Invert.Data;
 namespace MatchThree
 {
     /// <summary>

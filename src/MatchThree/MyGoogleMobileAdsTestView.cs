@@ -1,6 +1,5 @@
 namespace MatchThree
 {
-    using Assets.Scripts.Generated;
     using UnityEngine;
     using UnityEngine.UI;
     using uFrame.MVVM.Services;
@@ -8,7 +7,6 @@ namespace MatchThree
     using uFrame.MVVM.Bindings;
     using UniRx;
     using uFrame.IOC;
-    using Invert.Data;
     
     
     /// <summary>

@@ -1,15 +1,11 @@
 namespace MatchThree
 {
     using UnityEngine;
-	using Invert.Json;
-	using Invert.Core;
 	using UniRx;
     using uFrame.MVVM;
     using uFrame.Kernel;
-    using uFrame.Attributes;
     using uFrame.IOC;
     using uFrame.MVVM.Services;
-	using Invert.MVVM;
     
     
     /// <summary>

@@ -1,6 +1,5 @@
 namespace MatchThree
 {
-    using Assets.Scripts.Generated;
     using UnityEngine;
     using System;
     using UnityEngine.UI;
@@ -9,7 +8,6 @@ namespace MatchThree
     using uFrame.MVVM.Bindings;
     using UniRx;
     using uFrame.IOC;
-    using Invert.Data;
 
     /// <summary>
     /// Test panel that captures a screenshot and publishes a share request for it.

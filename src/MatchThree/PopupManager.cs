@@ -8,7 +8,6 @@ using UnityEngine.UI;
 using uFrame.Kernel;
 using DG.Tweening;
 using SQLite4Unity3d;
-using uFrame.Attributes;
 
 namespace MatchThree
 {

@@ -6,25 +6,15 @@
 //   the code is regenerated.
 //
 //------------------------------------------------------------------------------
-using Invert.Common;
 using UnityEngine;
 using System.Runtime.CompilerServices;
-using Invert.Core.GraphDesigner;
 using uFrame.Kernel;
-using Invert.Logging;
-using Invert.SQLite;
-using Invert.Json;
-using Invert.Core;
-using uFrame.Kernel.Serialization;
 using UniRx;
 using uFrame.MVVM.Bindings;
-using uFrame.Attributes;
 using uFrame.MVVM;
 using uFrame.MVVM.Services;
 using MatchThree;
-using Invert.Data;
 using uFrame.IOC;
-using Invert.MVVM;
 
 namespace MatchThree
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UniRx;
-using uFrame.Attributes;
 using uFrame.IOC;
 using uFrame.Kernel;
 #pragma warning disable  

@@ -1,4 +1,3 @@
-using Invert.Data;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

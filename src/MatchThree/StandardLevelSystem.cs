@@ -2,11 +2,7 @@ namespace MatchThree
 {
     using System.Collections.Generic;
     using UnityEngine;
-    using uFrame.Attributes;
-    using uFrame.ECS;
-    using uFrame.Json;
     using uFrame.IOC;
-    using uFrame.Kernel.Serialization;
     using uFrame.Serialization;
     using uFrame.Kernel;
 

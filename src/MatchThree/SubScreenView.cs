@@ -1,10 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using GAui = GameAnimation.GameAnimationISUI;
 using GAuiControllerExtension = GameAnimation.Runtime.Core.GameAnimationUIControllerExtensions;
-using GAuiEvent = GameAnimation.UIControllerStateEvent;
-using GAuiStatus = GameAnimation.GameAnimationUIController.GAUIControllerStatus;
 
 namespace MatchThree
 {

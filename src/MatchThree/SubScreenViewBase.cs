@@ -3,26 +3,14 @@ namespace MatchThree
     using UnityEngine;
     using System;
     using MatchThree;
-    using Invert.Data;
-    using uFrame.Graphs;
     using uFrame.MVVM;
     using uFrame.MVVM.Bindings;
     using uFrame.Kernel;
-    using Invert.MVVM;
-    using Invert.IOC;
     using uFrame.MVVM.Services;
-    using uFrame.Attributes;
-    using uFrame.MVVM.Models;
-    using uFrame.MVVM.Views;
-    using uFrame.MVVM.ViewModels;
     using uFrame.IOC;
-    using Invert.Core;
     using UniRx;
     using UnityEngine.UI;
-    using SQLiter;
-    using Invert.Json;
     using UnityEngine.Serialization;
-    using Invert.Core.GraphDesigner;
 
     /// <summary>
     /// View base for a SubScreenViewModel. The serialized fields seed new view models, and the

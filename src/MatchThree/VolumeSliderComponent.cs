@@ -1,14 +1,11 @@
 namespace MatchThree
 {
     using UnityEngine;
-	using Invert.Json;
-	using Invert.Core;
 	using uFrame.MVVM;
 	using UniRx;
 	using uFrame.Kernel;
 	using uFrame.MVVM.Bindings;
 	using UnityEngine.UI;
-	using Invert.MVVM;
 
 	public class VolumeSliderComponent : VolumeSliderComponentBase
     {
