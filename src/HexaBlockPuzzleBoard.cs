@@ -58,7 +58,7 @@ public class HexaBlockPuzzleBoard
 
         foreach (var move in Moves)
         {
-            if (move.MoveType == MoveType.Place)
+            if (move.MoveType == MatchThree.HexaSkillEnum.None)
             {
                 var item = Descriptor.HexaItems[move.ItemIndex];
                 List<HexaPoint> Points = item.PlacePoints(move.PlacePoint.ToPoint().CloneHexa());

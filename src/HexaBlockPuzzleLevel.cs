@@ -104,7 +104,7 @@ public class HexaBlockPuzzleLevel : LevelBase
                         // One cell outside the area, or on another item or a buffer cell, rejects
                         // this spot.
                         var isWrongPlacement = placePoints.Any(x =>
-                        x.OutOfRange(spawnMap) || spawnMap.GetAtPoint(x) != 0
+                        spawnMap.OutOfRange(x) || spawnMap.GetAtPoint(x) != 0
                         );
                         if (!isWrongPlacement)
                         {
@@ -181,7 +181,7 @@ public class HexaBlockPuzzleLevel : LevelBase
                         var point = new HexaPoint(i, j);
                         var placePoints = item.PlacePoints(point);
                         var isWrongPlacement = placePoints.Any(x => 
-                             x.OutOfRange(spawnMap) || spawnMap.GetAtPoint(x) != 0
+                             spawnMap.OutOfRange(x) || spawnMap.GetAtPoint(x) != 0
                         );
                         if (!isWrongPlacement)
                         {
@@ -242,7 +242,7 @@ public class HexaBlockPuzzleLevel : LevelBase
                         var point = new HexaPoint(i, j);
                         var placePoints = item.PlacePoints(point);
                         var isWrongPlacement = placePoints.Any(x =>
-                             x.OutOfRange(spawnMap) || spawnMap.GetAtPoint(x) != 0
+                             spawnMap.OutOfRange(x) || spawnMap.GetAtPoint(x) != 0
                         );
                         if (!isWrongPlacement)
                         {
@@ -327,7 +327,7 @@ public class HexaBlockPuzzleLevel : LevelBase
                         var point = new HexaPoint(i, j);
                         var placePoints = item.PlacePoints(point);
                         var isWrongPlacement = placePoints.Any(x =>
-                             x.OutOfRange(spawnMap) || spawnMap.GetAtPoint(x) != 0
+                             spawnMap.OutOfRange(x) || spawnMap.GetAtPoint(x) != 0
                         );
                         if (!isWrongPlacement)
                         {
@@ -393,7 +393,7 @@ public class HexaBlockPuzzleLevel : LevelBase
                         var point = new HexaPoint(i, j);
                         var placePoints = item.PlacePoints(point);
                         var isWrongPlacement = placePoints.Any(x =>
-                             x.OutOfRange(spawnMap) || spawnMap.GetAtPoint(x) != 0
+                             spawnMap.OutOfRange(x) || spawnMap.GetAtPoint(x) != 0
                         );
                         if (!isWrongPlacement)
                         {
@@ -476,7 +476,7 @@ public class HexaBlockPuzzleLevel : LevelBase
                         var point = new HexaPoint(i, j);
                         var placePoints = item.PlacePoints(point);
                         var isWrongPlacement = placePoints.Any(x =>
-                             x.OutOfRange(spawnMap) || spawnMap.GetAtPoint(x) != 0
+                             spawnMap.OutOfRange(x) || spawnMap.GetAtPoint(x) != 0
                         );
                         if (!isWrongPlacement)
                         {

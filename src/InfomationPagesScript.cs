@@ -72,6 +72,7 @@ public class InfomationPagesScript : MonoBehaviour
         // The toggle is optional. Without it, nothing is stored under PlayerPrefKey.
         if(DoNotShowAgainBtn != null)
         {
+            DoNotShowAgainBtn.isOn = PlayerPrefsX.GetBool(PlayerPrefKey, false);
             DoNotShowAgainBtn.onValueChanged.AddListener(DoNotShowAgainChanged);
         }
 

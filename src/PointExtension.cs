@@ -627,7 +627,7 @@ public static class PointExtension
 
     #region Point
 
-    public static Point GetPoint(Vector2 position)
+    public static Point GetPoint(this Vector2 position)
     {
         Vector2 bottomLeftPosition = default(Vector2);
 

@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Linq;
 using DG.Tweening;
+using uFrame.MVVM;
 using uFrame.MVVM.Bindings;
 using UniRx;
 using UnityEngine;

@@ -13,9 +13,9 @@ namespace MatchThree
 
         public override void OnCurrentLevelChanged(uFrameLevel currentLevel)
         {
-            // Every endless level reuses the first level of its category and only rewrites its
+            // Every endless level is a copy of the first level of its category with its own
             // target score.
-            var tLevel = CategoryGroups[currentLevel.GroupId].Categories[currentLevel.CategoryId].Levels[0] as BlockPuzzleLevel;
+            var tLevel = CategoryGroups[currentLevel.GroupId].Categories[currentLevel.CategoryId].Levels[0].Clone() as BlockPuzzleLevel;
             // The target for the next level, LevelId + 1, uses the table within range; beyond it,
             // it grows by the last step of 50. With the table ending 250, 300, index 7 gives 300 +
             // 50 * 2 = 400. Note that index 5 gives 300, the same as index 4.
@@ -31,7 +31,7 @@ namespace MatchThree
 
         public override bool SetCurrentLevel(int groupId, int categoryId, int levelId)
         {
-            var tLevel = CategoryGroups[groupId].Categories[categoryId].Levels[levelId] as BlockPuzzleLevel;
+            var tLevel = CategoryGroups[groupId].Categories[categoryId].Levels[0].Clone() as BlockPuzzleLevel;
             // Same score rule as for the next level, applied to levelId itself; a negative levelId
             // indexes outside the table.
             tLevel.TargetScore = levelId >= LevelScore.Length ? LevelScore[LevelScore.Length - 1] + (LevelScore[LevelScore.Length - 1] - LevelScore[LevelScore.Length - 2]) * (levelId - LevelScore.Length) : LevelScore[levelId];
@@ -60,7 +60,7 @@ namespace MatchThree
                 return true;
             }
 
-            if (levelDirection == LevelDirection.None && CurrentLevel != null)
+            if (levelDirection == LevelDirection.Replay && CurrentLevel != null)
             {
                 // Restarting builds a fresh level with the same ids but no Descriptor, so the
                 // level descriptor is not carried over.

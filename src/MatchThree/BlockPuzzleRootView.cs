@@ -254,7 +254,7 @@ namespace MatchThree
                 });
             BindProperty(BlockPuzzleRoot.StateProperty, state =>
             {
-                if (state == GameState.LevelPlaying)
+                if (state == GameState.Play)
                     PopupManager.Instance.ClosePopup();
                 if (state == GameState.Pause)
                 {

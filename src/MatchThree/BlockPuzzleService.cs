@@ -160,8 +160,10 @@ namespace MatchThree
             }
             else
             {
-                // A continued game reloads the stored state; the hint count is left unchanged.
+                // A continued game reloads the stored state; the hint count is left unchanged. The
+                // level system is set to the saved stage, which the next stage follows.
                 ArcadeSave.Load();
+                LevelManagerService.EndlessLevelSystem.SetCurrentLevel(ArcadeSave.GameSaveStats.GroupId, ArcadeSave.GameSaveStats.CategoryId, ArcadeSave.GameSaveStats.LevelId);
             }
 
             // The root starts with the save 200 ms after the play screen request has been

@@ -54,9 +54,9 @@ namespace MatchThree
                     transform.localPosition = descriptor.Point.GetPos();
                 }
                 thisRectTransform.sizeDelta = Point.PointSize;
-                if (descriptor.SlotType == PointSlotType.Grid)
+                if (descriptor.SlotType == BlockPuzzleSlotType.Normal)
                 {
-                    // Value indexes Sprites, so it must stay within the array for grid tiles.
+                    // Value indexes Sprites, so it must stay within the array for normal tiles.
                     Img.sprite = Sprites[descriptor.Value];
                 }
             },true);

@@ -197,13 +197,14 @@ namespace MatchThree
             }
 
             viewModel.Busy = false;
+            // No placement carries over from an earlier game into the new layout, nor into the
+            // save that HB_Spawn writes.
+            gameBoard.Moves.Clear();
             gameBoard.ExecuteHB_Spawn();
             // HB_Spawn also restores the map size. This keeps the board size in force for
             // UpdateBoard and UpdateHint.
             Point.TotalCols = map.GetLength(0);
             Point.TotalRows = map.GetLength(1);
-            // No placement carries over from an earlier game into the new layout.
-            gameBoard.Moves.Clear();
             gameBoard.UpdateBoard();
             gameBoard.UpdateHint();
         }
@@ -231,6 +232,7 @@ namespace MatchThree
                 // ItemIndex is Color - 1, so this relies on Items holding the piece of Color n at
                 // index n - 1.
                 var item = gameBoard.Items[gameBoard.Moves[i].ItemIndex];
+                item.Display = true;
                 item.ExecuteHB_MoveBack(CenterOfVectors2(gameBoard.Board.PlacePointsOfItem(gameBoard.Moves[i]).Select(x => x.GetPosHexa(PointAlign.Center)).ToList()));
             }
            
@@ -329,6 +331,7 @@ namespace MatchThree
                     MyAudioControllerService.Instance.Play(SoundEnum.ItemMove);
 
                     viewModel.UpdateBoard();
+                    HexaBlockPuzzleService.SaveGame(false);
                     // Win is published as soon as no board cell still holds 0.
                     if (!viewModel.Board.Map.AnyIs(0))
                     {
@@ -387,8 +390,7 @@ namespace MatchThree
             // end of this method.
             Point.TotalCols = spawnMap.GetLength(0);
             Point.TotalRows = spawnMap.GetLength(1);
-            // Every piece is reset before the level's set is spawned again, so pieces already
-            // placed return to the spawn area.
+            // Every piece is reset before the level's set is spawned again.
             for (int i = 0; i < viewModel.Items.Count; i++)
             {
                 viewModel.Items[i].Active = false;
@@ -407,6 +409,8 @@ namespace MatchThree
                 item.Color = i + 1;
                 item.SpawnPoint = itemLst[i];
                 item.Descriptor = levelDes.HexaItems[i];
+                // A piece that a move holds on the board stays out of the tray.
+                item.Display = !viewModel.Moves.Any(x => x.MoveType == HexaSkillEnum.None && x.ItemIndex == i);
             }
 
             HexaBlockPuzzleService.SaveGame(false);
@@ -419,6 +423,19 @@ namespace MatchThree
         public override void HB_Undo(HexaBlockPuzzleBoardViewModel viewModel)
         {
             base.HB_Undo(viewModel);
+            // Takes back the last move and rebuilds the board from the rest, as HB_PlaceOn does
+            // after adding one. A piece taken off the board shows in the tray again.
+            if (viewModel.Moves.Count > 0)
+            {
+                var move = viewModel.Moves[viewModel.Moves.Count - 1];
+                viewModel.Moves.RemoveAt(viewModel.Moves.Count - 1);
+                if (move.MoveType == HexaSkillEnum.None)
+                {
+                    viewModel.Items.ToList().Find(x => x.Active && x.Color == move.ItemIndex + 1).Display = true;
+                }
+                viewModel.UpdateBoard();
+                HexaBlockPuzzleService.SaveGame(false);
+            }
         }
 
         public override void HB_WaitToHint(HexaBlockPuzzleBoardViewModel viewModel)

@@ -86,7 +86,7 @@ namespace MatchThree
                 CurrentLevel = PreviousLevel;
                 return true;
             }
-            else if (levelDirection == LevelDirection.Current && CurrentLevel != null)
+            else if (levelDirection == LevelDirection.Replay && CurrentLevel != null)
             {
                 // This rebuilds the current level from its ids only, so it carries no descriptor.
                 CurrentLevel = new uFrameLevel

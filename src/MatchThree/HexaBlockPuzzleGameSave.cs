@@ -22,7 +22,9 @@ namespace MatchThree
 		{
 			// A missing key yields an empty string, which deserializes to a null Level.
 			string level = PlayerPrefs.GetString(PlayerPrefKey + "Level");
-			Level = JsonConvert.DeserializeObject<HexaBlockPuzzleLevel>(level);
+			// Replace keeps the reader from filling the items' get-only point lists, whose getters
+			// decode with the static grid width of the game in play (none yet at start-up).
+			Level = JsonConvert.DeserializeObject<HexaBlockPuzzleLevel>(level, new JsonSerializerSettings { ObjectCreationHandling = ObjectCreationHandling.Replace });
 			
 			string gameSave = PlayerPrefs.GetString(PlayerPrefKey + "Stats");
 			GameSaveStats = JsonConvert.DeserializeObject<HexaBlockPuzzleSaveStats>(gameSave);	

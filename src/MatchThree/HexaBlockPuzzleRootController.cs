@@ -87,10 +87,22 @@ namespace MatchThree
         {
             base.GameRoot_Start(viewModel, gameSave);
             var currentGameRoot = viewModel as HexaBlockPuzzleRootViewModel;
+            // A game started from a save plays the saved level and gets the saved moves back once
+            // the board is built. The stats are taken first, because building the board saves
+            // over them.
+            var savedStats = gameSave != null ? gameSave.BaseStats as HexaBlockPuzzleSaveStats : null;
+            if (gameSave != null && gameSave.Level != null)
+            {
+                currentGameRoot.LevelDescriptor = gameSave.Level;
+            }
             // The board needs the level descriptor before GB_Init, which reads it to build the
             // map.
             currentGameRoot.Board.LevelDescriptor = currentGameRoot.LevelDescriptor;
             currentGameRoot.Board.GB_Init.Publish();
+            if (savedStats != null)
+            {
+                currentGameRoot.LoadSavedGame(savedStats);
+            }
       
             MyAudioControllerService.Instance.Play(SoundEnum.GameStart);
 

@@ -152,8 +152,8 @@ namespace MatchThree
             HexaBlockPuzzleRoot.LevelId = data.Input.LevelId;
             HexaBlockPuzzleRoot.LevelDescriptor = data.Input.Descriptor;
             // The `as` cast leaves the board descriptor null when the level is not a
-            // MazeGameLevel.
-            HexaBlockPuzzleRoot.Board.LevelDescriptor = data.Input.Descriptor as MazeGameLevel;
+            // HexaBlockPuzzleLevel.
+            HexaBlockPuzzleRoot.Board.LevelDescriptor = data.Input.Descriptor as HexaBlockPuzzleLevel;
 
             HexaBlockPuzzleRoot.GameRoot_Start.Publish();
         }

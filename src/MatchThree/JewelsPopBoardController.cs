@@ -281,9 +281,27 @@ namespace MatchThree
             viewModel.GB_Init.Publish();
         }
 
+        public override void GB_DoHint(GameBoardBaseViewModel viewModel)
+        {
+            base.GB_DoHint(viewModel);
+            var jViewModel = viewModel as JewelsPopBoardViewModel;
+            // The hint step counts the groups burst since the full board, as each move in hint
+            // mode raises it by one, so hinting starts from the number of moves made.
+            jViewModel.HintStep = jViewModel.Moves.Count;
+        }
+
         public override void JP_DoUndo(JewelsPopBoardViewModel viewModel)
         {
             base.JP_DoUndo(viewModel);
+            // The board is rebuilt from the moves, so dropping the last move brings its jewels
+            // back when the board updates.
+            if (viewModel.Moves.Count > 0)
+            {
+                viewModel.CurrentItem = null;
+                viewModel.Moves.RemoveAt(viewModel.Moves.Count - 1);
+                viewModel.JP_UpdateBoard.Publish();
+                MatchThree.JewelsPopService.Instance.SaveGame(false);
+            }
         }
 
         public override void JP_UpdateBoard(JewelsPopBoardViewModel viewModel)

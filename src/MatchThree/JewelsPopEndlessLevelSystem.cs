@@ -52,11 +52,11 @@ namespace MatchThree
                     return true;
                 }
             }
-            if (levelDirection == LevelDirection.Reset)
+            if (levelDirection == LevelDirection.Replay)
             {
                 if (CurrentLevel != null)
                 {
-                    // Reset assigns a new instance with the same ids, so that a change of
+                    // Replay assigns a new instance with the same ids, so that a change of
                     // CurrentLevel is seen and the level is built again.
                     CurrentLevel = new uFrameLevel
                     {

@@ -296,9 +296,9 @@ namespace MatchThree
         }
 
         void OnCustomEscapeEvent(CustomEscapeEvent data){
-            // Escape toggles between Setup or Pause and Play. From Win it leaves to the menu for
+            // Escape toggles between Play and Pause. From Win it leaves to the menu for
             // endless play or to level select otherwise. All other states ignore it.
-            if (JewelsPopRoot.State == GameState.Setup){
+            if (JewelsPopRoot.State == GameState.Play){
                 JewelsPopRoot.State = GameState.Pause;
             }else if (JewelsPopRoot.State == GameState.Pause){
                 JewelsPopRoot.State = GameState.Play;
@@ -402,7 +402,9 @@ namespace MatchThree
             // true writes the level along with the stats.
             ArcadeSave.Save(true);
 
-            // Stats must reach the root before GameRoot_Start fires.
+            // The level and stats must reach the root before GameRoot_Start fires.
+            JewelsPopRoot.LevelDescriptor = ArcadeSave.Level;
+            JewelsPopRoot.Board.LevelDescriptor = ArcadeSave.Level;
             JewelsPopRoot.SetJewelsPopSaveStats(ArcadeSave.GameSaveStats);
             JewelsPopRoot.GameRoot_Start.Publish();
         }
@@ -440,6 +442,8 @@ namespace MatchThree
             else
             {
                 ArcadeSave.Load();
+                LevelManagerService.CurrentLevelSystem = LevelManagerService.EndlessLevelSystem;
+                LevelManagerService.EndlessLevelSystem.SetCurrentLevel(ArcadeSave.GameSaveStats.GroupId, ArcadeSave.GameSaveStats.CategoryId, ArcadeSave.GameSaveStats.LevelId);
             }
 
             // Both the root and the board read the same level from the save.

@@ -43,7 +43,7 @@ namespace MatchThree
         public override void GameRoot_Replay(GameRootBaseViewModel viewModel)
         {
             base.GameRoot_Replay(viewModel);
-            LevelManagerService.Instance.PlayLevel(direction : LevelDirection.Replay);
+            LevelManagerService.Instance.PlayLevel(LevelDirection.Replay);
         }
 
         public override void GameRoot_Clear(GameRootBaseViewModel viewModel)

@@ -123,10 +123,10 @@ namespace MatchThree {
             }, true);
 
 
-            // Starting closes any open popup; Pause opens the pause popup.
+            // Play closes any open popup; Pause opens the pause popup.
             this.BindProperty(GameRootBase.StateProperty,
                 state => {
-                    if (state == GameState.Starting)
+                    if (state == GameState.Play)
                         PopupManager.Instance.ClosePopup();
                     if (state == GameState.Pause)
                         PopupManager.Instance.ShowPopup(PopupEnum.Pause).Subscribe();

@@ -46,9 +46,10 @@ namespace MatchThree
             PlayerDataManager.LoadData();
 
             // DistinctUntilChanged keeps a reselect of the same category from rebuilding its
-            // slots.
+            // slots. The empty value handed over on subscribe has no slots to build.
             this.CurrentCategoryProperty
                 .DistinctUntilChanged()
+                .Where(category => category != null)
                 .Subscribe(this.OnCurrentCategoryViewModelChanged);
 
             //Start and Play a level from the level select screen
@@ -167,7 +168,7 @@ namespace MatchThree
                 return LevelSlotState.Passed;
             }
 
-            if (unlockCondition == LevelInCategoryUnlockCondition.AutoUnlock)
+            if (unlockCondition == LevelInCategoryUnlockCondition.None)
             {
                 return LevelSlotState.Unlocked;
             }
@@ -253,12 +254,12 @@ namespace MatchThree
 
 
         /// <summary>
-        /// Only Casual mode is handled, and any other mode throws. An unknown category is logged
+        /// Only Level mode is handled, and any other mode throws. An unknown category is logged
         /// and ignored.
         /// </summary>
         public void PlayCategoryButton(int categoryId, GamePlayMode playMode, int groupId = 0)
         {
-            if (playMode == GamePlayMode.Casual)
+            if (playMode == GamePlayMode.Level)
             {
                 CurrentLevelSystem = StandardLevelSystem;
 
@@ -319,7 +320,7 @@ namespace MatchThree
                     var categoryVm = GetCategoryVM(i, j);
                     var descriptor = StandardLevelSystem.GetCategoryDescirptor(categoryVm.GroupId, categoryVm.Id);
                     categoryVm.Progress = PlayerDataManager.LevelData.Where(level => level.GroupId == i && level.CategoryId == j && level.nStar > 0).Sum( level => level.nStar);
-                    if (descriptor.UnlockCondition == CategoryUnlockCondition.AutoUnlock)
+                    if (descriptor.UnlockCondition == CategoryUnlockCondition.None)
                     {
                         categoryVm.IsUnlocked = true;
                     }

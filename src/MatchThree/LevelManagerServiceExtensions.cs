@@ -25,7 +25,7 @@ namespace MatchThree
         /// <param name="page"></param>
         public void SetPageNumber(PageEnum pageEum, int page) {
             // Other PageEnum values are ignored.
-            if (pageEum == PageEnum.Category) {
+            if (pageEum == PageEnum.CategorySelect) {
                 CategoryGroupSnap.StartAtPage = page;
             }
             else if (pageEum == PageEnum.LevelSelect) {
@@ -68,7 +68,7 @@ namespace MatchThree
 
             this.OnEvent<SetStartPageEvent>()
                 .Subscribe(data => {
-                    if (data.Page == PageEnum.Category) {
+                    if (data.Page == PageEnum.CategorySelect) {
                         CategoryGroupSnap.StartAtPage = data.PageNumber;
                     }
                     else if (data.Page == PageEnum.LevelSelect) {
@@ -159,7 +159,7 @@ namespace MatchThree
     {
         public override uFrame.MVVM.ViewBase CategoryGroupsCreateView(uFrame.MVVM.ViewModel viewModel) {
             if (CategoryGroupPrefab == null) {
-                return base.PagesCreateView(viewModel) as CategoryGroupView;
+                return base.CategoryGroupsCreateView(viewModel) as CategoryGroupView;
             }
             else {
                 // The as-cast returns null if the prefab's view is not a CategoryGroupView.

@@ -48,10 +48,11 @@ namespace MatchThree
             
             if (levelIndex == count)
             {
-                // Needs PageController injected, and needs CreatePage to return a page with at
-                // least one slot.
+                // Needs PageController and LevelSlotController injected; the new page gets the one
+                // slot returned.
                 var newPage = PageController.CreatePage();
                 newPage.Active = true;
+                newPage.LevelSlots.Add(LevelSlotController.CreateLevelSlot());
                 Pages.Add(newPage);
                 return newPage.LevelSlots[0];
             }

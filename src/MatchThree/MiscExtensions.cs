@@ -1,4 +1,5 @@
 using UnityEngine;
+using System;
 using System.Collections;
 
 
@@ -22,6 +23,27 @@ namespace MatchThree
                 yield return new WaitForSeconds(0.05f);
             gAui.gameObject.SetActive(false);
             yield return null;
+        }
+
+        public static bool IsNumericType(this Type type)
+        {
+            switch (Type.GetTypeCode(type))
+            {
+                case TypeCode.Byte:
+                case TypeCode.SByte:
+                case TypeCode.UInt16:
+                case TypeCode.UInt32:
+                case TypeCode.UInt64:
+                case TypeCode.Int16:
+                case TypeCode.Int32:
+                case TypeCode.Int64:
+                case TypeCode.Decimal:
+                case TypeCode.Double:
+                case TypeCode.Single:
+                    return true;
+                default:
+                    return false;
+            }
         }
     }
 }

@@ -136,3 +136,41 @@ namespace MatchThree
     }
 }
 #pragma warning restore
+#pragma warning disable  
+namespace MatchThree
+{
+    /// <summary>
+    /// Custom class for MainMenuScene
+    /// </summary>
+    public class MainMenuScene : MainMenuSceneBase
+    {
+    }
+}
+#pragma warning restore
+#pragma warning disable  
+namespace MatchThree
+{
+    /// <summary>
+    /// Custom class for ServiceTestScene
+    /// </summary>
+    public class ServiceTestScene : ServiceTestSceneBase
+    {
+    }
+}
+#pragma warning restore
+#pragma warning disable  
+namespace MatchThree
+{
+    public class IntroSceneSettings : ISceneSettings
+    {
+    }
+    
+    public class MainMenuSceneSettings : ISceneSettings
+    {
+    }
+    
+    public class ServiceTestSceneSettings : ISceneSettings
+    {
+    }
+}
+#pragma warning restore

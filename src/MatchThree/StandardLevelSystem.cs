@@ -98,7 +98,7 @@ namespace MatchThree
                 CurrentLevel = PreviousLevel;
                 return true;
             }
-            else if (levelDirection == LevelDirection.Current && CurrentLevel != null)
+            else if (levelDirection == LevelDirection.Replay && CurrentLevel != null)
             {
                 return true;
             }

@@ -1,0 +1,6 @@
+namespace MatchThree
+{
+    public class GameRootBaseBindUIComponent : GameRootBaseBindUIComponentBase
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace MatchThree
+{
+    /// <summary>
+    /// Published when the intro has finished.
+    /// </summary>
+    public class IntroFinishedEvent
+    {
+    }
+}

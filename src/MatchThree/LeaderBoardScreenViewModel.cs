@@ -1,0 +1,14 @@
+namespace MatchThree
+{
+    using uFrame.Kernel;
+    
+    
+    public class LeaderBoardScreenViewModel : SubScreenViewModel
+    {
+        
+        public LeaderBoardScreenViewModel(IEventAggregator aggregator) : 
+                base(aggregator)
+        {
+        }
+    }
+}

@@ -1,0 +1,14 @@
+namespace MatchThree
+{
+    using uFrame.Kernel;
+    
+    
+    public class LevelSelectScreenViewModel : SubScreenViewModel
+    {
+        
+        public LevelSelectScreenViewModel(IEventAggregator aggregator) : 
+                base(aggregator)
+        {
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace MatchThree
+{
+    public class MainMenuRootController : MainMenuRootControllerBase
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace MatchThree {
+    
+    
+    public class MazeBugController : MazeBugControllerBase {
+    }
+}

@@ -1,0 +1,13 @@
+using uFrame.Kernel;
+
+
+namespace MatchThree {
+    
+    
+    public class MazeBugViewModel : MazeBugViewModelBase {
+        
+        public MazeBugViewModel(IEventAggregator aggregator) : 
+                base(aggregator) {
+        }
+    }
+}

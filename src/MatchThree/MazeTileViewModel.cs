@@ -1,0 +1,13 @@
+using uFrame.Kernel;
+
+
+namespace MatchThree {
+    
+    
+    public class MazeTileViewModel : MazeTileViewModelBase {
+        
+        public MazeTileViewModel(IEventAggregator aggregator) : 
+                base(aggregator) {
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+using UniRx;
+using uFrame.IOC;
+using uFrame.Kernel;
+using uFrame.MVVM;
+using uFrame.MVVM.Services;
+using uFrame.Serialization;
+#pragma warning disable  
+namespace MatchThree
+{
+    ///<summary>
+    /// Base class for MyAudioControllerService'
+    ///</summary>
+    public class MyAudioControllerServiceBase : SystemServiceMonoBehavior
+    {
+        public MyAudioControllerServiceBase()
+        {
+        }
+    
+        public override void Setup()
+        {
+            base.Setup();
+        }
+    }
+}
+#pragma warning restore 
