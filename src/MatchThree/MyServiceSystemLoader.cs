@@ -1,0 +1,10 @@
+namespace MatchThree
+{
+    public class MyServiceSystemLoader : MyServiceSystemLoaderBase
+    {
+        public override void Load()
+        {
+            base.Load();
+        }
+    }
+}
