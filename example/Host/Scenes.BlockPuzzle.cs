@@ -9,6 +9,10 @@ namespace Host
         {
             Kernel(new[] { typeof(LevelManagerSystemLoader), typeof(MainMenuSystemLoader), typeof(BlockPuzzleSystemLoader) },
                 new[] { typeof(LevelManagerService), typeof(MainMenuService), typeof(BlockPuzzleService), typeof(MyAudioControllerService), typeof(AdsManagerService) });
+            var canvas = new GameObject("Canvas");
+            canvas.AddComponent<Canvas>();
+            Menus(canvas);
+            BlockPuzzleGame(canvas);
         }
     }
 }

@@ -49,7 +49,7 @@ namespace MatchThree {
 			// At most ten single pops at 0.2s each, so this stage lasts no more than 2s.
 			var nPops = leftItems.Count <= 10 ? leftItems.Count : 10;
 			for (var i = 0; i < nPops; i++) {
-				ItemsLeftProperty.Value -= 50;
+				ItemsLeftProperty.Value -= 1;
 				leftItems.First().ExecuteJP_ItemBurst(0);
 				leftItems.RemoveAt(0);
 				BonusTextAndLabel.DOScale(0.85f, 0.1f).SetLoops(2, LoopType.Yoyo);

@@ -424,14 +424,17 @@ namespace MatchThree
         {
             base.HB_Undo(viewModel);
             // Takes back the last move and rebuilds the board from the rest, as HB_PlaceOn does
-            // after adding one. A piece taken off the board shows in the tray again.
+            // after adding one. A piece taken off the board goes back to the tray, as GB_Clear
+            // sends it.
             if (viewModel.Moves.Count > 0)
             {
                 var move = viewModel.Moves[viewModel.Moves.Count - 1];
                 viewModel.Moves.RemoveAt(viewModel.Moves.Count - 1);
                 if (move.MoveType == HexaSkillEnum.None)
                 {
-                    viewModel.Items.ToList().Find(x => x.Active && x.Color == move.ItemIndex + 1).Display = true;
+                    var item = viewModel.Items.ToList().Find(x => x.Active && x.Color == move.ItemIndex + 1);
+                    item.Display = true;
+                    item.ExecuteHB_MoveBack(CenterOfVectors2(viewModel.Board.PlacePointsOfItem(move).Select(x => x.GetPosHexa(PointAlign.Center)).ToList()));
                 }
                 viewModel.UpdateBoard();
                 HexaBlockPuzzleService.SaveGame(false);

@@ -40,6 +40,9 @@ namespace MatchThree
                     skill.Usable = coin >= skill.Price;
                 }
             });
+            // The skills join after this (their views bind into Skills), so each join runs the
+            // check above again.
+            viewModel.Skills.Subscribe(_ => viewModel.Coin = viewModel.Coin);
 
             // Only the chosen skill shows as in use. The board's CurrentSkill is that skill's
             // type, or 0 when nothing is chosen.

@@ -56,7 +56,8 @@ namespace MatchThree
         /// <summary>
         /// While playing, Back reaches the game service as CustomEscapeEvent (pause, resume, or
         /// leave after a win). The settings screen goes back to whatever screen opened it.
-        /// Instructions and level select go back to the main menu. Any other screen ignores it.
+        /// Instructions, categories, level select and the leader board go back to the main menu.
+        /// The main menu ignores it.
         /// </summary>
         public override void BackScreenCommandHandler(BackScreenCommand data)
         {
@@ -74,7 +75,8 @@ namespace MatchThree
                     ScreenType = MainMenuRoot.LastScreenType,
                 });
             }
-            else if (curScreenType == typeof(InstructionScreenViewModel) || curScreenType == typeof(LevelSelectScreenViewModel))
+            else if (curScreenType == typeof(InstructionScreenViewModel) || curScreenType == typeof(CategorySelectScreenViewModel)
+                || curScreenType == typeof(LevelSelectScreenViewModel) || curScreenType == typeof(LeaderBoardScreenViewModel))
             {
                 Publish(new RequestMainMenuScreenCommand()
                 {

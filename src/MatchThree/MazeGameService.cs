@@ -207,6 +207,8 @@ namespace MatchThree
             else
             {
                 ArcadeSave.Load();
+                LevelManagerService.CurrentLevelSystem = LevelManagerService.EndlessLevelSystem;
+                LevelManagerService.EndlessLevelSystem.SetCurrentLevel(ArcadeSave.GameSaveStats.GroupId, ArcadeSave.GameSaveStats.CategoryId, ArcadeSave.GameSaveStats.LevelId);
             }
 
             MazeGameRoot.LevelDescriptor = ArcadeSave.Level;

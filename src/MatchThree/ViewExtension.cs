@@ -22,7 +22,7 @@ namespace MatchThree
 
         public static T GetViewModel<T>(this MonoBehaviour behaviour) where T : ViewModel
         {
-            return behaviour.gameObject.GetViewModel<T>();
+            return behaviour == null ? null : behaviour.gameObject.GetViewModel<T>();
         }
     }
 }

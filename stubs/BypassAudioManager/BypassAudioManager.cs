@@ -1,4 +1,4 @@
-// Stand-in for BypassAudioManager (native sound player): keeps the registered files and records what is played.
+// Stand-in for BypassAudioManager (native sound player): keeps the registered files, records what is played and logs it.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -16,5 +16,6 @@ public class BypassAudioManager : MonoBehaviour
     public void PlaySound(int soundId, float leftVolume, float rightVolume, int priority, int loop, float rate)
     {
         Played.Add(SoundFiles[soundId]);
+        Debug.Log("Sound " + SoundFiles[soundId]);
     }
 }

@@ -1,5 +1,6 @@
-// Stand-in for GoogleMobileAds: ads that load at once, draw nothing and raise the events the game listens to.
+// Stand-in for GoogleMobileAds: ads that load at once, draw nothing but a log line and raise the events the game listens to.
 using System;
+using UnityEngine;
 
 namespace GoogleMobileAds.Api
 {
@@ -49,6 +50,7 @@ namespace GoogleMobileAds.Api
         public void LoadAd(AdRequest request)
         {
             if (OnAdLoaded != null) OnAdLoaded(this, EventArgs.Empty);
+            Debug.Log("Banner ad shown");
         }
 
         public void Show()
@@ -87,7 +89,9 @@ namespace GoogleMobileAds.Api
         {
             if (!_loaded) return;
             _loaded = false;
+            Debug.Log("Interstitial ad open");
             if (OnAdOpening != null) OnAdOpening(this, EventArgs.Empty);
+            Debug.Log("Interstitial ad closed");
             if (OnAdClosed != null) OnAdClosed(this, EventArgs.Empty);
         }
     }

@@ -1,17 +1,10 @@
 // Stand-in for TextMesh Pro: text components that hold their text.
-using UnityEngine;
+using UnityEngine.UI;
 
 namespace TMPro
 {
-    public abstract class TMP_Text : MonoBehaviour
+    public abstract class TMP_Text : Text
     {
-        private string _text;
-
-        public virtual string text
-        {
-            get { return _text; }
-            set { _text = value; }
-        }
     }
 
     public class TextMeshProUGUI : TMP_Text

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine: assets and media components (Sprite, Texture2D, AudioClip, AudioSource, ParticleSystem) as plain holders of their state, and Resources.
+// Stand-in for UnityEngine: assets and media components (Sprite, Texture2D, AudioClip, AudioSource, ParticleSystem) as plain holders of their state (an AudioSource logs what it plays and stops), and Resources.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -48,18 +48,23 @@ namespace UnityEngine
         public void Play()
         {
             isPlaying = clip != null;
+            if (isPlaying) Debug.Log("AudioSource plays " + clip.name);
         }
 
         public void Stop()
         {
+            if (isPlaying) Debug.Log("AudioSource stops " + clip.name);
             isPlaying = false;
         }
     }
 
     public class ParticleSystem : Component
     {
+        public bool isPlaying { get; private set; }
+
         public void Play()
         {
+            isPlaying = true;
         }
     }
 
@@ -73,6 +78,20 @@ namespace UnityEngine
                 result.AddRange(root.GetComponentsInChildren<T>(true));
             }
             return result.ToArray();
+        }
+
+        // The assets of a Resources folder: the children of a root object named "Resources".
+        public static T Load<T>(string path) where T : Object
+        {
+            foreach (var root in EngineLoop.Roots)
+            {
+                if (root.name != "Resources") continue;
+                foreach (var child in root.transform.Children)
+                {
+                    if (child.gameObject.name == path) return child.gameObject as T ?? child.GetComponent<T>();
+                }
+            }
+            return null;
         }
     }
 }

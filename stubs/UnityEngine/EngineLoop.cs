@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine: the stand-in's own frame loop (Start, Update, coroutines, frame callbacks, end-of-frame destroys).
+// Stand-in for UnityEngine: the stand-in's own frame loop (Start, Update, coroutines, frame callbacks, OnGUI, end-of-frame destroys).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -45,6 +45,10 @@ namespace UnityEngine
                 RunRoutines(false);
                 RunCallbacks(StreamCallbacks);
                 RunCallbacks(TweenCallbacks);
+                foreach (var behaviour in Behaviours.ToArray())
+                {
+                    if (!behaviour.IsDestroyed && behaviour.Live && behaviour.Started) SendMessage(behaviour, "OnGUI");
+                }
                 RunRoutines(true);
                 RunDestroys();
             }

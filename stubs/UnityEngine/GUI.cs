@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine: the immediate-mode GUI (nothing is drawn).
+// Stand-in for UnityEngine: the immediate-mode GUI (nothing is drawn; the last label is kept in the Text of a root object "GUI").
 namespace UnityEngine
 {
     public enum TextAnchor
@@ -20,8 +20,16 @@ namespace UnityEngine
 
     public static class GUI
     {
+        private static UI.Text _label;
+
         public static void Label(Rect position, string text, GUIStyle style)
         {
+            if (_label == null)
+            {
+                _label = new GameObject("GUI").AddComponent<UI.Text>();
+                _label.raycastTarget = false;
+            }
+            _label.text = text;
         }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.UI: Selectable, Button, Toggle, Slider and ColorBlock as plain holders of their state.
+// Stand-in for UnityEngine.UI: Selectable, Button, Toggle, Slider and ColorBlock as plain holders of their state; a click flips a Toggle, a drag moves a Slider.
 using System;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
@@ -25,9 +25,16 @@ namespace UnityEngine.UI
         }
 
         public ButtonClickedEvent onClick { get; set; } = new ButtonClickedEvent();
+
+        internal override Component CloneFor(GameObject owner)
+        {
+            var copy = (Button)base.CloneFor(owner);
+            copy.onClick = new ButtonClickedEvent();
+            return copy;
+        }
     }
 
-    public class Toggle : Selectable
+    public class Toggle : Selectable, IPointerClickHandler
     {
         [Serializable]
         public class ToggleEvent : UnityEvent<bool>
@@ -48,9 +55,14 @@ namespace UnityEngine.UI
                 onValueChanged.Invoke(value);
             }
         }
+
+        public void OnPointerClick(PointerEventData eventData)
+        {
+            if (interactable) isOn = !isOn;
+        }
     }
 
-    public class Slider : Selectable
+    public class Slider : Selectable, IDragHandler
     {
         [Serializable]
         public class SliderEvent : UnityEvent<float>
@@ -71,6 +83,12 @@ namespace UnityEngine.UI
                 _value = clamped;
                 onValueChanged.Invoke(clamped);
             }
+        }
+
+        public void OnDrag(PointerEventData eventData)
+        {
+            var rect = (RectTransform)transform;
+            if (interactable) value = (eventData.position.x - rect.position.x) / (rect.sizeDelta.x * rect.lossyScale.x) + 0.5f;
         }
     }
 }

@@ -88,6 +88,8 @@ namespace uFrame.MVVM
         public ViewBase InstantiateView(ViewModel viewModel)
         {
             var viewType = FindViewType(viewModel.GetType());
+            var prefab = Resources.Load<GameObject>(viewType.Name);
+            if (prefab != null) return InstantiateView(prefab, viewModel);
             var holder = new GameObject(viewType.Name);
             holder.transform.SetParent(transform, false);
             var view = (ViewBase)holder.AddComponent(viewType);

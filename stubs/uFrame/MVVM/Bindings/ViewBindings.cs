@@ -42,9 +42,9 @@ namespace uFrame.MVVM.Bindings
 
             if (viewFirst && parent != null)
             {
-                for (int i = 0; i < parent.childCount; i++)
+                foreach (var child in Enumerable.Range(0, parent.childCount).Select(parent.GetChild).ToList())
                 {
-                    var childView = parent.GetChild(i).GetComponent<ViewBase>();
+                    var childView = child.GetComponent<ViewBase>();
                     if (childView == null) continue;
                     if (!childView.IsBound) childView.SetupBindings();
                     if (!(childView.ViewModelObject is T item) || collection.Contains(item)) continue;

@@ -1,0 +1,76 @@
+using System.Collections.Generic;
+using MatchThree;
+using Newtonsoft.Json.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Host
+{
+    /// <summary>
+    /// The Maze scene: the kernel, the level select, and the game root with its board. The game has
+    /// no views of its own beyond these, so its buttons call MazeGameService as a scene's OnClick
+    /// lists would, and BtnWin publishes the win the missing board rules would. Buttons at x 800:
+    /// BtnNewGame (y 300), BtnContinue (150), BtnSave (0), BtnNextLevel (-150), BtnWin (-300).
+    /// </summary>
+    public static partial class Scenes
+    {
+        static void MazeGame()
+        {
+            var kernel = Kernel(new[] { typeof(LevelManagerSystemLoader), typeof(MainMenuSystemLoader), typeof(MazeGameSystemLoaderBase) },
+                new[] { typeof(LevelManagerService), typeof(MainMenuService), typeof(MazeGameService), typeof(MyAudioControllerService), typeof(AdsManagerService) });
+            kernel.GetComponentsInChildren<LevelManagerService>()[0].StandardCategoryGroups = MazeGameCategories();
+            var canvas = new GameObject("Canvas");
+            canvas.AddComponent<Canvas>();
+            LevelSelect(canvas);
+            MazeGameRoot(canvas);
+        }
+
+        static List<CategoryGroup> MazeGameCategories()
+        {
+            var groups = new List<CategoryGroup>();
+            foreach (var group in JArray.Parse(DataFile("MazeGameCategories.json")))
+            {
+                var categoryGroup = new CategoryGroup();
+                foreach (var category in group["Categories"]) categoryGroup.Categories.Add(category.ToObject<MazeGameCategory>());
+                groups.Add(categoryGroup);
+            }
+            return groups;
+        }
+
+        /// <summary>The game root view bound to "MazeGameRoot", its board view in its Board field.</summary>
+        static void MazeGameRoot(GameObject canvas)
+        {
+            var rootObject = Child(canvas, "MazeGameRoot");
+            var root = rootObject.AddComponent<GameRootViewBase>();
+            root.Identifier = "MazeGameRoot";
+            root.LevelMode = new List<GameObject>();
+            root.EndlessMode = new List<GameObject>();
+            root._Board = Child<MazeGameBoardView>(rootObject, "MazeGameBoard");
+
+            var size = new Vector2(250, 100);
+            MazeButton(rootObject, "BtnNewGame", new Vector2(800, 300), size).onClick.AddListener(() => MazeGameService.Instance.ContinueGameSave(true));
+            MazeButton(rootObject, "BtnContinue", new Vector2(800, 150), size).onClick.AddListener(() => MazeGameService.Instance.ContinueGameSave(false));
+            MazeButton(rootObject, "BtnSave", new Vector2(800, 0), size).onClick.AddListener(() => MazeGameService.Instance.SaveGame(true));
+            MazeButton(rootObject, "BtnNextLevel", new Vector2(800, -150), size).onClick.AddListener(() => MazeGameService.Instance.NextEndlessGame());
+
+            var win = MazeButton(rootObject, "BtnWin", new Vector2(800, -300), size).gameObject;
+            win.SetActive(false);
+            var publish = win.AddComponent<PublishEventButton>();
+            publish.EventClassName = "GameEndEvent";
+            publish.BooleanProperties = new List<BooleanPropertyDescriptor> { new BooleanPropertyDescriptor { Key = "Win", Value = true } };
+            publish.IntegerProperties = new List<IntegerPropertyDescriptor>();
+            publish.FloatProperties = new List<FloatPropertyDescriptor>();
+            publish.StringProperties = new List<StringPropertyDescriptor>();
+            win.SetActive(true);
+        }
+
+        static Button MazeButton(GameObject parent, string name, Vector2 position, Vector2 size)
+        {
+            var go = Child(parent, name);
+            go.transform.localPosition = position;
+            ((RectTransform)go.transform).sizeDelta = size;
+            go.AddComponent<Image>();
+            return go.AddComponent<Button>();
+        }
+    }
+}

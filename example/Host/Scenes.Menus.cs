@@ -1,0 +1,265 @@
+using System.Collections.Generic;
+using System.Reflection;
+using MatchThree;
+using TMPro;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+
+namespace Host
+{
+    /// <summary>
+    /// The menus every game's scene holds: the main menu root with its seven screens, the popups,
+    /// the info pages, the leader board pages and the frame-rate label. The popups lie in a canvas
+    /// of their own over the game's (root "PopupCanvas"). Screen positions (y up, origin at the
+    /// centre), kept to the top and bottom rows that the games leave free:
+    /// menu screen: BtnCategory, BtnPlay, BtnSetting, BtnInstruction, BtnLeaderBoard at
+    /// (-400 / -200 / 0 / 200 / 400, -900);
+    /// every screen: TxtTitle (its name); every other screen: BtnHome (-440, 860), BtnBack (440, 860);
+    /// play screen: BtnStatus (-240, 860) (shows the status popup), BtnSetting (0, 860), BtnPause
+    /// (240, 860) (publishes CustomEscapeEvent);
+    /// instruction screen: BtnPrev (-400, -900), ToggleDoNotShow (0, -900), BtnNext (400, -900);
+    /// leader board screen: LeaderBoardSnap 900 x 1200 at (0, 0), swiped with `drag`;
+    /// popups: BtnClose (0, -400).
+    /// </summary>
+    public static partial class Scenes
+    {
+        public static void Menus(GameObject canvas)
+        {
+            var root = Child(canvas, "MainMenuRoot");
+            root.SetActive(false);
+            root.AddComponent<MainMenuRootView>();
+
+            var menu = MenuScreen<MenuScreenViewBase>(root, "MenuScreen", true);
+            SceneChange(menu, "BtnCategory", -400, -900, SubScreenState.Category);
+            SceneChange(menu, "BtnPlay", -200, -900, SubScreenState.Play);
+            SceneChange(menu, "BtnSetting", 0, -900, SubScreenState.Setting);
+            SceneChange(menu, "BtnInstruction", 200, -900, SubScreenState.Instruction);
+            SceneChange(menu, "BtnLeaderBoard", 400, -900, SubScreenState.LeaderBoard);
+
+            var category = MenuScreen<SubScreenView>(root, "CategorySelectScreen", false);
+            OnEventText(category, "TxtTotalStars", 0, 860, "CategoryScreenOnEvent", "nStars");
+            var badge = MenuImage(category, "ImgStarBadge", -120, 860, 60, 60).gameObject.AddComponent<ActiveBindingOnEventComponent>();
+            badge.EventName = "CategoryScreenOnEvent";
+            badge.PropertyName = "nStars";
+            badge.Conditon = MyEnumCondition.Greater;
+            badge.ConditionValue = 0;
+
+            var level = MenuScreen<SubScreenView>(root, "LevelSelectScreen", false);
+            OnEventText(level, "TxtProgress", 0, 860, "LevelScreenOnEvent", "Progress");
+
+            var play = MenuScreen<SubScreenView>(root, "PlayScreen", false);
+            var background = MenuImage(play.transform.parent.gameObject, "Background", 0, 0, 1080, 1920);
+            background.raycastTarget = false;
+            var shown = background.gameObject.AddComponent<ActiveBindingComponent>();
+            shown.PropertyName = "IsActive";
+            shown.Conditon = MyEnumCondition.True;
+            background.transform.SetAsFirstSibling();
+            MenuButton(play, "BtnStatus", -240, 860).gameObject.AddComponent<ShowPopupButton>().popUpEnum = PopupEnum.Status;
+            var pause = MenuButton(play, "BtnPause", 240, 860).gameObject;
+            var publish = pause.AddComponent<PublishEventButton>();
+            publish.EventClassName = "CustomEscapeEvent";
+            publish.BooleanProperties = new List<BooleanPropertyDescriptor>();
+            publish.IntegerProperties = new List<IntegerPropertyDescriptor>();
+            publish.FloatProperties = new List<FloatPropertyDescriptor>();
+            publish.StringProperties = new List<StringPropertyDescriptor>();
+            var usable = pause.AddComponent<InteractableBindingComponent>();
+            usable.PropertyName = "IsActive";
+            usable.Conditon = MyEnumCondition.True;
+            SceneChange(play, "BtnSetting", 0, 860, SubScreenState.Setting);
+
+            MenuScreen<SubScreenView>(root, "SettingScreen", false);
+            InfoPages(MenuScreen<SubScreenView>(root, "InstructionScreen", false));
+            LeaderBoardPages(MenuScreen<SubScreenView>(root, "LeaderBoardScreen", false));
+
+            root.AddComponent<OnEventActiveManager>();
+            MenuPopups(canvas);
+            PopupSounds();
+
+            var fps = Child(canvas, "FPSDisplay");
+            fps.SetActive(false);
+            var display = fps.AddComponent<FPSDisplay>();
+            display.SetFrameRate = true;
+            display.TargetFrameRate = 60;
+            fps.SetActive(true);
+            root.SetActive(true);
+        }
+
+        /// <summary>A screen view (VM found by its name) whose ScreenUIContainer is returned; all but the menu screen have Home and Back.</summary>
+        static GameObject MenuScreen<TView>(GameObject root, string identifier, bool active) where TView : SubScreenView
+        {
+            var view = Child<TView>(root, identifier);
+            view.Identifier = identifier;
+            view._IsActive = active;
+            var container = Child(view.gameObject, "Container");
+            view.ScreenUIContainer = container;
+            MenuText(container, "TxtTitle", 0, 940).text = identifier;
+            if (identifier == "MenuScreen")
+            {
+                view._BindHome = false;
+                view._BindBack = false;
+            }
+            else
+            {
+                SetScreenButton(view, "_HomeButton", MenuButton(container, "BtnHome", -440, 860));
+                SetScreenButton(view, "_BackButton", MenuButton(container, "BtnBack", 440, 860));
+            }
+            return container;
+        }
+
+        static void SetScreenButton(SubScreenView view, string field, Button button)
+        {
+            typeof(SubScreenViewBase).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(view, button);
+        }
+
+        static void SceneChange(GameObject parent, string name, float x, float y, SubScreenState screen)
+        {
+            MenuButton(parent, name, x, y).gameObject.AddComponent<SceneChangeButton>().ToScreen = screen;
+        }
+
+        static void OnEventText(GameObject parent, string name, float x, float y, string eventName, string propertyName)
+        {
+            var text = MenuText(parent, name, x, y);
+            var binding = text.gameObject.AddComponent<TextBindingOnEventComponent>();
+            binding.EventName = eventName;
+            binding.PropertyName = propertyName;
+        }
+
+        /// <summary>How to play, three pages; "do not show again" is kept under DoNotShowInstruction.</summary>
+        static void InfoPages(GameObject container)
+        {
+            var pages = Child<InfomationPagesScript>(container, "InfoPages");
+            pages.PlayerPrefKey = "DoNotShowInstruction";
+            pages.Contents = new List<string> { "Choose a mode and a level.", "Clear the board to win stars.", "Stars unlock new categories." };
+            pages.Items = new List<GameObject>();
+            pages.Content = MenuText(pages.gameObject, "TxtContent", 0, 760);
+            pages.PageNumber = Child<TextMeshProUGUI>(pages.gameObject, "TxtPageNumber");
+            pages.PageNumber.raycastTarget = false;
+            pages.PageNumber.transform.position = new Vector3(0, -800);
+            pages.BtnPre = MenuButton(pages.gameObject, "BtnPrev", -400, -900);
+            pages.BtnNext = MenuButton(pages.gameObject, "BtnNext", 400, -900);
+            var toggle = MenuImage(pages.gameObject, "ToggleDoNotShow", 0, -900, 300, 80);
+            pages.DoNotShowAgainBtn = toggle.gameObject.AddComponent<Toggle>();
+        }
+
+        /// <summary>Three swiped pages with a dot each.</summary>
+        static void LeaderBoardPages(GameObject container)
+        {
+            var snapObject = Child(container, "LeaderBoardSnap");
+            ((RectTransform)snapObject.transform).sizeDelta = new Vector2(900, 1200);
+            snapObject.AddComponent<Image>();
+            var content = Child(snapObject, "Content");
+            content.AddComponent<GridLayoutGroup>().cellSize = new Vector2(900, 1200);
+            foreach (var page in new[] { "PageToday", "PageWeek", "PageAllTime" })
+            {
+                MenuText(content, page, 0, 0).text = page.Substring(4);
+            }
+            snapObject.AddComponent<ScrollRect>().content = (RectTransform)content.transform;
+            var snap = snapObject.AddComponent<Snap2DScrollRect>();
+            snap.viewFirst = true;
+            snap.PaginationContainer = Child(snapObject, "Pagination").transform;
+            snap.PaginationContainer.position = new Vector3(0, -700);
+
+            var prefabs = new GameObject("MenuPrefabs");
+            prefabs.SetActive(false);
+            var dot = Child<PaginationScript>(prefabs, "PageDot");
+            ((RectTransform)dot.transform).sizeDelta = new Vector2(30, 30);
+            dot.gameObject.AddComponent<Image>().raycastTarget = false;
+            snap.PaginationPrefab = dot;
+        }
+
+        /// <summary>
+        /// The popups the code shows, in the scene's PopupManager: the one already in the canvas, or a
+        /// new one whose dimming overlay (it takes the clicks while a popup is open) and popups lie in
+        /// a canvas over the game's.
+        /// </summary>
+        static void MenuPopups(GameObject canvas)
+        {
+            var manager = canvas.GetComponentsInChildren<PopupManager>(true);
+            Transform container;
+            if (manager.Length > 0)
+            {
+                container = manager[0].PopupContainer;
+            }
+            else
+            {
+                var popupUI = new GameObject("PopupCanvas");
+                popupUI.AddComponent<Canvas>();
+                var overlay = MenuImage(popupUI, "Intersitial", 0, 0, 1080, 1920);
+                overlay.color = new Color(0, 0, 0, 1);
+                var managerObject = Child(canvas, "PopupManager");
+                managerObject.SetActive(false);
+                var created = managerObject.AddComponent<PopupManager>();
+                created.PopupUI = popupUI;
+                created.Intersitial = overlay.gameObject.AddComponent<CanvasGroup>();
+                created.PopupContainer = container = Child(popupUI, "PopupContainer").transform;
+                managerObject.SetActive(true);
+            }
+
+            MenuPopup(container, "PopupConfirmPlay", PopupEnum.ConfirmPlay);
+            MenuPopup(container, "PopupPause", PopupEnum.Pause);
+            var win = MenuPopup(container, "PopupWin", PopupEnum.Win);
+            var stars = Child(win, "Stars");
+            for (int i = 0; i < 3; i++)
+            {
+                var star = MenuImage(stars, "Star" + (i + 1), -200 + 200 * i, i == 1 ? 300 : 250, 120, 120);
+                star.raycastTarget = false;
+                star.gameObject.AddComponent<GAui>();
+            }
+            stars.AddComponent<AnimGroup>();
+            var particle = Child<ParticleSystem>(win, "WinParticle");
+            particle.gameObject.AddComponent<MyParticle>();
+            var celebrate = particle.gameObject.AddComponent<EditorFunctionExecute>();
+            celebrate.MyEvent = new UnityEvent();
+            celebrate.MyEvent.AddListener(particle.GetComponent<MyParticle>().Play);
+            MenuPopup(container, "PopupGameOver", PopupEnum.GameOver);
+            MenuPopup(container, "PopupStatus", PopupEnum.Status);
+        }
+
+        /// <summary>A popup panel, hidden as in the scene file; PopupManager wakes it at start.</summary>
+        static GameObject MenuPopup(Transform container, string name, PopupEnum popup)
+        {
+            var panel = MenuImage(container.gameObject, name, 0, 0, 800, 1000).gameObject;
+            panel.SetActive(false);
+            panel.AddComponent<GAui>();
+            var item = panel.AddComponent<PopupItem>();
+            item.Popup = popup;
+            item.Close = MenuButton(panel, "BtnClose", 0, -400);
+            return panel;
+        }
+
+        /// <summary>The popup show and hide sounds in the audio service's list, unless the scene already has them.</summary>
+        static void PopupSounds()
+        {
+            var audio = MyAudioControllerService.Instance;
+            if (audio == null) return;
+            foreach (var sound in new[] { SoundEnum.PopupShow, SoundEnum.PopupHide })
+            {
+                if (!audio.SoundList.Exists(item => item.Key == sound))
+                    audio.SoundList.Add(new AudioItem { Key = sound, AndroidFilePath = sound + ".ogg" });
+            }
+        }
+
+        static Button MenuButton(GameObject parent, string name, float x, float y)
+        {
+            var image = MenuImage(parent, name, x, y, 200, 100);
+            return image.gameObject.AddComponent<Button>();
+        }
+
+        static Image MenuImage(GameObject parent, string name, float x, float y, float width, float height)
+        {
+            var image = Child<Image>(parent, name);
+            image.transform.position = new Vector3(x, y);
+            image.rectTransform.sizeDelta = new Vector2(width, height);
+            return image;
+        }
+
+        static Text MenuText(GameObject parent, string name, float x, float y)
+        {
+            var text = Child<Text>(parent, name);
+            text.raycastTarget = false;
+            text.transform.position = new Vector3(x, y);
+            return text;
+        }
+    }
+}
