@@ -15,8 +15,9 @@ namespace Host
     /// tray slot k at (-300 + 300 k, -550), its piece at 0.6 scale (48 px cells) centred on it;
     /// ArcadePlayBtn (0, 0) on the menu screen; HintBtn (0, -800); ArcadeConfirmYes (-200, -200) and
     /// ArcadeConfirmNo (200, -200) in the ConfirmPlay popup; ClearBtn (0, -200) on the menu screen.
-    /// A dragged piece's bottom-left cell lands on the cell nearest to where it started plus 0.95 of
-    /// the pointer's move plus half a cell up (BlockPuzzleBoardView's catch-up over the ten frames).
+    /// A drag starts on one of a piece's cells; the piece's bottom-left cell then lands on the cell
+    /// nearest to where it was plus 0.95 of the pointer's move plus half a cell up (BlockPuzzleBoardView
+    /// lifts the piece and catches up with the pointer over the ten frames of a drag).
     /// </summary>
     public static partial class Scenes
     {
@@ -62,14 +63,14 @@ namespace Host
 
             var menu = GameHost.Find("MenuScreen").GetComponent<SubScreenView>().ScreenUIContainer;
             view.ArcadePlayBtn = ButtonAt(menu, "ArcadePlayBtn", Vector2.zero, new Vector2(300, 100));
+            view.ClearBtn = ButtonAt(menu, "ClearBtn", new Vector2(0, -200), new Vector2(200, 100));
+            view.TxtStatsBestScore = Label(menu, "TxtStatsBestScore");
             var confirm = GameHost.Find("PopupConfirmPlay");
             view.ArcadeConfirmYes = ButtonAt(confirm, "ArcadeConfirmYes", new Vector2(-200, -200), new Vector2(200, 100));
             view.ArcadeConfirmNo = ButtonAt(confirm, "ArcadeConfirmNo", new Vector2(200, -200), new Vector2(200, 100));
             var gameOver = GameHost.Find("PopupGameOver");
             view.TxtGameOverScore = Label(gameOver, "TxtGameOverScore");
             view.TxtGameOverBest = Label(gameOver, "TxtGameOverBest");
-            view.ClearBtn = ButtonAt(menu, "ClearBtn", new Vector2(0, -200), new Vector2(200, 100));
-            view.TxtStatsBestScore = Label(menu, "TxtStatsBestScore");
 
             var board = BlockPuzzleBoard(root, canvas, sprites);
             view._Board = board;

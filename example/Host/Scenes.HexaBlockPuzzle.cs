@@ -9,11 +9,13 @@ using UnityEngine.UI;
 namespace Host
 {
     /// <summary>
-    /// The HexaBlockPuzzle scene. Screen positions (y up, origin at the centre): the board fills
-    /// 900 x 900 around (0, 250), the tray of pieces (at 0.35 scale) lies around (0, -450), the skill
-    /// buttons BtnUndo, BtnTrash and BtnSpawn at (-300, -850), (0, -850) and (300, -850), BtnHint at
-    /// (400, 850), BtnEndlessPlay at (-400, 850); the popups' buttons at (150, -200) (BtnPlayNextLevel,
-    /// BtnContinueYes) and (-150, -200) (BtnCategory, BtnContinueNo).
+    /// The HexaBlockPuzzle scene: the root view with its board, tray and skills, the level select,
+    /// the menus, and the Hexa buttons of the menu screen and the popups. Screen positions (y up,
+    /// origin at the centre): the board fills 900 x 900 around (0, 250), the tray of pieces (at 0.35
+    /// scale) lies around (0, -450), the skill buttons BtnUndo (price 50), BtnTrash (100) and BtnSpawn
+    /// (200) at (-300, -850), (0, -850) and (300, -850), BtnHint at (400, 850); the menu screen's
+    /// BtnEndlessPlay at (0, 100); the popups' buttons at (150, -200) (BtnPlayNextLevel,
+    /// BtnContinueYes) and (-150, -200) (BtnCategorySelect, BtnContinueNo).
     /// </summary>
     public static partial class Scenes
     {
@@ -127,7 +129,7 @@ namespace Host
             HexaField(root, "_SkillsViewFirst", true);
             HexaSkill(skills, "BtnUndo", new Vector3(-300, 0), HexaSkillEnum.Undo, 50);
             HexaSkill(skills, "BtnTrash", new Vector3(0, 0), HexaSkillEnum.Trash, 100);
-            HexaSkill(skills, "BtnSpawn", new Vector3(300, 0), HexaSkillEnum.Spawn, 150);
+            HexaSkill(skills, "BtnSpawn", new Vector3(300, 0), HexaSkillEnum.Spawn, 200);
             return root;
         }
 
@@ -143,19 +145,21 @@ namespace Host
         }
 
         /// <summary>
-        /// The endless button, and the texts and buttons of the popups the Hexa views show (Win,
-        /// GameOver, ConfirmPlay), added to the popups of the scene's PopupManager.
+        /// The endless button on the menu screen, and the texts and buttons of the popups the Hexa
+        /// views show (Win, GameOver, ConfirmPlay), added to the popups of the scene's PopupManager.
         /// </summary>
         static void HexaPopups(GameObject canvas, HexaBlockPuzzleRootView root)
         {
             var bindUI = root.GetComponent<GameRootBaseBindUIComponent>();
-            HexaButton(canvas, "BtnEndlessPlay", new Vector3(-400, 850), root.BtnEndlessPlay);
+            var menu = canvas.GetComponentsInChildren<MenuScreenViewBase>(true)[0].ScreenUIContainer;
+            HexaButton(menu, "BtnEndlessPlay", new Vector3(0, 100), root.BtnEndlessPlay);
             var container = canvas.GetComponentsInChildren<PopupManager>(true)[0].PopupContainer;
 
             var win = HexaPopup(container, "PopupWin", PopupEnum.Win);
             root.TxtCongratulation = HexaText(win, "TxtCongratulation", new Vector3(0, 100));
             root.BtnPlayNextLevel = HexaButton(win, "BtnPlayNextLevel", new Vector3(150, -200), bindUI.ExecuteGameRoot_PlayNext).gameObject;
-            root.BtnCategory = HexaButton(win, "BtnCategory", new Vector3(-150, -200), null).gameObject;
+            root.BtnCategory = HexaButton(win, "BtnCategorySelect", new Vector3(-150, -200), null).gameObject;
+            root.BtnCategory.AddComponent<SceneChangeButton>().ToScreen = SubScreenState.Category;
 
             var gameOver = HexaPopup(container, "PopupGameOver", PopupEnum.GameOver);
             root.TxtGameOverScore = HexaText(gameOver, "TxtGameOverScore", new Vector3(0, 200));

@@ -12,13 +12,13 @@ namespace Host
     /// The menus every game's scene holds: the main menu root with its seven screens, the popups,
     /// the info pages, the leader board pages and the frame-rate label. The popups lie in a canvas
     /// of their own over the game's (root "PopupCanvas"). Screen positions (y up, origin at the
-    /// centre), kept to the top and bottom rows that the games leave free:
+    /// centre), buttons 180 x 50, kept to the top and bottom edges that the games leave free:
     /// menu screen: BtnCategory, BtnPlay, BtnSetting, BtnInstruction, BtnLeaderBoard at
-    /// (-400 / -200 / 0 / 200 / 400, -900);
-    /// every screen: TxtTitle (its name); every other screen: BtnHome (-440, 860), BtnBack (440, 860);
-    /// play screen: BtnStatus (-240, 860) (shows the status popup), BtnSetting (0, 860), BtnPause
+    /// (-400 / -200 / 0 / 200 / 400, -935);
+    /// every screen: TxtTitle (its name); every other screen: BtnHome (-440, 935), BtnBack (440, 935);
+    /// play screen: BtnStatus (-240, 860) (shows the status popup), BtnSetting (0, 860), BtnEscape
     /// (240, 860) (publishes CustomEscapeEvent);
-    /// instruction screen: BtnPrev (-400, -900), ToggleDoNotShow (0, -900), BtnNext (400, -900);
+    /// instruction screen: BtnPrev (-400, -935), ToggleDoNotShow (0, -935), BtnNext (400, -935);
     /// leader board screen: LeaderBoardSnap 900 x 1200 at (0, 0), swiped with `drag`;
     /// popups: BtnClose (0, -400).
     /// </summary>
@@ -31,11 +31,11 @@ namespace Host
             root.AddComponent<MainMenuRootView>();
 
             var menu = MenuScreen<MenuScreenViewBase>(root, "MenuScreen", true);
-            SceneChange(menu, "BtnCategory", -400, -900, SubScreenState.Category);
-            SceneChange(menu, "BtnPlay", -200, -900, SubScreenState.Play);
-            SceneChange(menu, "BtnSetting", 0, -900, SubScreenState.Setting);
-            SceneChange(menu, "BtnInstruction", 200, -900, SubScreenState.Instruction);
-            SceneChange(menu, "BtnLeaderBoard", 400, -900, SubScreenState.LeaderBoard);
+            SceneChange(menu, "BtnCategory", -400, -935, SubScreenState.Category);
+            SceneChange(menu, "BtnPlay", -200, -935, SubScreenState.Play);
+            SceneChange(menu, "BtnSetting", 0, -935, SubScreenState.Setting);
+            SceneChange(menu, "BtnInstruction", 200, -935, SubScreenState.Instruction);
+            SceneChange(menu, "BtnLeaderBoard", 400, -935, SubScreenState.LeaderBoard);
 
             var category = MenuScreen<SubScreenView>(root, "CategorySelectScreen", false);
             OnEventText(category, "TxtTotalStars", 0, 860, "CategoryScreenOnEvent", "nStars");
@@ -56,14 +56,14 @@ namespace Host
             shown.Conditon = MyEnumCondition.True;
             background.transform.SetAsFirstSibling();
             MenuButton(play, "BtnStatus", -240, 860).gameObject.AddComponent<ShowPopupButton>().popUpEnum = PopupEnum.Status;
-            var pause = MenuButton(play, "BtnPause", 240, 860).gameObject;
-            var publish = pause.AddComponent<PublishEventButton>();
+            var escape = MenuButton(play, "BtnEscape", 240, 860).gameObject;
+            var publish = escape.AddComponent<PublishEventButton>();
             publish.EventClassName = "CustomEscapeEvent";
             publish.BooleanProperties = new List<BooleanPropertyDescriptor>();
             publish.IntegerProperties = new List<IntegerPropertyDescriptor>();
             publish.FloatProperties = new List<FloatPropertyDescriptor>();
             publish.StringProperties = new List<StringPropertyDescriptor>();
-            var usable = pause.AddComponent<InteractableBindingComponent>();
+            var usable = escape.AddComponent<InteractableBindingComponent>();
             usable.PropertyName = "IsActive";
             usable.Conditon = MyEnumCondition.True;
             SceneChange(play, "BtnSetting", 0, 860, SubScreenState.Setting);
@@ -101,8 +101,8 @@ namespace Host
             }
             else
             {
-                SetScreenButton(view, "_HomeButton", MenuButton(container, "BtnHome", -440, 860));
-                SetScreenButton(view, "_BackButton", MenuButton(container, "BtnBack", 440, 860));
+                SetScreenButton(view, "_HomeButton", MenuButton(container, "BtnHome", -440, 935));
+                SetScreenButton(view, "_BackButton", MenuButton(container, "BtnBack", 440, 935));
             }
             return container;
         }
@@ -135,10 +135,10 @@ namespace Host
             pages.Content = MenuText(pages.gameObject, "TxtContent", 0, 760);
             pages.PageNumber = Child<TextMeshProUGUI>(pages.gameObject, "TxtPageNumber");
             pages.PageNumber.raycastTarget = false;
-            pages.PageNumber.transform.position = new Vector3(0, -800);
-            pages.BtnPre = MenuButton(pages.gameObject, "BtnPrev", -400, -900);
-            pages.BtnNext = MenuButton(pages.gameObject, "BtnNext", 400, -900);
-            var toggle = MenuImage(pages.gameObject, "ToggleDoNotShow", 0, -900, 300, 80);
+            pages.PageNumber.transform.position = new Vector3(0, -880);
+            pages.BtnPre = MenuButton(pages.gameObject, "BtnPrev", -400, -935);
+            pages.BtnNext = MenuButton(pages.gameObject, "BtnNext", 400, -935);
+            var toggle = MenuImage(pages.gameObject, "ToggleDoNotShow", 0, -935, 180, 50);
             pages.DoNotShowAgainBtn = toggle.gameObject.AddComponent<Toggle>();
         }
 
@@ -208,10 +208,10 @@ namespace Host
             }
             stars.AddComponent<AnimGroup>();
             var particle = Child<ParticleSystem>(win, "WinParticle");
-            particle.gameObject.AddComponent<MyParticle>();
+            var play = particle.gameObject.AddComponent<MyParticle>();
             var celebrate = particle.gameObject.AddComponent<EditorFunctionExecute>();
             celebrate.MyEvent = new UnityEvent();
-            celebrate.MyEvent.AddListener(particle.GetComponent<MyParticle>().Play);
+            celebrate.MyEvent.AddListener(play.Play);
             MenuPopup(container, "PopupGameOver", PopupEnum.GameOver);
             MenuPopup(container, "PopupStatus", PopupEnum.Status);
         }
@@ -242,7 +242,7 @@ namespace Host
 
         static Button MenuButton(GameObject parent, string name, float x, float y)
         {
-            var image = MenuImage(parent, name, x, y, 200, 100);
+            var image = MenuImage(parent, name, x, y, 180, 50);
             return image.gameObject.AddComponent<Button>();
         }
 

@@ -34,6 +34,12 @@ namespace MatchThree
 
             LevelManagerService.EndlessLevelSystem = new HexaBlockPuzzleEndlessLevelSystem(LevelManagerService.EndlessCategoryGroups);
 
+            // Any level system other than the standard one counts as endless play.
+            LevelManagerService.CurrentLevelSystemProperty.Subscribe(current =>
+            {
+                HexaBlockPuzzleRoot.PlayMode = current == LevelManagerService.StandardLevelSystem ? GamePlayMode.Level : GamePlayMode.Endless;
+            });
+
             // start event
             this.OnEvent<StartLevelCommand>().Subscribe(StartLevelCommandHandler);
 

@@ -3,7 +3,6 @@ using System.Linq;
 using Host;
 using uFrame.Kernel;
 using UniRx;
-using UnityEngine;
 using Xunit;
 
 namespace MatchThree.Tests
@@ -137,7 +136,7 @@ namespace MatchThree.Tests
         [Fact]
         public void ATimeLimitEndsTheRoundWithALossAndPauseStopsTheClock()
         {
-            TestData.Boot("JewelsPop", TestData.NewFolder());
+            var host = TestData.Boot("JewelsPop", TestData.NewFolder());
             var ends = new List<GameEndEvent>();
             uFrameKernel.EventAggregator.GetEvent<GameEndEvent>().Subscribe(ends.Add);
             var controller = (GameRootBaseController)uFrameKernel.Container.Resolve(typeof(GameRootBaseController));
@@ -146,17 +145,17 @@ namespace MatchThree.Tests
             round.nLimit = 2;
 
             round.ExecuteGameRoot_Start(null);
-            EngineLoop.RunSeconds(1);
+            host.Execute("wait 1");
             round.GameRoot_Pause.Publish();
             Assert.Equal(GameState.Pause, round.State);
-            EngineLoop.RunSeconds(5);
+            host.Execute("wait 5");
             round.GameRoot_Resume.Publish();
             Assert.Equal(GameState.Play, round.State);
             Assert.Empty(ends);
-            EngineLoop.RunSeconds(1.1f);
+            host.Execute("wait 1.1");
 
             Assert.False(Assert.Single(ends).Win);
-            EngineLoop.RunSeconds(1);
+            host.Execute("wait 1");
             Assert.Single(ends);
         }
 

@@ -75,7 +75,7 @@ namespace MatchThree.Tests
             Assert.Equal(PopupEnum.Status, PopupManager.Instance.CurrentPopup);
             Assert.Contains("PopupShow.ogg", Sounds());
 
-            // BtnPause lies under the overlay: the click is taken, the game does not pause.
+            // BtnEscape lies under the overlay: the click is taken, the game does not pause.
             Run("wait 1", "click 240 860");
             Assert.Equal(GameState.Play, Root.State);
 
@@ -101,10 +101,10 @@ namespace MatchThree.Tests
             Assert.True(GameHost.Find("ImgStarBadge").activeSelf);
 
             Run("button BtnHome", "wait 0.5", "button BtnPlay", "wait 0.5");
-            var pause = GameHost.Find("BtnPause").GetComponent<Button>();
+            var pause = GameHost.Find("BtnEscape").GetComponent<Button>();
             Assert.True(pause.interactable);
             Assert.True(GameHost.Find("Background").activeSelf);
-            Run("button BtnPause", "wait 1");
+            Run("button BtnEscape", "wait 1");
             Assert.Equal(GameState.Pause, Root.State);
             Run("button BtnHome", "wait 1");
             Assert.False(pause.interactable);
@@ -126,7 +126,7 @@ namespace MatchThree.Tests
             Assert.DoesNotContain("BtnNext", shown);
             Run("button BtnPrev");
             Assert.Contains("TxtPageNumber text=\"2 of 3\"", _host.Show("InfoPages"));
-            Run("click 0 -900");
+            Run("click 0 -935");
 
             Boot();
             Run("button BtnInstruction", "wait 0.5");
