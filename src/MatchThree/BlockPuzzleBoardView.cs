@@ -132,7 +132,7 @@ public class BlockPuzzleBoardView : BlockPuzzleBoardViewBase
             DragParent.transform.localPosition = realDelta;
 
             // The cell is taken half a cell right of and above the dragged position.
-            var currentPoint = PointExtension.GetPoint((Vector2)(realDelta + new Vector3(Point.PointSize.x / 2, Point.PointSize.y / 2)));
+            var currentPoint = ((Vector2)(realDelta + new Vector3(Point.PointSize.x / 2, Point.PointSize.y / 2))).GetPoint();
             // DragOn fires only when the hovered cell changes, not on every frame.
             if (placePoint != currentPoint)
             {
@@ -149,7 +149,7 @@ public class BlockPuzzleBoardView : BlockPuzzleBoardViewBase
             // Same position formula as the hold step, but DragParent is not moved on release.
             var realDelta = Vector3.Lerp(DragParent.transform.localPosition + new Vector3(0, Point.PointSize.y / 2),startPos + delta, dragSpeed);
 
-            var currentPoint = PointExtension.GetPoint((Vector2)(realDelta + new Vector3(Point.PointSize.x / 2, Point.PointSize.y / 2)));
+            var currentPoint = ((Vector2)(realDelta + new Vector3(Point.PointSize.x / 2, Point.PointSize.y / 2))).GetPoint();
             // Shifts the drop point by half the item's map size less half a cell. For a 3-wide map
             // with PointSize.x 100, x gains 100 × (1.5 − 0.5) = 100. A 1-wide map gets no shift.
             ItemDropPos = realDelta - new Vector3

@@ -4,6 +4,7 @@ using Xunit;
 
 namespace MatchThree.Tests
 {
+    [Collection("engine")]
     public class PointTests
     {
         [Fact]
