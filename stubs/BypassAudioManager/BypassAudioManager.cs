@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class BypassAudioManager : MonoBehaviour
 {
-    public readonly List<string> SoundFiles = new List<string>();
+    private readonly List<string> SoundFiles = new List<string>();
     public readonly List<string> Played = new List<string>();
 
     public int RegisterSoundFile(string path)

@@ -28,17 +28,13 @@ namespace DG.Tweening
             if (ByTarget.TryGetValue(tween.Target, out var tweens)) tweens.Remove(tween);
         }
 
-        internal static int Kill(object target, bool complete)
+        internal static void Kill(object target)
         {
-            if (!ByTarget.TryGetValue(target, out var tweens)) return 0;
-            int count = 0;
+            if (!ByTarget.TryGetValue(target, out var tweens)) return;
             foreach (var tween in tweens.ToArray())
             {
-                if (tween.IsKilled) continue;
-                tween.KillTween(complete);
-                count++;
+                tween.Stop();
             }
-            return count;
         }
     }
 }

@@ -26,33 +26,20 @@ namespace DG.Tweening
                 endValue, duration, Lerp);
         }
 
-        public static TweenerCore<Quaternion, Vector3, QuaternionOptions> DORotate(this Transform target, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast)
+        public static TweenerCore<Quaternion, Vector3, QuaternionOptions> DORotate(this Transform target, Vector3 endValue, float duration, RotateMode mode)
         {
-            return new TweenerCore<Quaternion, Vector3, QuaternionOptions>(target, () => target.eulerAngles, x => target.eulerAngles = x,
-                endValue, duration, (a, b, t) => mode == RotateMode.Fast ? Lerp(a, a + ShortestTurn(b - a), t) : Lerp(a, b, t));
+            return new TweenerCore<Quaternion, Vector3, QuaternionOptions>(target, () => target.localEulerAngles, x => target.localEulerAngles = x,
+                endValue, duration, Lerp);
         }
 
-        public static int DOKill(this Component target, bool complete = false)
+        public static void DOKill(this Component target, bool complete = false)
         {
-            return DOTween.Kill(target, complete);
+            DOTween.Kill(target);
         }
 
         private static Vector3 Lerp(Vector3 a, Vector3 b, float t)
         {
             return a + (b - a) * t;
-        }
-
-        private static Vector3 ShortestTurn(Vector3 turn)
-        {
-            return new Vector3(ShortestTurn(turn.x), ShortestTurn(turn.y), ShortestTurn(turn.z));
-        }
-
-        private static float ShortestTurn(float degrees)
-        {
-            degrees %= 360f;
-            if (degrees > 180f) return degrees - 360f;
-            if (degrees < -180f) return degrees + 360f;
-            return degrees;
         }
     }
 

@@ -8,7 +8,6 @@ namespace DG.Tweening
 
     public enum LoopType
     {
-        Restart,
         Yoyo
     }
 
@@ -20,7 +19,6 @@ namespace DG.Tweening
 
     public enum RotateMode
     {
-        Fast,
         FastBeyond360
     }
 
@@ -30,7 +28,6 @@ namespace DG.Tweening
         internal readonly float Duration;
         internal float Delay;
         internal int Loops = 1;
-        internal LoopType LoopType;
         internal Ease Ease = Ease.OutQuad;
         internal TweenCallback OnCompleteCallback;
 
@@ -46,11 +43,6 @@ namespace DG.Tweening
             Duration = duration;
             DOTween.Track(this);
             _frame = EngineLoop.OnFrame(Advance, FramePhase.Tweens);
-        }
-
-        internal bool IsKilled
-        {
-            get { return _killed; }
         }
 
         protected abstract void Startup();
@@ -85,35 +77,17 @@ namespace DG.Tweening
             }
             int cycle = (int)(position / Duration);
             float t = position / Duration - cycle;
-            Apply(Eased(LoopType == LoopType.Yoyo && cycle % 2 == 1 ? 1f - t : t));
-        }
-
-        internal void KillTween(bool complete)
-        {
-            if (_killed) return;
-            if (complete)
-            {
-                if (!_started)
-                {
-                    _started = true;
-                    Startup();
-                }
-                Complete();
-            }
-            else
-            {
-                Stop();
-            }
+            Apply(Eased(cycle % 2 == 1 ? 1f - t : t));
         }
 
         private void Complete()
         {
-            Apply(LoopType == LoopType.Yoyo && Loops > 0 && Loops % 2 == 0 ? 0f : 1f);
+            Apply(Loops % 2 == 0 ? 0f : 1f);
             Stop();
             if (OnCompleteCallback != null) OnCompleteCallback();
         }
 
-        private void Stop()
+        internal void Stop()
         {
             _killed = true;
             _frame.Dispose();

@@ -11,8 +11,7 @@ namespace DG.Tweening
 
         public static T SetLoops<T>(this T t, int loops, LoopType loopType) where T : Tween
         {
-            t.Loops = loops == 0 ? 1 : loops;
-            t.LoopType = loopType;
+            t.Loops = loops;
             return t;
         }
 
@@ -31,9 +30,9 @@ namespace DG.Tweening
 
     public static class TweenExtensions
     {
-        public static void Kill(this Tween t, bool complete = false)
+        public static void Kill(this Tween t)
         {
-            t.KillTween(complete);
+            t.Stop();
         }
     }
 }

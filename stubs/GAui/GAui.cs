@@ -5,7 +5,7 @@ using UnityEngine;
 
 public class GAui : MonoBehaviour
 {
-    public float Duration = 0.5f;
+    private const float Duration = 0.5f;
 
     private IDisposable _move;
 

@@ -5,21 +5,12 @@ namespace Newtonsoft.Json.Utilities
 {
     public static class CollectionExtensions
     {
-        public static bool AddRangeDistinct<T>(this IList<T> list, IEnumerable<T> values)
+        public static void AddRangeDistinct<T>(this IList<T> list, IEnumerable<T> values)
         {
-            bool allAdded = true;
             foreach (T value in values)
             {
-                if (list.Contains(value))
-                {
-                    allAdded = false;
-                }
-                else
-                {
-                    list.Add(value);
-                }
+                if (!list.Contains(value)) list.Add(value);
             }
-            return allAdded;
         }
     }
 }

@@ -1,38 +1,19 @@
 // Replacement for UniRx, written from this game's calls: CompositeDisposable and AddTo.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UniRx
 {
-    public sealed class CompositeDisposable : ICollection<IDisposable>, IDisposable
+    public sealed class CompositeDisposable : IDisposable
     {
         private readonly List<IDisposable> _disposables = new List<IDisposable>();
-
-        public bool IsDisposed { get; private set; }
-
-        public int Count
-        {
-            get { return _disposables.Count; }
-        }
-
-        public bool IsReadOnly
-        {
-            get { return false; }
-        }
+        private bool _disposed;
 
         public void Add(IDisposable item)
         {
             if (item == null) throw new ArgumentNullException(nameof(item));
-            if (IsDisposed) item.Dispose();
+            if (_disposed) item.Dispose();
             else _disposables.Add(item);
-        }
-
-        public bool Remove(IDisposable item)
-        {
-            if (!_disposables.Remove(item)) return false;
-            item.Dispose();
-            return true;
         }
 
         public void Clear()
@@ -47,35 +28,15 @@ namespace UniRx
 
         public void Dispose()
         {
-            if (IsDisposed) return;
-            IsDisposed = true;
+            if (_disposed) return;
+            _disposed = true;
             Clear();
-        }
-
-        public bool Contains(IDisposable item)
-        {
-            return _disposables.Contains(item);
-        }
-
-        public void CopyTo(IDisposable[] array, int arrayIndex)
-        {
-            _disposables.CopyTo(array, arrayIndex);
-        }
-
-        public IEnumerator<IDisposable> GetEnumerator()
-        {
-            return ((IEnumerable<IDisposable>)_disposables.ToArray()).GetEnumerator();
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return GetEnumerator();
         }
     }
 
     public static class DisposableExtensions
     {
-        public static T AddTo<T>(this T disposable, ICollection<IDisposable> container) where T : IDisposable
+        public static T AddTo<T>(this T disposable, CompositeDisposable container) where T : IDisposable
         {
             container.Add(disposable);
             return disposable;

@@ -1,7 +1,6 @@
 // Replacement for UniRx, written from this game's calls: operators handed on to System.Reactive; timers, EveryUpdate and coroutines on the engine's frame loop.
 using System;
 using System.Collections;
-using System.Reactive.Disposables;
 using UnityEngine;
 using Rx = System.Reactive.Linq.Observable;
 
@@ -12,11 +11,6 @@ namespace UniRx
         public static IObservable<T> Where<T>(this IObservable<T> source, Func<T, bool> predicate)
         {
             return Rx.Where(source, predicate);
-        }
-
-        public static IObservable<TResult> Select<T, TResult>(this IObservable<T> source, Func<T, TResult> selector)
-        {
-            return Rx.Select(source, selector);
         }
 
         public static IObservable<T> Take<T>(this IObservable<T> source, int count)
@@ -76,39 +70,21 @@ namespace UniRx
 
         public static IObservable<Unit> FromCoroutine(Func<IEnumerator> coroutine, bool publishEveryYield = false)
         {
-            return Rx.Create<Unit>(observer =>
+            return Rx.Create<Unit>(observer => EngineLoop.StartCoroutine(coroutine(), () =>
             {
-                var routine = publishEveryYield ? PublishEveryYield(coroutine(), observer) : coroutine();
-                return EngineLoop.StartCoroutine(routine, () =>
-                {
-                    if (!publishEveryYield) observer.OnNext(Unit.Default);
-                    observer.OnCompleted();
-                });
-            });
+                observer.OnNext(Unit.Default);
+                observer.OnCompleted();
+            }));
         }
 
         public static IObservable<T> FromCoroutine<T>(Func<IObserver<T>, CancellationToken, IEnumerator> coroutine)
         {
-            return Rx.Create<T>(observer =>
-            {
-                var cancel = new BooleanDisposable();
-                var routine = EngineLoop.StartCoroutine(coroutine(observer, new CancellationToken(() => cancel.IsDisposed)));
-                return new CompositeDisposable { cancel, routine };
-            });
+            return Rx.Create<T>(observer => EngineLoop.StartCoroutine(coroutine(observer, new CancellationToken())));
         }
 
-        public static IObservable<Unit> SelectMany<T>(this IObservable<T> source, Func<IEnumerator> selector, bool publishEveryYield = false)
+        public static IObservable<Unit> SelectMany<T>(this IObservable<T> source, Func<IEnumerator> selector)
         {
-            return Rx.SelectMany(source, _ => FromCoroutine(selector, publishEveryYield));
-        }
-
-        private static IEnumerator PublishEveryYield(IEnumerator routine, IObserver<Unit> observer)
-        {
-            while (routine.MoveNext())
-            {
-                observer.OnNext(Unit.Default);
-                yield return routine.Current;
-            }
+            return Rx.SelectMany(source, _ => FromCoroutine(selector));
         }
     }
 }

@@ -17,7 +17,7 @@ namespace UniRx
             return source.Subscribe(new Observer<T>(onNext));
         }
 
-        public static IObservable<Unit> UpdateAsObservable(this Component component)
+        public static IObservable<Unit> UpdateAsObservable(this Behaviour component)
         {
             return Rx.Create<Unit>(observer =>
             {
@@ -30,8 +30,7 @@ namespace UniRx
                         observer.OnCompleted();
                         return;
                     }
-                    var behaviour = component as Behaviour;
-                    if (behaviour != null ? behaviour.isActiveAndEnabled : component.gameObject.activeInHierarchy) observer.OnNext(Unit.Default);
+                    if (component.isActiveAndEnabled) observer.OnNext(Unit.Default);
                 }, FramePhase.Streams);
                 return frame;
             });

@@ -1,59 +1,20 @@
 // Replacement for UniRx, written from this game's calls: Unit and UniRx's own CancellationToken.
-using System;
-
 namespace UniRx
 {
-    [Serializable]
-    public struct Unit : IEquatable<Unit>
+    public struct Unit
     {
         public static Unit Default
         {
             get { return default(Unit); }
         }
 
-        public bool Equals(Unit other)
-        {
-            return true;
-        }
-
-        public override bool Equals(object obj)
-        {
-            return obj is Unit;
-        }
-
-        public override int GetHashCode()
-        {
-            return 0;
-        }
-
         public override string ToString()
         {
             return "()";
-        }
-
-        public static bool operator ==(Unit first, Unit second)
-        {
-            return true;
-        }
-
-        public static bool operator !=(Unit first, Unit second)
-        {
-            return false;
         }
     }
 
     public struct CancellationToken
     {
-        private readonly Func<bool> _isCancellationRequested;
-
-        internal CancellationToken(Func<bool> isCancellationRequested)
-        {
-            _isCancellationRequested = isCancellationRequested;
-        }
-
-        public bool IsCancellationRequested
-        {
-            get { return _isCancellationRequested != null && _isCancellationRequested(); }
-        }
     }
 }

@@ -16,7 +16,7 @@ namespace UnityEngine
 
         public static int height { get; } = 1920;
 
-        public static bool fullScreen { get; set; } = true;
+        public static bool fullScreen { get; set; }
     }
 
     public static class Random

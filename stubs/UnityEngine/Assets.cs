@@ -88,7 +88,7 @@ namespace UnityEngine
                 if (root.name != "Resources") continue;
                 foreach (var child in root.transform.Children)
                 {
-                    if (child.gameObject.name == path) return child.gameObject as T ?? child.GetComponent<T>();
+                    if (child.gameObject.name == path) return child.gameObject as T;
                 }
             }
             return null;

@@ -7,7 +7,7 @@ namespace UnityEngine
 
     public class Canvas : Behaviour
     {
-        public Camera worldCamera { get; set; }
+        public Camera worldCamera { get; }
     }
 
     public class CanvasGroup : Behaviour

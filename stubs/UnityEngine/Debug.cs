@@ -13,11 +13,6 @@ namespace UnityEngine
             Output.WriteLine(message);
         }
 
-        public static void LogWarning(object message)
-        {
-            Output.WriteLine("Warning: " + message);
-        }
-
         public static void LogError(object message)
         {
             Output.WriteLine("Error: " + message);

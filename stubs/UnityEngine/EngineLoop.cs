@@ -27,7 +27,7 @@ namespace UnityEngine
         private static readonly List<Object> PendingDestroys = new List<Object>();
         private static readonly Dictionary<(Type, string), MethodInfo> Messages = new Dictionary<(Type, string), MethodInfo>();
 
-        public static int FrameCount { get; private set; }
+        private static int FrameCount;
 
         public static IReadOnlyList<GameObject> RootObjects
         {
@@ -110,9 +110,8 @@ namespace UnityEngine
 
         internal static Routine Start(IEnumerator routine, MonoBehaviour owner, Action onDone)
         {
-            var entry = new Routine(owner, onDone);
+            var entry = new Routine(routine, owner, onDone);
             if (routine == null) return entry;
-            entry.Stack.Push(routine);
             Routines.Add(entry);
             entry.Advance();
             return entry;
@@ -191,7 +190,6 @@ namespace UnityEngine
 
         private static void RunStarts()
         {
-            if (PendingStarts.Count == 0) return;
             foreach (var behaviour in PendingStarts.ToArray())
             {
                 if (behaviour.IsDestroyed)
@@ -248,7 +246,6 @@ namespace UnityEngine
 
         private static void RunCallbacks(List<Callback> callbacks)
         {
-            if (callbacks.Count == 0) return;
             foreach (var callback in callbacks.ToArray())
             {
                 if (callback.Disposed) continue;
@@ -295,7 +292,7 @@ namespace UnityEngine
 
         internal sealed class Routine : IDisposable
         {
-            public readonly Stack<IEnumerator> Stack = new Stack<IEnumerator>();
+            private readonly IEnumerator _body;
             public readonly MonoBehaviour Owner;
             private readonly Action _onDone;
             public bool Done;
@@ -303,8 +300,9 @@ namespace UnityEngine
             public double ResumeAt;
             public int StepFrame = -1;
 
-            public Routine(MonoBehaviour owner, Action onDone)
+            public Routine(IEnumerator body, MonoBehaviour owner, Action onDone)
             {
+                _body = body;
                 Owner = owner;
                 _onDone = onDone;
             }
@@ -318,60 +316,37 @@ namespace UnityEngine
             {
                 StepFrame = InStep ? FrameCount : -1;
                 ResumeAt = 0;
-                while (!Done)
+                if (Done) return;
+                bool moved;
+                try
                 {
-                    if (Stack.Count == 0)
+                    moved = _body.MoveNext();
+                }
+                catch (Exception e)
+                {
+                    Done = true;
+                    Debug.LogException(e);
+                    return;
+                }
+                if (Done) return;
+                if (!moved)
+                {
+                    Done = true;
+                    if (_onDone != null)
                     {
-                        Done = true;
-                        if (_onDone != null)
+                        try
                         {
-                            try
-                            {
-                                _onDone();
-                            }
-                            catch (Exception e)
-                            {
-                                Debug.LogException(e);
-                            }
+                            _onDone();
                         }
-                        return;
-                    }
-                    var top = Stack.Peek();
-                    bool moved;
-                    try
-                    {
-                        moved = top.MoveNext();
-                    }
-                    catch (Exception e)
-                    {
-                        Done = true;
-                        Debug.LogException(e);
-                        return;
-                    }
-                    if (Done) return;
-                    if (!moved)
-                    {
-                        Stack.Pop();
-                        continue;
-                    }
-                    var current = top.Current;
-                    if (current is WaitForSeconds wait)
-                    {
-                        ResumeAt = Time.Now + wait.Seconds;
-                        return;
-                    }
-                    if (current is WaitForEndOfFrame)
-                    {
-                        EndOfFrame = true;
-                        return;
-                    }
-                    if (current is IEnumerator nested)
-                    {
-                        Stack.Push(nested);
-                        continue;
+                        catch (Exception e)
+                        {
+                            Debug.LogException(e);
+                        }
                     }
                     return;
                 }
+                if (_body.Current is WaitForSeconds wait) ResumeAt = Time.Now + wait.Seconds;
+                else if (_body.Current is WaitForEndOfFrame) EndOfFrame = true;
             }
         }
     }

@@ -69,7 +69,6 @@ namespace UnityEngine
 
         public Component AddComponent(Type componentType)
         {
-            if (typeof(Transform).IsAssignableFrom(componentType)) return _transform;
             var component = (Component)Activator.CreateInstance(componentType, true);
             component.Owner = this;
             Components.Add(component);

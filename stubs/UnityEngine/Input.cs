@@ -28,17 +28,17 @@ namespace UnityEngine
 
         public static bool GetMouseButton(int button)
         {
-            return button == 0 && _pressed;
+            return _pressed;
         }
 
         public static bool GetMouseButtonDown(int button)
         {
-            return button == 0 && _down;
+            return _down;
         }
 
         public static bool GetMouseButtonUp(int button)
         {
-            return button == 0 && _up;
+            return _up;
         }
 
         public static bool GetKeyDown(KeyCode key)

@@ -117,7 +117,7 @@ namespace UnityEngine
 
         public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
         {
-            t = Mathf.Clamp01(t);
+            t = Mathf.Clamp(t, 0f, 1f);
             return new Vector3(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t);
         }
 
@@ -151,16 +151,6 @@ namespace UnityEngine
             return new Vector3(a.x / d, a.y / d, a.z / d);
         }
 
-        public static bool operator ==(Vector3 a, Vector3 b)
-        {
-            return (a - b).magnitude < 1e-5f;
-        }
-
-        public static bool operator !=(Vector3 a, Vector3 b)
-        {
-            return !(a == b);
-        }
-
         public override bool Equals(object other)
         {
             return other is Vector3 v && x == v.x && y == v.y && z == v.z;
@@ -179,10 +169,6 @@ namespace UnityEngine
 
     public struct Quaternion
     {
-        public float x;
-        public float y;
-        public float z;
-        public float w;
     }
 
     public struct Color
@@ -205,19 +191,9 @@ namespace UnityEngine
             get { return new Color(1, 1, 1, 1); }
         }
 
-        public static bool operator ==(Color a, Color b)
-        {
-            return a.r == b.r && a.g == b.g && a.b == b.b && a.a == b.a;
-        }
-
-        public static bool operator !=(Color a, Color b)
-        {
-            return !(a == b);
-        }
-
         public override bool Equals(object other)
         {
-            return other is Color c && this == c;
+            return other is Color c && r == c.r && g == c.g && b == c.b && a == c.a;
         }
 
         public override int GetHashCode()
@@ -233,15 +209,11 @@ namespace UnityEngine
 
     public struct Rect
     {
-        public float x { get; set; }
-        public float y { get; set; }
-        public float width { get; set; }
-        public float height { get; set; }
+        public float width { get; }
+        public float height { get; }
 
         public Rect(float x, float y, float width, float height)
         {
-            this.x = x;
-            this.y = y;
             this.width = width;
             this.height = height;
         }
@@ -249,17 +221,12 @@ namespace UnityEngine
         public Vector2 size
         {
             get { return new Vector2(width, height); }
-            set
-            {
-                width = value.x;
-                height = value.y;
-            }
         }
     }
 
     public class RectOffset
     {
-        public int left { get; set; }
+        public int left { get; }
     }
 
     public static class Mathf
@@ -287,11 +254,6 @@ namespace UnityEngine
         public static float Clamp(float value, float min, float max)
         {
             return value < min ? min : value > max ? max : value;
-        }
-
-        public static float Clamp01(float value)
-        {
-            return Clamp(value, 0f, 1f);
         }
 
         public static float Abs(float f)

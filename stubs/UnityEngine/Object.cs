@@ -52,11 +52,7 @@ namespace UnityEngine
         public static T Instantiate<T>(T original, Transform parent) where T : Object
         {
             if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
-            GameObject source;
-            if (original is GameObject go) source = go;
-            else if (original is Component c) source = c.gameObject;
-            else return (T)original.MemberwiseClone();
-
+            var source = original as GameObject ?? (original as Component).gameObject;
             var map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
             var copy = source.CloneTree(map);
             copy.name = source.name + "(Clone)";
@@ -71,7 +67,7 @@ namespace UnityEngine
 
         private static void RemapFields(Component cloned, Dictionary<object, object> map)
         {
-            for (var type = cloned.GetType(); type != typeof(Component) && type != null; type = type.BaseType)
+            for (var type = cloned.GetType(); type != typeof(Component); type = type.BaseType)
             {
                 foreach (var field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
@@ -87,12 +83,6 @@ namespace UnityEngine
             if (ReferenceEquals(obj, null) || obj.IsDestroyed) return;
             if (EngineLoop.InStep) EngineLoop.DestroyAtEndOfFrame(obj);
             else obj.DestroyNow();
-        }
-
-        public static void DestroyImmediate(Object obj)
-        {
-            if (ReferenceEquals(obj, null) || obj.IsDestroyed) return;
-            obj.DestroyNow();
         }
 
         internal virtual void DestroyNow()

@@ -5,7 +5,7 @@ using UnityEngine;
 
 public interface ISerializerStream
 {
-    bool DeepSerialize { get; set; }
+    bool DeepSerialize { get; }
     int DeserializeInt(string name);
     void SerializeInt(string name, int value);
     bool DeserializeBool(string name);

@@ -4,10 +4,6 @@ using UnityEngine.UI;
 
 namespace UnityEngine.EventSystems
 {
-    public class UIBehaviour : MonoBehaviour
-    {
-    }
-
     public class PointerEventData
     {
         public PointerEventData(EventSystem eventSystem)
@@ -42,23 +38,13 @@ namespace UnityEngine.EventSystems
         void OnEndDrag(PointerEventData eventData);
     }
 
-    public class EventSystem : UIBehaviour
+    public class EventSystem : MonoBehaviour
     {
-        private static EventSystem _current;
-
-        public static EventSystem current
-        {
-            get
-            {
-                if (_current == null) _current = new GameObject("EventSystem").AddComponent<EventSystem>();
-                return _current;
-            }
-            set { _current = value; }
-        }
+        public static EventSystem current { get; private set; }
 
         private void OnEnable()
         {
-            if (_current == null) _current = this;
+            if (current == null) current = this;
         }
 
         public void RaycastAll(PointerEventData eventData, List<RaycastResult> raycastResults)

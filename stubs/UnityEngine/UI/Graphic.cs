@@ -1,17 +1,9 @@
 // Stand-in for UnityEngine.UI: Graphic, Text and Image as plain holders of their state.
-using UnityEngine.EventSystems;
-
 namespace UnityEngine.UI
 {
-    public class Graphic : UIBehaviour
+    public class Graphic : MonoBehaviour
     {
-        private Color _color = Color.white;
-
-        public virtual Color color
-        {
-            get { return _color; }
-            set { _color = value; }
-        }
+        public Color color { get; set; } = Color.white;
 
         public bool raycastTarget { get; set; } = true;
 
@@ -23,18 +15,12 @@ namespace UnityEngine.UI
 
     public class Text : Graphic
     {
-        private string _text = "";
-
-        public virtual string text
-        {
-            get { return _text; }
-            set { _text = value; }
-        }
+        public string text { get; set; } = "";
     }
 
     public class Image : Graphic
     {
         public Sprite sprite { get; set; }
-        public float fillAmount { get; set; } = 1f;
+        public float fillAmount { get; set; }
     }
 }

@@ -6,19 +6,15 @@ namespace UnityEngine.UI
         public string text { get; set; } = "";
     }
 
-    public class ScrollRect : UnityEngine.EventSystems.UIBehaviour
+    public class ScrollRect : MonoBehaviour
     {
         public RectTransform content { get; set; }
     }
 
-    public abstract class LayoutGroup : UnityEngine.EventSystems.UIBehaviour
+    public class GridLayoutGroup : MonoBehaviour
     {
-        public RectOffset padding { get; set; } = new RectOffset();
-    }
-
-    public class GridLayoutGroup : LayoutGroup
-    {
+        public RectOffset padding { get; } = new RectOffset();
         public Vector2 cellSize { get; set; } = new Vector2(100, 100);
-        public Vector2 spacing { get; set; }
+        public Vector2 spacing { get; }
     }
 }

@@ -1,5 +1,4 @@
 // Stand-in for UnityEngine.UI: Selectable, Button, Toggle, Slider and ColorBlock as plain holders of their state; a click flips a Toggle, a drag moves a Slider.
-using System;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
 
@@ -11,39 +10,29 @@ namespace UnityEngine.UI
         public Color disabledColor { get; set; }
     }
 
-    public class Selectable : UIBehaviour
+    public class Selectable : MonoBehaviour
     {
         public bool interactable { get; set; } = true;
-        public ColorBlock colors { get; set; } = new ColorBlock { normalColor = Color.white, disabledColor = new Color(0.78f, 0.78f, 0.78f, 0.5f) };
+        public ColorBlock colors { get; } = new ColorBlock { normalColor = Color.white, disabledColor = new Color(0.78f, 0.78f, 0.78f, 0.5f) };
     }
 
     public class Button : Selectable
     {
-        [Serializable]
-        public class ButtonClickedEvent : UnityEvent
-        {
-        }
-
-        public ButtonClickedEvent onClick { get; set; } = new ButtonClickedEvent();
+        public UnityEvent onClick { get; private set; } = new UnityEvent();
 
         internal override Component CloneFor(GameObject owner)
         {
             var copy = (Button)base.CloneFor(owner);
-            copy.onClick = new ButtonClickedEvent();
+            copy.onClick = new UnityEvent();
             return copy;
         }
     }
 
     public class Toggle : Selectable, IPointerClickHandler
     {
-        [Serializable]
-        public class ToggleEvent : UnityEvent<bool>
-        {
-        }
-
         private bool _isOn;
 
-        public ToggleEvent onValueChanged = new ToggleEvent();
+        public UnityEvent<bool> onValueChanged = new UnityEvent<bool>();
 
         public bool isOn
         {
@@ -64,16 +53,11 @@ namespace UnityEngine.UI
 
     public class Slider : Selectable, IDragHandler
     {
-        [Serializable]
-        public class SliderEvent : UnityEvent<float>
-        {
-        }
-
         private float _value;
 
-        public SliderEvent onValueChanged { get; set; } = new SliderEvent();
+        public UnityEvent<float> onValueChanged { get; } = new UnityEvent<float>();
 
-        public virtual float value
+        public float value
         {
             get { return _value; }
             set

@@ -12,7 +12,7 @@ namespace uFrame.IOC
         object Resolve(Type baseType, string name = null);
         IEnumerable<object> ResolveAll(Type baseType);
         void Inject(object obj);
-        object CreateInstance(Type type, params object[] args);
+        object CreateInstance(Type type);
     }
 
     public class UFrameContainer : IUFrameContainer
@@ -61,9 +61,9 @@ namespace uFrame.IOC
             }
         }
 
-        public object CreateInstance(Type type, params object[] args)
+        public object CreateInstance(Type type)
         {
-            var instance = args == null || args.Length == 0 ? Activator.CreateInstance(type) : Activator.CreateInstance(type, args);
+            var instance = Activator.CreateInstance(type);
             Inject(instance);
             return instance;
         }

@@ -35,13 +35,7 @@ namespace uFrame.Kernel
         }
     }
 
-    public interface ISystemLoader
-    {
-        uFrame.IOC.IUFrameContainer Container { get; set; }
-        void Load();
-    }
-
-    public class SystemLoader : MonoBehaviour, ISystemLoader
+    public class SystemLoader : MonoBehaviour
     {
         public uFrame.IOC.IUFrameContainer Container { get; set; }
 

@@ -1,6 +1,5 @@
 // Replacement for uFrame, written from this game's calls: the kernel that loads the systems, sets up the services and loads the scenes.
 using System.Collections;
-using System.Collections.Generic;
 using System.Linq;
 using uFrame.IOC;
 using uFrame.MVVM;
@@ -11,8 +10,6 @@ namespace uFrame.Kernel
     public class uFrameKernel : MonoBehaviour
     {
         private static UFrameContainer _container = new UFrameContainer();
-
-        public static uFrameKernel Instance { get; private set; }
 
         public static bool IsKernelLoaded { get; private set; }
 
@@ -25,7 +22,6 @@ namespace uFrame.Kernel
 
         private void Awake()
         {
-            Instance = this;
             IsKernelLoaded = false;
             _container = new UFrameContainer();
             EventAggregator = new EventAggregator();
@@ -74,24 +70,15 @@ namespace uFrame.Kernel
             {
                 foreach (var sceneLoader in loaders.Where(l => l.SceneType.IsInstanceOfType(scene)))
                 {
-                    RunToEnd(sceneLoader.Load(scene, (progress, message) => { }));
+                    var routine = sceneLoader.Load(scene, (progress, message) => { });
+                    while (routine.MoveNext())
+                    {
+                    }
                 }
             }
 
             IsKernelLoaded = true;
             EventAggregator.Publish(new KernelLoadedEvent());
-        }
-
-        private static void RunToEnd(IEnumerator routine)
-        {
-            var stack = new Stack<IEnumerator>();
-            stack.Push(routine);
-            while (stack.Count > 0)
-            {
-                var top = stack.Peek();
-                if (!top.MoveNext()) stack.Pop();
-                else if (top.Current is IEnumerator nested) stack.Push(nested);
-            }
         }
     }
 }

@@ -17,7 +17,7 @@ namespace uFrame.MVVM
             container.RegisterInstance(typeof(IViewModelManager), manager, ShortName(typeof(TViewModel)));
         }
 
-        public static void RegisterViewModelManager<TViewModel>(this ISystemLoader loader, IUFrameContainer container, IViewModelManager<TViewModel> manager)
+        public static void RegisterViewModelManager<TViewModel>(this SystemLoader loader, IUFrameContainer container, IViewModelManager<TViewModel> manager)
         {
             container.RegisterViewModelManager(manager);
         }
@@ -29,7 +29,7 @@ namespace uFrame.MVVM
             container.RegisterInstance(typeof(Controller), controller, controller.GetType().FullName);
         }
 
-        public static void RegisterController<TController>(this ISystemLoader loader, IUFrameContainer container, TController controller) where TController : Controller
+        public static void RegisterController<TController>(this SystemLoader loader, IUFrameContainer container, TController controller) where TController : Controller
         {
             container.RegisterController(controller);
         }
@@ -40,12 +40,12 @@ namespace uFrame.MVVM
             container.RegisterInstance(viewModel.GetType(), viewModel, identifier);
         }
 
-        public static void RegisterViewModel<TViewModel>(this ISystemLoader loader, IUFrameContainer container, TViewModel viewModel, string identifier) where TViewModel : ViewModel
+        public static void RegisterViewModel<TViewModel>(this SystemLoader loader, IUFrameContainer container, TViewModel viewModel, string identifier) where TViewModel : ViewModel
         {
             container.RegisterViewModel(viewModel, identifier);
         }
 
-        public static TViewModel CreateViewModel<TViewModel>(this ISystemLoader loader, string identifier = null) where TViewModel : ViewModel
+        public static TViewModel CreateViewModel<TViewModel>(this SystemLoader loader, string identifier) where TViewModel : ViewModel
         {
             var viewModel = (TViewModel)Activator.CreateInstance(typeof(TViewModel), uFrameKernel.EventAggregator);
             if (uFrameKernel.IsKernelLoaded) InitializeViewModel(loader.Container ?? uFrameKernel.Container, viewModel);

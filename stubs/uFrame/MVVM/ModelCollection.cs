@@ -6,7 +6,7 @@ using System.Collections.Specialized;
 
 namespace uFrame.MVVM
 {
-    public class ModelCollection<T> : IList<T>, IObservable<NotifyCollectionChangedEventArgs>, IObservableProperty, IChangeSource
+    public class ModelCollection<T> : IEnumerable<T>, IObservable<NotifyCollectionChangedEventArgs>, IObservableProperty
     {
         private readonly List<T> _items = new List<T>();
         private readonly Observers<NotifyCollectionChangedEventArgs> _changes = new Observers<NotifyCollectionChangedEventArgs>();
@@ -20,25 +20,15 @@ namespace uFrame.MVVM
             get { return _items.Count; }
         }
 
-        public bool IsReadOnly
-        {
-            get { return false; }
-        }
-
         public T this[int index]
         {
             get { return _items[index]; }
-            set
-            {
-                var old = _items[index];
-                _items[index] = value;
-                _changes.OnNext(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Replace, value, old, index));
-            }
         }
 
         public void Add(T item)
         {
-            Insert(_items.Count, item);
+            _items.Add(item);
+            _changes.OnNext(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, item, _items.Count - 1));
         }
 
         public void AddRange(IEnumerable<T> items)
@@ -47,12 +37,6 @@ namespace uFrame.MVVM
             {
                 Add(item);
             }
-        }
-
-        public void Insert(int index, T item)
-        {
-            _items.Insert(index, item);
-            _changes.OnNext(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, item, index));
         }
 
         public bool Remove(T item)
@@ -86,11 +70,6 @@ namespace uFrame.MVVM
             return _items.IndexOf(item);
         }
 
-        public void CopyTo(T[] array, int arrayIndex)
-        {
-            _items.CopyTo(array, arrayIndex);
-        }
-
         public IEnumerator<T> GetEnumerator()
         {
             return _items.GetEnumerator();
@@ -104,11 +83,6 @@ namespace uFrame.MVVM
         public IDisposable Subscribe(IObserver<NotifyCollectionChangedEventArgs> observer)
         {
             return _changes.Add(observer);
-        }
-
-        IDisposable IChangeSource.SubscribeChanges(Action changed)
-        {
-            return _changes.Add(new ActionObserver<NotifyCollectionChangedEventArgs>(_ => changed()));
         }
     }
 }

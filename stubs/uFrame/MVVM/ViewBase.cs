@@ -10,12 +10,7 @@ using UnityEngine.UI;
 
 namespace uFrame.MVVM
 {
-    public interface IBindable
-    {
-        void AddBinding(IDisposable binding);
-    }
-
-    public abstract class ViewBase : uFrameComponent, IBindable
+    public abstract class ViewBase : uFrameComponent
     {
         private static readonly Dictionary<Type, Type> ViewTypes = new Dictionary<Type, Type>();
 
@@ -37,7 +32,7 @@ namespace uFrame.MVVM
             set { _identifier = value; }
         }
 
-        public virtual ViewModel ViewModelObject { get; set; }
+        public ViewModel ViewModelObject { get; set; }
 
         public bool InjectView { get; set; }
 
@@ -82,7 +77,9 @@ namespace uFrame.MVVM
 
         public IDisposable BindButtonToHandler(Button button, Action handler)
         {
-            return UGUIBindings.BindButtonToHandler(this, button, handler);
+            var binding = button.BindButtonToHandler(handler);
+            AddBinding(binding);
+            return binding;
         }
 
         public ViewBase InstantiateView(ViewModel viewModel)

@@ -10,12 +10,11 @@ namespace uFrame.MVVM
         public ViewBase View
         {
             get { return AssignedView ?? (AssignedView = NearestView(transform)); }
-            set { AssignedView = value; }
         }
 
         public virtual void Bind(ViewBase view)
         {
-            View = view;
+            AssignedView = view;
         }
 
         internal static ViewBase NearestView(Transform transform)

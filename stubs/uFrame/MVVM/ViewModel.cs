@@ -11,11 +11,8 @@ namespace uFrame.MVVM
 
         protected ViewModel(IEventAggregator aggregator)
         {
-            Aggregator = aggregator;
             Bind();
         }
-
-        internal IEventAggregator Aggregator { get; private set; }
 
         public virtual void Bind()
         {
@@ -67,7 +64,7 @@ namespace uFrame.MVVM
 
     public class ViewModelPropertyInfo
     {
-        public ViewModelPropertyInfo(IObservableProperty property, bool isElementProperty, bool isCollectionProperty, bool isEnum, bool isComputed = false)
+        public ViewModelPropertyInfo(IObservableProperty property, bool isElementProperty, bool isCollectionProperty, bool isEnum, bool isComputed)
         {
         }
     }

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace uFrame.MVVM
 {
-    public interface IViewModelManager : IEnumerable<ViewModel>
+    public interface IViewModelManager : IEnumerable
     {
         void Add(ViewModel viewModel);
         void Remove(ViewModel viewModel);
@@ -28,14 +28,9 @@ namespace uFrame.MVVM
             _viewModels.Remove(viewModel);
         }
 
-        public IEnumerator<ViewModel> GetEnumerator()
+        public IEnumerator GetEnumerator()
         {
-            return ((IEnumerable<ViewModel>)_viewModels.ToArray()).GetEnumerator();
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return GetEnumerator();
+            return _viewModels.ToArray().GetEnumerator();
         }
     }
 }

@@ -8,8 +8,7 @@ namespace uFrame.Serialization
     {
         public static JSONNode Parse(string json)
         {
-            var token = JToken.Parse(json);
-            return token is JObject obj ? new JSONClass(obj) : new JSONNode(token);
+            return new JSONNode(JToken.Parse(json));
         }
     }
 
@@ -30,11 +29,7 @@ namespace uFrame.Serialization
 
     public class JSONClass : JSONNode
     {
-        public JSONClass() : this(new JObject())
-        {
-        }
-
-        internal JSONClass(JObject obj) : base(obj)
+        public JSONClass() : base(new JObject())
         {
         }
     }

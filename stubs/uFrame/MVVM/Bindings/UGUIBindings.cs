@@ -7,13 +7,6 @@ namespace uFrame.MVVM.Bindings
 {
     public static class UGUIBindings
     {
-        public static IDisposable BindButtonToHandler(this ViewBase view, Button button, Action handler)
-        {
-            var binding = button.BindButtonToHandler(handler);
-            view.AddBinding(binding);
-            return binding;
-        }
-
         public static IDisposable BindButtonToHandler(this Button button, Action handler)
         {
             UnityAction call = () => handler();

@@ -9,16 +9,7 @@ namespace uFrame.MVVM.Bindings
 {
     public static class ViewBindings
     {
-        public static IDisposable BindProperty<T>(this IBindable bindable, P<T> property, Action<T> changed, bool onlyWhenChanged = true)
-        {
-            var view = bindable as ViewBase;
-            if (view != null) return view.BindProperty(property, changed, onlyWhenChanged);
-            var binding = property.Subscribe(new ActionObserver<T>(changed));
-            bindable.AddBinding(binding);
-            return binding;
-        }
-
-        public static ModelViewModelCollectionBinding BindToViewCollection<T>(this ViewBase view, ModelCollection<T> collection, Func<ViewModel, ViewBase> createView, Action<ViewBase> added, Action<ViewBase> removed, Transform parent, bool viewFirst = false)
+        public static ModelViewModelCollectionBinding BindToViewCollection<T>(this ViewBase view, ModelCollection<T> collection, Func<ViewModel, ViewBase> createView, Action<ViewBase> added, Action<ViewBase> removed, Transform parent, bool viewFirst)
         {
             var binding = new ModelViewModelCollectionBinding();
             var views = new Dictionary<object, ViewBase>(ReferenceEqualityComparer.Instance);
@@ -67,10 +58,6 @@ namespace uFrame.MVVM.Bindings
                         break;
                     case NotifyCollectionChangedAction.Remove:
                         foreach (var item in args.OldItems) remove(item);
-                        break;
-                    case NotifyCollectionChangedAction.Replace:
-                        foreach (var item in args.OldItems) remove(item);
-                        foreach (T item in args.NewItems) add(item);
                         break;
                     default:
                         foreach (var item in views.Keys.Where(k => !collection.Contains((T)k)).ToList()) remove(item);
