@@ -185,13 +185,13 @@ namespace MatchThree
         public override void GameRoot_PlayNext(GameRootBaseViewModel viewModel)
         {
             base.GameRoot_PlayNext(viewModel);
-
+            LevelManagerService.Instance.PlayLevel(LevelDirection.Next);
         }
 
         public override void GameRoot_PlayPrevious(GameRootBaseViewModel viewModel)
         {
             base.GameRoot_PlayPrevious(viewModel);
-
+            LevelManagerService.Instance.PlayLevel(LevelDirection.Previous);
         }
     }
 }

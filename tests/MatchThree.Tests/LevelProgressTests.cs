@@ -121,10 +121,10 @@ namespace MatchThree.Tests
             var host = Boot(TestData.NewFolder());
             Run(host, Starter, "wait 1", Slot(0), "wait 1");
 
-            Levels.PlayLevel(LevelDirection.Next);
-            Levels.PlayLevel(LevelDirection.Next);
+            Root.GameRoot_PlayNext.Publish();
+            Root.GameRoot_PlayNext.Publish();
             Assert.Equal(2, Root.LevelId);
-            Levels.PlayLevel(LevelDirection.Previous);
+            Root.GameRoot_PlayPrevious.Publish();
             Assert.Equal(1, Root.LevelId);
 
             Root.LevelDescriptor = null;
