@@ -31,9 +31,9 @@ namespace MatchThree
 
         public override void GameRoot_Start(GameRootBaseViewModel viewModel, GameSaveBase gameSave)
         {
-            base.GameRoot_Start(viewModel, gameSave);
-            // Drops subscriptions from the previous round before the board is initialised again.
+            // Drops subscriptions from the previous round before the base arms this round's limit.
             _myDisposables.Clear();
+            base.GameRoot_Start(viewModel, gameSave);
             viewModel.TimeCount = 0;
             viewModel.Board.GB_Init.Publish();
             MyAudioControllerService.Instance.Play(SoundEnum.GameStart);

@@ -136,15 +136,14 @@ namespace MatchThree.Tests
         [Fact]
         public void ATimeLimitEndsTheRoundWithALossAndPauseStopsTheClock()
         {
-            var host = TestData.Boot("JewelsPop", TestData.NewFolder());
+            var host = Boot(TestData.NewFolder());
             var ends = new List<GameEndEvent>();
             uFrameKernel.EventAggregator.GetEvent<GameEndEvent>().Subscribe(ends.Add);
-            var controller = (GameRootBaseController)uFrameKernel.Container.Resolve(typeof(GameRootBaseController));
-            var round = controller.CreateGameRootBase();
+            var round = Root;
             round.LimitType = LimitType.Time;   // as the root view's inspector sets them
             round.nLimit = 2;
 
-            round.ExecuteGameRoot_Start(null);
+            Run(host, Starter, "wait 1", Slot(0));
             host.Execute("wait 1");
             round.GameRoot_Pause.Publish();
             Assert.Equal(GameState.Pause, round.State);
@@ -152,7 +151,7 @@ namespace MatchThree.Tests
             round.GameRoot_Resume.Publish();
             Assert.Equal(GameState.Play, round.State);
             Assert.Empty(ends);
-            host.Execute("wait 1.1");
+            host.Execute("wait 1.5");
 
             Assert.False(Assert.Single(ends).Win);
             host.Execute("wait 1");
