@@ -9,8 +9,7 @@ namespace Host
         {
             Kernel(new[] { typeof(LevelManagerSystemLoader), typeof(MainMenuSystemLoader), typeof(BlockPuzzleSystemLoader) },
                 new[] { typeof(LevelManagerService), typeof(MainMenuService), typeof(BlockPuzzleService), typeof(MyAudioControllerService), typeof(AdsManagerService) });
-            var canvas = new GameObject("Canvas");
-            canvas.AddComponent<Canvas>();
+            var canvas = ScreenCanvas();
             Menus(canvas);
             BlockPuzzleGame(canvas);
         }

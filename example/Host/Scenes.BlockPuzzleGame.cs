@@ -25,12 +25,7 @@ namespace Host
         {
             var data = JObject.Parse(DataFile("BlockPuzzle.json"));
             var levels = GameHost.Find("Services").GetComponent<LevelManagerService>();
-            foreach (var group in data["EndlessCategoryGroups"])
-            {
-                var categoryGroup = new CategoryGroup();
-                foreach (var category in group["Categories"]) categoryGroup.Categories.Add(category.ToObject<BlockPuzzleCategory>());
-                levels.EndlessCategoryGroups.Add(categoryGroup);
-            }
+            levels.EndlessCategoryGroups.AddRange(CategoryGroups<BlockPuzzleCategory>(data["EndlessCategoryGroups"]));
 
             var sprites = Enumerable.Range(0, 8).Select(i => new Sprite("Block" + i)).ToArray();
             BlockPuzzleTile(PrefabRoot(), "BlockPuzzleTileView", sprites, PointAlign.Center);

@@ -27,29 +27,15 @@ namespace Host
                 new[] { typeof(LevelManagerService), typeof(MainMenuService), typeof(HexaBlockPuzzleService), typeof(MyAudioControllerService), typeof(AdsManagerService) });
             var levelManager = kernel.GetComponentsInChildren<LevelManagerService>()[0];
             var data = JObject.Parse(DataFile("HexaBlockPuzzleCategories.json"));
-            levelManager.StandardCategoryGroups = HexaCategories(data["StandardCategoryGroups"]);
-            levelManager.EndlessCategoryGroups = HexaCategories(data["EndlessCategoryGroups"]);
+            levelManager.StandardCategoryGroups = CategoryGroups<HexaBlockPuzzleCategory>(data["StandardCategoryGroups"]);
+            levelManager.EndlessCategoryGroups = CategoryGroups<HexaBlockPuzzleCategory>(data["EndlessCategoryGroups"]);
 
-            var canvas = new GameObject("Canvas");
-            canvas.AddComponent<Canvas>();
+            var canvas = ScreenCanvas();
             HexaPrefabs();
             var root = HexaRoot(canvas);
             LevelSelect(canvas);
             Menus(canvas);
             HexaPopups(canvas, root);
-        }
-
-        /// <summary>The categories and levels the scene holds in LevelManagerService's inspector lists.</summary>
-        static List<CategoryGroup> HexaCategories(JToken groups)
-        {
-            var result = new List<CategoryGroup>();
-            foreach (var group in groups)
-            {
-                var categoryGroup = new CategoryGroup();
-                foreach (var category in group["Categories"]) categoryGroup.Categories.Add(category.ToObject<HexaBlockPuzzleCategory>());
-                result.Add(categoryGroup);
-            }
-            return result;
         }
 
         /// <summary>The tile and piece prefabs the board's collections instantiate, in an inactive Resources root.</summary>

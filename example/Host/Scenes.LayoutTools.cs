@@ -13,8 +13,7 @@ namespace Host
     {
         static void LayoutTools()
         {
-            var canvas = new GameObject("Canvas");
-            canvas.AddComponent<Canvas>();
+            var canvas = ScreenCanvas();
             var hexagon = new Sprite("Hexagon");
 
             var hexaBoard = Child<HexaBoardTest>(canvas, "HexaBoardTest");

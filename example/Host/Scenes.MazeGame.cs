@@ -18,23 +18,10 @@ namespace Host
         {
             var kernel = Kernel(new[] { typeof(LevelManagerSystemLoader), typeof(MainMenuSystemLoader), typeof(MazeGameSystemLoaderBase) },
                 new[] { typeof(LevelManagerService), typeof(MainMenuService), typeof(MazeGameService), typeof(MyAudioControllerService), typeof(AdsManagerService) });
-            kernel.GetComponentsInChildren<LevelManagerService>()[0].StandardCategoryGroups = MazeGameCategories();
-            var canvas = new GameObject("Canvas");
-            canvas.AddComponent<Canvas>();
+            kernel.GetComponentsInChildren<LevelManagerService>()[0].StandardCategoryGroups = CategoryGroups<MazeGameCategory>(JArray.Parse(DataFile("MazeGameCategories.json")));
+            var canvas = ScreenCanvas();
             LevelSelect(canvas);
             MazeGameRoot(canvas);
-        }
-
-        static List<CategoryGroup> MazeGameCategories()
-        {
-            var groups = new List<CategoryGroup>();
-            foreach (var group in JArray.Parse(DataFile("MazeGameCategories.json")))
-            {
-                var categoryGroup = new CategoryGroup();
-                foreach (var category in group["Categories"]) categoryGroup.Categories.Add(category.ToObject<MazeGameCategory>());
-                groups.Add(categoryGroup);
-            }
-            return groups;
         }
 
         /// <summary>The game root view bound to "MazeGameRoot", its board view in its Board field.</summary>

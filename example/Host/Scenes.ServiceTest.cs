@@ -30,8 +30,7 @@ namespace Host
                 }
                 audio.MusicList.Add(new AudioClip("Theme"));
 
-                var canvas = new GameObject("Canvas");
-                canvas.AddComponent<Canvas>();
+                var canvas = ScreenCanvas();
 
                 var root = Place(canvas, "MyServiceRoot", 0, 0, 0, 0);
                 var rootView = root.AddComponent<MyServiceRootView>();
