@@ -35,15 +35,17 @@ namespace MatchThree
                 {
                     item.Display = false;
                     item.Active = false;
+                    item.SpawnSlot = -1;
                 }
 
                 foreach (var item in items)
                 {
                     // Slot indexes Items directly, so every saved slot must be below Items.Count.
-                    // Only Active, Descriptor and Color are restored here.
+                    // Only Active, Color, Descriptor and the spawn slot are restored here.
                     this.Items[item.Slot].Active = item.Active;
-                    this.Items[item.Slot].Descriptor = item.Descriptor;
                     this.Items[item.Slot].Color = item.Color;
+                    this.Items[item.Slot].Descriptor = item.Descriptor;
+                    this.Items[item.Slot].SpawnSlot = item.Slot;
                 }
             }
 
@@ -133,7 +135,7 @@ namespace MatchThree
             // reuse.
             if(Tiles.Count(x=>(!x.Active && !x.Display)) >0)
             {
-                BlockPuzzleTileViewModel target = Tiles.First(x => !x.Active);
+                BlockPuzzleTileViewModel target = Tiles.First(x => !x.Active && !x.Display);
                 target.Active = true;
                 target.Display= true;
                 target.PointAlign = PointAlign.Center;

@@ -17,9 +17,9 @@ namespace MatchThree
             // target score.
             var tLevel = CategoryGroups[currentLevel.GroupId].Categories[currentLevel.CategoryId].Levels[0].Clone() as BlockPuzzleLevel;
             // The target for the next level, LevelId + 1, uses the table within range; beyond it,
-            // it grows by the last step of 50. With the table ending 250, 300, index 7 gives 300 +
-            // 50 * 2 = 400. Note that index 5 gives 300, the same as index 4.
-            tLevel.TargetScore = currentLevel.LevelId + 1 >= LevelScore.Length ? LevelScore[LevelScore.Length - 1] + (LevelScore[LevelScore.Length - 1] - LevelScore[LevelScore.Length - 2]) * (currentLevel.LevelId + 1 - LevelScore.Length) : LevelScore[currentLevel.LevelId + 1];
+            // it grows by the last step of 50. With the table ending 250, 300, index 5 gives 300 +
+            // 50 = 350 and index 7 gives 300 + 50 * 3 = 450.
+            tLevel.TargetScore = currentLevel.LevelId + 1 >= LevelScore.Length ? LevelScore[LevelScore.Length - 1] + (LevelScore[LevelScore.Length - 1] - LevelScore[LevelScore.Length - 2]) * (currentLevel.LevelId + 1 - LevelScore.Length + 1) : LevelScore[currentLevel.LevelId + 1];
             NextLevel = new uFrameLevel()
             {
                 GroupId = currentLevel.GroupId,
@@ -34,7 +34,7 @@ namespace MatchThree
             var tLevel = CategoryGroups[groupId].Categories[categoryId].Levels[0].Clone() as BlockPuzzleLevel;
             // Same score rule as for the next level, applied to levelId itself; a negative levelId
             // indexes outside the table.
-            tLevel.TargetScore = levelId >= LevelScore.Length ? LevelScore[LevelScore.Length - 1] + (LevelScore[LevelScore.Length - 1] - LevelScore[LevelScore.Length - 2]) * (levelId - LevelScore.Length) : LevelScore[levelId];
+            tLevel.TargetScore = levelId >= LevelScore.Length ? LevelScore[LevelScore.Length - 1] + (LevelScore[LevelScore.Length - 1] - LevelScore[LevelScore.Length - 2]) * (levelId - LevelScore.Length + 1) : LevelScore[levelId];
             CurrentLevel = new uFrameLevel()
             {
                 GroupId = groupId,

@@ -62,8 +62,9 @@ namespace MatchThree
             // Clearing disposes the win watcher from any earlier start, so only one watcher is
             // live.
             viewModel.GameStartDisposables.Clear();
-            // Fires once, the first time Score reaches the level's TargetScore.
-            currentGameRoot.ScoreProperty.Where(score => score >= (currentGameRoot.LevelDescriptor as BlockPuzzleLevel).TargetScore).Take(1).Subscribe(_ =>
+            // Fires once, after the first placement and its clear that bring Score to the level's
+            // TargetScore, so the saved total holds the clear.
+            (currentGameRoot.Board as BlockPuzzleBoardViewModel).BP_Eat.Where(_ => currentGameRoot.Score >= (currentGameRoot.LevelDescriptor as BlockPuzzleLevel).TargetScore).Take(1).Subscribe(_ =>
             {
                 GameWinDisposables.Clear();
                 viewModel.State = GameState.Win;

@@ -159,6 +159,7 @@ namespace MatchThree
                                             Debug.LogError("Error old moves must be found");
                                         }
                                         this.HexaBlockPuzzleBoard.UpdateBoard();
+                                        this.HexaBlockPuzzleService.SaveGame(false);
 
                                         MyAudioControllerService.Instance.Play(SoundEnum.ItemSelect);
 
@@ -288,8 +289,9 @@ namespace MatchThree
                             EventSystem.current.RaycastAll(cast, raycastResults);
                             foreach (var r in raycastResults)
                             {
-                                // There is no break here, so each board tile in the raycast
-                                // results adds its own Trash move and deducts the price again.
+                                // Only the first board tile in the raycast results adds the
+                                // Trash move and deducts the price; the break skips the tiles
+                                // behind it.
                                 if (r.gameObject.IsView<HexaBlockTileView>())
                                 {
                                     // on hit tiles
@@ -304,6 +306,7 @@ namespace MatchThree
                                         // so this deduction is saved at once.
                                         this.HexaBlockPuzzleService.HexaBlockPuzzleRoot.Coin -= skill.Price;
                                         this.HexaBlockPuzzleBoard.UpdateBoard();
+                                        break;
                                     }
                                 }
 

@@ -166,9 +166,9 @@ namespace MatchThree
 
         public void SaveGame(bool includeLevel = false)
         {
-            // Nothing is saved in the Win state. Otherwise a fresh snapshot replaces the stored
-            // stats before writing.
-            if (HexaBlockPuzzleRoot.State != GameState.Win)
+            // Nothing is saved in the Win state or outside endless play. Otherwise a fresh snapshot
+            // replaces the stored stats before writing.
+            if (HexaBlockPuzzleRoot.State != GameState.Win && HexaBlockPuzzleRoot.PlayMode == GamePlayMode.Endless)
             {
                 ArcadeSave.GameSaveStats = HexaBlockPuzzleRoot.GetSaveStats();
 

@@ -52,10 +52,15 @@ namespace MatchThree.Tests
         /// <summary>Drags tray piece k so that its bottom-left cell lands on board cell (col, row).</summary>
         private void Drag(int slot, int col, int row)
         {
+            Run(DragLine(slot, col, row));
+        }
+
+        private static string DragLine(int slot, int col, int row)
+        {
             var item = GameHost.Find("Item" + slot);
             var press = item.GetComponentsInChildren<BlockPuzzleTileView>()[0].transform.position;
             var move = (new Vector3(-360 + 80 * col, -260 + 80 * row) - item.transform.position - new Vector3(0, 40)) / 0.95f;
-            Run(string.Format(CultureInfo.InvariantCulture, "drag {0} {1} {2} {3}", press.x, press.y, press.x + move.x, press.y + move.y));
+            return string.Format(CultureInfo.InvariantCulture, "drag {0} {1} {2} {3}", press.x, press.y, press.x + move.x, press.y + move.y);
         }
 
         /// <summary>Restarts on a saved arcade game holding these board cells, these pieces in slots 0, 1, ... and these hints, then continues it.</summary>
@@ -101,6 +106,7 @@ namespace MatchThree.Tests
             Drag(0, 0, 0);
             var board = Board.GetCurrentMap();
             var score = Root.TotalScore;
+            var tray = _host.Show("Tray") + Shown("TrayText");
             Assert.True(score > 0);
 
             Boot();
@@ -110,6 +116,7 @@ namespace MatchThree.Tests
             Assert.Equal(board, Board.GetCurrentMap());
             Assert.Equal(score, Root.TotalScore);
             Assert.Equal(score.ToString(), Shown("TxtTotalScore"));
+            Assert.Equal(tray, _host.Show("Tray") + Shown("TrayText"));
 
             Boot();
             Play();
@@ -171,13 +178,14 @@ namespace MatchThree.Tests
         [Fact]
         public void ReachingTheTargetStartsTheNextRoundWithOneMoreHintOnAClearBoard()
         {
-            Boot();
-            Play();
-            Drag(0, 0, 0);
-            Root.Score = ((BlockPuzzleLevel)Root.LevelDescriptor).TargetScore - 1;
+            Continue(Enumerable.Range(1, 9).Select(c => new Point(c, 0)), new[] { Piece(1, 1), Piece(1, 1) }, 5);
+            Root.Score = 99;
 
-            Drag(1, 5, 5);
+            // The winning piece also clears row 0: the next round keeps the total with the clear.
+            Drag(0, 0, 0);
+            var total = Root.TotalScore;
             Run("wait 5");
+            Assert.Equal(total, Root.TotalScore);
             Assert.Equal(GameState.Play, Root.State);
             Assert.Equal(1, Root.LevelId);
             Assert.Equal(150, ((BlockPuzzleLevel)Root.LevelDescriptor).TargetScore);
@@ -186,6 +194,27 @@ namespace MatchThree.Tests
             Assert.Equal(0, Board.GetCurrentMap().CountValue(true));
             Assert.All(Board.Items, item => Assert.True(item.Active));
             Assert.Equal("ROUND 2", Shown("PlayTxtLevel"));
+
+            // Past the table of five targets, each round adds the last step: round 6 needs 350.
+            LevelManagerService.Instance.EndlessLevelSystem.SetCurrentLevel(0, 0, 4);
+            Assert.Equal(350, ((BlockPuzzleLevel)LevelManagerService.Instance.EndlessLevelSystem.NextLevel.Descriptor).TargetScore);
+            LevelManagerService.Instance.EndlessLevelSystem.SetCurrentLevel(0, 0, 5);
+            Assert.Equal(350, ((BlockPuzzleLevel)LevelManagerService.Instance.EndlessLevelSystem.CurrentLevel.Descriptor).TargetScore);
+        }
+
+        [Fact]
+        public void ACellPlacedWhileARowBurstsIsDrawn()
+        {
+            Continue(Enumerable.Range(1, 9).SelectMany(c => new[] { new Point(c, 0), new Point(c, 1) }), new[] { Piece(1, 1), Piece(1, 1), Piece(1, 1) }, 5);
+
+            // Row 0 clears and its tiles go back to the pool; then row 1 clears, and a cell is
+            // placed while it still bursts.
+            Drag(0, 0, 0);
+            _host.Execute(DragLine(1, 0, 1));
+            Drag(2, 0, 5);
+            var drawn = _host.Show("BlockPuzzleBoard").Split('\n').Count(line => line.Contains("BlockPuzzleTileView"));
+            Assert.Equal(1, Board.GetCurrentMap().CountValue(true));
+            Assert.Equal(1, drawn);
         }
 
         [Fact]

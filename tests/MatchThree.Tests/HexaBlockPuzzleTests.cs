@@ -151,13 +151,18 @@ namespace MatchThree.Tests
         [Fact]
         public void EndlessStartsAtOnceThenAfterARestartContinueShowsTheSavedMoves()
         {
+            // A level game leaves no endless save behind.
             var folder = TestData.NewFolder();
-            var host = TestData.Boot("HexaBlockPuzzle", folder);
+            var host = PlayFirstLevel(folder);
+            Run(host, DragHome(1));
+            host = TestData.Boot("HexaBlockPuzzle", folder);
             Run(host, "wait 1", "button BtnEndlessPlay", "wait 1");
             Assert.Equal(GamePlayMode.Endless, Root.PlayMode);
             Assert.Equal(PopupEnum.None, Popup);
             Assert.Equal(5, Board.Items.Count(item => item.Active && item.Display));
-            Run(host, DragHome(1));
+            // Piece 2 is placed, then lifted back to the tray: only piece 1 stays saved.
+            Run(host, DragHome(1), DragHome(2));
+            Run(host, At("click", Cell(Board.Tiles, Piece(2).Descriptor.RootPoint)), "wait 1");
 
             host = TestData.Boot("HexaBlockPuzzle", folder);
             Run(host, "wait 1", "button BtnEndlessPlay", "wait 1");
@@ -176,6 +181,19 @@ namespace MatchThree.Tests
             // A level chosen afterwards is played in level mode again.
             Run(host, "button BtnHome", "wait 1", "button BtnCategory", "wait 1", "click 0 660", "wait 1", "click -225 -150", "wait 1");
             Assert.Equal(GamePlayMode.Level, Root.PlayMode);
+        }
+
+        [Fact]
+        public void OneTrashTapTakesOnePriceAndOneMove()
+        {
+            var host = PlayFirstLevel(TestData.NewFolder());
+            Run(host, DragHome(1), "button BtnTrash");
+            // A tap between two cells of the piece, where both hex tiles take it.
+            Run(host, At("click", (Cell(Board.Tiles, new Point(1, 0)) + Cell(Board.Tiles, new Point(2, 0))) / 2), "wait 1");
+
+            Assert.Equal(400, Root.Coin);
+            Assert.Equal(HexaSkillEnum.Trash, Board.Moves.Last().MoveType);
+            Assert.Equal(2, Board.Moves.Count);
         }
 
         // The rules
