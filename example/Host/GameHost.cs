@@ -102,7 +102,7 @@ namespace Host
             return results;
         }
 
-        /// <summary>A tap on the active, interactable Button of that name.</summary>
+        /// <summary>A tap on the active, interactable Button of that name: its object's click handlers, then its onClick, as a click gives them.</summary>
         public bool PressButton(string name)
         {
             var button = All(EngineLoop.RootObjects).Where(g => g.activeInHierarchy && g.name == name)
@@ -113,6 +113,8 @@ namespace Host
                 EngineLoop.Step();
                 return false;
             }
+            var data = new PointerEventData(EventSystem.current) { position = button.transform.position };
+            foreach (var handler in button.gameObject.GetComponents<IPointerClickHandler>()) handler.OnPointerClick(data);
             button.onClick.Invoke();
             EngineLoop.Step();
             return true;
@@ -130,7 +132,7 @@ namespace Host
 
         public static GameObject Find(string name) => All(EngineLoop.RootObjects).FirstOrDefault(g => g.name == name);
 
-        /// <summary>One line per active object under NAME that holds a Text, Image, Button, Toggle or Slider.</summary>
+        /// <summary>One line per active object under NAME that holds a Text, Image, Button, Toggle or Slider, ending with its screen position and its RectTransform's size.</summary>
         public string Show(string name)
         {
             var sb = new StringBuilder();
@@ -157,7 +159,13 @@ namespace Host
             if (toggle != null) parts.Add("value=" + toggle.isOn);
             var slider = g.GetComponent<Slider>();
             if (slider != null) parts.Add("value=" + slider.value.ToString(CultureInfo.InvariantCulture));
-            if (parts.Count > 0) sb.Append(new string(' ', depth * 2)).Append(g.name).Append(' ').AppendLine(string.Join(" ", parts));
+            if (parts.Count > 0)
+            {
+                parts.Add(string.Format(CultureInfo.InvariantCulture, "pos=({0:0.##},{1:0.##})", g.transform.position.x, g.transform.position.y));
+                var rect = g.transform as RectTransform;
+                if (rect != null) parts.Add(string.Format(CultureInfo.InvariantCulture, "size=({0:0.##},{1:0.##})", rect.sizeDelta.x, rect.sizeDelta.y));
+                sb.Append(new string(' ', depth * 2)).Append(g.name).Append(' ').AppendLine(string.Join(" ", parts));
+            }
             for (int i = 0; i < g.transform.childCount; i++) ShowTree(g.transform.GetChild(i).gameObject, depth + 1, sb);
         }
     }

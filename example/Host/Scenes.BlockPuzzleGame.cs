@@ -90,7 +90,7 @@ namespace Host
             game.SetActive(true);
         }
 
-        /// <summary>The board view and what it looks up: its size, the canvas, the background, the drag parent, the shadow and the hint.</summary>
+        /// <summary>The board view and what it looks up: its size, the canvas, the background and its blank tile, the drag parent, the shadow and the hint.</summary>
         static BlockPuzzleBoardView BlockPuzzleBoard(GameObject root, GameObject canvas, Sprite[] sprites)
         {
             var board = Child<BlockPuzzleBoardView>(root, "BlockPuzzleBoard");
@@ -99,6 +99,7 @@ namespace Host
             board.BoardSizeRect.sizeDelta = new Vector2(800, 800);
             board.MyCanvas = canvas.GetComponent<Canvas>();
             board.TilesBoardBg = Child<MaskTilesBoard>(board.gameObject, "BoardBg");
+            board.TilesBoardBg.TilePrefab = Mark(PrefabRoot(), "BoardBgTile");
             board.DragParent = Child(board.gameObject, "DragParent").transform;
             var shadow = BlockPuzzlePiece(board.gameObject, "DragItemShadow", sprites);
             shadow.gameObject.AddComponent<CanvasGroup>().blocksRaycasts = false;

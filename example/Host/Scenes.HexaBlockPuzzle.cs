@@ -9,8 +9,8 @@ using UnityEngine.UI;
 namespace Host
 {
     /// <summary>
-    /// The HexaBlockPuzzle scene: the root view with its board, tray and skills, the level select,
-    /// the menus, and the Hexa buttons of the menu screen and the popups. Screen positions (y up,
+    /// The HexaBlockPuzzle scene: the root view with its board, tray and skills, the menus, the
+    /// level select, and the Hexa buttons of the menu screen and the popups. Screen positions (y up,
     /// origin at the centre): the board fills 900 x 900 around (0, 250), the tray of pieces (at 0.35
     /// scale) lies around (0, -450), the skill buttons BtnUndo (price 50), BtnTrash (100) and BtnSpawn
     /// (200) at (-300, -850), (0, -850) and (300, -850), BtnHint at (400, 850); the menu screen's
@@ -33,8 +33,8 @@ namespace Host
             var canvas = ScreenCanvas();
             HexaPrefabs();
             var root = HexaRoot(canvas);
-            LevelSelect(canvas);
             Menus(canvas);
+            LevelSelect(canvas);
             HexaPopups(canvas, root);
         }
 

@@ -13,6 +13,7 @@ namespace Host
                 new[] { typeof(LevelManagerService), typeof(MainMenuService), typeof(JewelsPopService), typeof(MyAudioControllerService), typeof(AdsManagerService) });
             kernel.GetComponentsInChildren<LevelManagerService>()[0].StandardCategoryGroups = CategoryGroups<JewelsPopCategory>(JArray.Parse(DataFile("JewelsPopCategories.json")));
             var canvas = ScreenCanvas();
+            Menus(canvas);
             LevelSelect(canvas);
             JewelsPopGame(canvas);
         }

@@ -1,5 +1,7 @@
 using System.Collections.Generic;
+using UniRx;
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.UI;
 
 namespace Host
@@ -7,7 +9,9 @@ namespace Host
     /// <summary>
     /// The layout tools on a canvas, each run once as the editor runs it: HexaBoardTest (4x3 hex
     /// grid in 450x350 at (-300, 300)), MyTests (the same at (300, 300)), then PointTest (cell 1/1
-    /// at (0, -300), on the board the last tool left in Point).
+    /// at (0, -300), on the board the last tool left in Point); EditorFunctionExecute, whose event
+    /// plays the MyParticle beside it, on the first frame, once MyParticle has found its particle
+    /// system.
     /// </summary>
     public static partial class Scenes
     {
@@ -37,9 +41,16 @@ namespace Host
             pointTest.Img = Child<Image>(pointTest.gameObject, "Img");
             pointTest.Img.sprite = hexagon;
 
+            var particle = Child<ParticleSystem>(canvas, "EditorFunctionExecute");
+            var play = particle.gameObject.AddComponent<MyParticle>();
+            var execute = particle.gameObject.AddComponent<EditorFunctionExecute>();
+            execute.MyEvent = new UnityEvent();
+            execute.MyEvent.AddListener(play.Play);
+
             hexaBoard.Setup();
             myTests.Test();
             pointTest.Init();
+            Observable.EveryUpdate().Take(1).Subscribe(_ => execute.Execute());
         }
 
         static void Place(Component component, Vector2 position, Vector2 size)

@@ -3,23 +3,24 @@ using System.Reflection;
 using MatchThree;
 using TMPro;
 using UnityEngine;
-using UnityEngine.Events;
 using UnityEngine.UI;
 
 namespace Host
 {
     /// <summary>
     /// The menus every game's scene holds: the main menu root with its seven screens, the popups,
-    /// the info pages, the leader board pages and the frame-rate label. The popups lie in a canvas
+    /// the info pages, the leader board pages and the frame-rate label. The root view fades its
+    /// IntersitialScene in and out and switches the screen under it. The popups lie in a canvas
     /// of their own over the game's (root "PopupCanvas"). Screen positions (y up, origin at the
     /// centre), buttons 180 x 50, kept to the top and bottom edges that the games leave free:
-    /// menu screen: BtnCategory, BtnPlay, BtnSetting, BtnInstruction, BtnLeaderBoard at
-    /// (-400 / -200 / 0 / 200 / 400, -935);
+    /// menu screen: MenuBackground (shown while the screen is up); BtnCategory, BtnPlay, BtnSetting,
+    /// BtnInstruction, BtnLeaderBoard at (-400 / -200 / 0 / 200 / 400, -935);
     /// every screen: TxtTitle (its name); every other screen: BtnHome (-440, 935), BtnBack (440, 935);
     /// play screen: BtnStatus (-240, 860) (shows the status popup), BtnSetting (0, 860), BtnEscape
     /// (240, 860) (publishes CustomEscapeEvent);
     /// instruction screen: BtnPrev (-400, -935), ToggleDoNotShow (0, -935), BtnNext (400, -935);
-    /// leader board screen: LeaderBoardSnap 900 x 1200 at (0, 0), swiped with `drag`;
+    /// leader board screen: LeaderBoardSnap at (0, 0), its pages 900 x 1200 side by side, the shown
+    /// one at (0, 0), swiped with `drag`;
     /// popups: BtnClose (0, -400).
     /// </summary>
     public static partial class Scenes
@@ -28,9 +29,15 @@ namespace Host
         {
             var root = Child(canvas, "MainMenuRoot");
             root.SetActive(false);
-            root.AddComponent<MainMenuRootView>();
+            var view = root.AddComponent<MainMenuRootView>();
 
-            var menu = MenuScreen<MenuScreenViewBase>(root, "MenuScreen", true);
+            var menu = MenuScreen<MenuScreenView>(root, "MenuScreen", true);
+            var menuBackground = MenuImage(menu.transform.parent.gameObject, "MenuBackground", 0, 0, 1080, 1920);
+            menuBackground.raycastTarget = false;
+            var menuShown = menuBackground.gameObject.AddComponent<ActiveBindingComponent>();
+            menuShown.PropertyName = "IsActive";
+            menuShown.Conditon = MyEnumCondition.True;
+            menuBackground.transform.SetAsFirstSibling();
             SceneChange(menu, "BtnCategory", -400, -935, SubScreenState.Category);
             SceneChange(menu, "BtnPlay", -200, -935, SubScreenState.Play);
             SceneChange(menu, "BtnSetting", 0, -935, SubScreenState.Setting);
@@ -71,6 +78,13 @@ namespace Host
             MenuScreen<SubScreenView>(root, "SettingScreen", false);
             InfoPages(MenuScreen<SubScreenView>(root, "InstructionScreen", false));
             LeaderBoardPages(MenuScreen<SubScreenView>(root, "LeaderBoardScreen", false));
+
+            var interstitial = MenuImage(root, "IntersitialScene", 0, 0, 1080, 1920);
+            interstitial.raycastTarget = false;
+            interstitial.color = new Color(0, 0, 0, 1);
+            view.Interstitial = true;
+            view.IntersitialScene = interstitial.gameObject.AddComponent<CanvasGroup>();
+            interstitial.gameObject.SetActive(false);
 
             root.AddComponent<OnEventActiveManager>();
             MenuPopups(canvas);
@@ -142,30 +156,27 @@ namespace Host
             pages.DoNotShowAgainBtn = toggle.gameObject.AddComponent<Toggle>();
         }
 
-        /// <summary>Three swiped pages with a dot each.</summary>
+        /// <summary>
+        /// Three swiped pages with a dot each, side by side as the level select's pages; each page's
+        /// VerticalScrollRect takes the drags on it and hands the more horizontal ones to the snap.
+        /// </summary>
         static void LeaderBoardPages(GameObject container)
         {
-            var snapObject = Child(container, "LeaderBoardSnap");
-            ((RectTransform)snapObject.transform).sizeDelta = new Vector2(900, 1200);
-            snapObject.AddComponent<Image>();
-            var content = Child(snapObject, "Content");
-            content.AddComponent<GridLayoutGroup>().cellSize = new Vector2(900, 1200);
-            foreach (var page in new[] { "PageToday", "PageWeek", "PageAllTime" })
-            {
-                MenuText(content, page, 0, 0).text = page.Substring(4);
-            }
-            snapObject.AddComponent<ScrollRect>().content = (RectTransform)content.transform;
-            var snap = snapObject.AddComponent<Snap2DScrollRect>();
-            snap.viewFirst = true;
-            snap.PaginationContainer = Child(snapObject, "Pagination").transform;
-            snap.PaginationContainer.position = new Vector3(0, -700);
-
             var prefabs = new GameObject("MenuPrefabs");
             prefabs.SetActive(false);
             var dot = Child<PaginationScript>(prefabs, "PageDot");
             ((RectTransform)dot.transform).sizeDelta = new Vector2(30, 30);
             dot.gameObject.AddComponent<Image>().raycastTarget = false;
-            snap.PaginationPrefab = dot;
+
+            var snap = Snap(container, "LeaderBoardSnap", Vector2.zero, new Vector2(900, 1200), dot);
+            snap.viewFirst = true;
+            var content = snap.GetComponent<ScrollRect>().content.gameObject;
+            foreach (var name in new[] { "PageToday", "PageWeek", "PageAllTime" })
+            {
+                var page = MenuImage(content, name, 0, 0, 900, 1200).gameObject;
+                page.AddComponent<VerticalScrollRect>();
+                MenuText(page, "TxtPage", 0, 0).text = name.Substring(4);
+            }
         }
 
         /// <summary>
@@ -207,11 +218,6 @@ namespace Host
                 star.gameObject.AddComponent<GAui>();
             }
             stars.AddComponent<AnimGroup>();
-            var particle = Child<ParticleSystem>(win, "WinParticle");
-            var play = particle.gameObject.AddComponent<MyParticle>();
-            var celebrate = particle.gameObject.AddComponent<EditorFunctionExecute>();
-            celebrate.MyEvent = new UnityEvent();
-            celebrate.MyEvent.AddListener(play.Play);
             MenuPopup(container, "PopupGameOver", PopupEnum.GameOver);
             MenuPopup(container, "PopupStatus", PopupEnum.Status);
         }

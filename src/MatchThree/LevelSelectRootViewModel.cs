@@ -48,11 +48,10 @@ namespace MatchThree
             
             if (levelIndex == count)
             {
-                // Needs PageController and LevelSlotController injected; the new page gets the one
-                // slot returned.
+                // Needs PageController injected, and needs CreatePage to return a page with at
+                // least one slot.
                 var newPage = PageController.CreatePage();
                 newPage.Active = true;
-                newPage.LevelSlots.Add(LevelSlotController.CreateLevelSlot());
                 Pages.Add(newPage);
                 return newPage.LevelSlots[0];
             }

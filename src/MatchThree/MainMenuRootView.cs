@@ -39,7 +39,7 @@ namespace MatchThree
                 // Records the screen being left, so Back from the settings screen can return to
                 // it.
                 MainMenuRoot.LastScreenType = MainMenuRoot.CurrentScreenType;
-                // With Interstitial off, the screen switches at once.
+                // With Interstitial off, this handler only records LastScreenType.
                 if (Interstitial)
                 {
                     // The overlay starts fully transparent and active, so the fade-in is visible.
@@ -55,10 +55,6 @@ namespace MatchThree
                             IntersitialScene.gameObject.SetActive(false);
                         });
                     });
-                }
-                else
-                {
-                    MainMenuRoot.CurrentScreenType = MainMenuService.nextScreenType;
                 }
             });
 

@@ -5,7 +5,7 @@ namespace MatchThree
 {
     /// <summary>
     /// Board background: one copy of TilePrefab per true cell of the mask, placed and sized like a
-    /// board tile. Without a TilePrefab nothing is drawn.
+    /// board tile.
     /// </summary>
     public class MaskTilesBoard : MonoBehaviour
     {
@@ -20,7 +20,6 @@ namespace MatchThree
                 Destroy(tile);
             }
             _tiles.Clear();
-            if (TilePrefab == null) return;
 
             for (int i = 0; i < mask.GetLength(0); i++)
             {

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine: assets and media components (Sprite, Texture2D, AudioClip, AudioSource, ParticleSystem) as plain holders of their state (an AudioSource logs what it plays and stops), and Resources.
+// Stand-in for UnityEngine: assets and media components (Sprite, Texture2D, AudioClip, AudioSource, ParticleSystem) as plain holders of their state (an AudioSource logs what it plays and stops, a ParticleSystem that it plays), and Resources.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -65,6 +65,7 @@ namespace UnityEngine
         public void Play()
         {
             isPlaying = true;
+            Debug.Log("ParticleSystem " + name + " plays");
         }
     }
 

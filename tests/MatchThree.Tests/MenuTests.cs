@@ -65,10 +65,20 @@ namespace MatchThree.Tests
         }
 
         [Fact]
+        public void TheLevelSelectPagesShowOnlyOnTheirScreens()
+        {
+            _host = TestData.Boot("JewelsPop", _folder);
+            Run("wait 1");
+            Assert.DoesNotContain("CategoryView", _host.Show(null));
+            Run("button BtnCategory", "wait 1", "click 0 660", "wait 1", "click -225 -150", "wait 1", "click 0 660", "wait 1");
+            Assert.Equal("PlayScreen", Screen());
+        }
+
+        [Fact]
         public void PopupOpensWithAnimationAndSoundBlocksClicksBelowAndClosesWithClose()
         {
             Boot();
-            Run("wait 1", "button BtnPlay", "wait 0.5", "click -240 860", "frames 5");
+            Run("wait 1", "button BtnPlay", "wait 0.5", "button BtnStatus", "frames 5");
             var popup = GameHost.Find("PopupStatus");
             Assert.True(popup.activeSelf);
             Assert.True(PopupManager.Instance.Busy);
@@ -92,7 +102,9 @@ namespace MatchThree.Tests
         public void EventButtonAndBindingComponentsShowWhatTheEventOrPropertySays()
         {
             Boot();
+            Assert.True(GameHost.Find("MenuBackground").activeSelf);
             Run("button BtnCategory", "wait 0.5");
+            Assert.False(GameHost.Find("MenuBackground").activeSelf);
             Assert.Contains("TxtTotalStars text=\"0\"", _host.Show("CategorySelectScreen"));
             Assert.False(GameHost.Find("ImgStarBadge").activeSelf);
             LevelManagerService.Instance.PlayerDataManager.AddData(new PlayerLevelData { nStar = 3 });
@@ -152,10 +164,11 @@ namespace MatchThree.Tests
             Assert.Equal(new[] { 0.4f, 1f, 0.4f }, Dots(snap));
             Assert.Equal(-1350, content.localPosition.x);
 
-            // Under SnapChangeDistance (50) the page stays.
-            Run("drag 0 0 -40 0", "wait 1");
+            // Under SnapChangeDistance (50), or more vertical than horizontal, the page stays.
+            Run("drag 0 0 -40 0", "wait 1", "drag 0 0 -100 -300", "wait 1");
             Assert.Equal(new[] { 2, 1 }, pages);
             Assert.Equal(-1350, content.localPosition.x);
+            Assert.Contains("PageWeek color=(1,1,1,1) pos=(0,0) size=(900,1200)", _host.Show("LeaderBoardSnap"));
         }
 
         private static float[] Dots(Snap2DScrollRect snap)
@@ -184,9 +197,9 @@ namespace MatchThree.Tests
             Run("wait 1");
             Assert.False(stars.IsAnimating());
 
-            var particle = GameHost.Find("WinParticle");
-            Assert.False(particle.GetComponent<ParticleSystem>().isPlaying);
-            particle.GetComponent<EditorFunctionExecute>().Execute();
+            // The layout tools run EditorFunctionExecute once; its event plays the particle.
+            TestData.Boot("LayoutTools", TestData.NewFolder());
+            var particle = GameHost.Find("EditorFunctionExecute");
             Assert.True(particle.GetComponent<ParticleSystem>().isPlaying);
             Assert.True(particle.activeInHierarchy);
         }
