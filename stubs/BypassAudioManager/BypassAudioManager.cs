@@ -1,11 +1,11 @@
-// Stand-in for BypassAudioManager (native sound player): keeps the registered files, records what is played and logs it.
+// Stand-in for BypassAudioManager (native sound player): keeps the registered files and logs what is played, with its volume.
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 public class BypassAudioManager : MonoBehaviour
 {
     private readonly List<string> SoundFiles = new List<string>();
-    public readonly List<string> Played = new List<string>();
 
     public int RegisterSoundFile(string path)
     {
@@ -15,7 +15,6 @@ public class BypassAudioManager : MonoBehaviour
 
     public void PlaySound(int soundId, float leftVolume, float rightVolume, int priority, int loop, float rate)
     {
-        Played.Add(SoundFiles[soundId]);
-        Debug.Log("Sound " + SoundFiles[soundId]);
+        Debug.Log(string.Format(CultureInfo.InvariantCulture, "Sound {0} volume {1} {2}", SoundFiles[soundId], leftVolume, rightVolume));
     }
 }

@@ -29,8 +29,6 @@ namespace SQLite4Unity3d
             foreach (var type in FindKeyedTypes())
             {
                 var key = type.GetProperties().Single(p => p.IsDefined(typeof(PrimaryKeyAttribute)));
-                if (!string.Equals(key.Name, "Id", StringComparison.OrdinalIgnoreCase))
-                    throw new NotSupportedException(type.FullName + "." + key.Name + ": only a primary key named Id is supported.");
                 var flags = SQLite.CreateFlags.ImplicitPK;
                 if (key.IsDefined(typeof(AutoIncrementAttribute))) flags |= SQLite.CreateFlags.AutoIncPK;
                 GetMapping(type, flags);

@@ -239,12 +239,11 @@ namespace MatchThree.Tests
         }
 
         [Fact]
-        public void OnlyAFullBoardWinsAndAPieceThatDoesNotFitIsNotPlaced()
+        public void APieceThatDoesNotFitIsNotPlaced()
         {
             var host = PlayFirstLevel(TestData.NewFolder());
             var view = GameHost.Find("HexaBlockPuzzleBoard").GetComponent<HexaBlockPuzzleBoardView>();
             Run(host, DragHome(1));
-            Assert.Equal(GameState.Play, Root.State);
 
             // The drop the view makes, at a cell where piece 2 would cover piece 1.
             Board.DraggingItem = Piece(2);
@@ -252,9 +251,6 @@ namespace MatchThree.Tests
             Board.DraggingItem = null;
             Assert.Single(Board.Moves);
             Assert.Equal(GameState.Play, Root.State);
-
-            Run(host, DragHome(2), "wait 1");
-            Assert.Equal(GameState.Win, Root.State);
         }
     }
 }

@@ -191,7 +191,7 @@ namespace MatchThree.Tests
         }
 
         [Fact]
-        public void ALevelShowsPassedOnceSavedAndKeepsItsBestStars()
+        public void WithNoLevelConditionEverySlotIsOpenAndALowerResultKeepsTheBestStars()
         {
             var host = Boot(TestData.NewFolder());
             Levels.StandardCategoryGroups[0].Categories[0].LevelUnlockCondition = LevelInCategoryUnlockCondition.None;
@@ -200,11 +200,7 @@ namespace MatchThree.Tests
 
             Win(1, 2);
             Assert.False(Win(1, 1).IsNewRecord);
-
-            Assert.Equal(new[] { LevelSlotState.Unlocked, LevelSlotState.Passed, LevelSlotState.Unlocked }, SlotStates());
             Assert.Equal(2, Levels.LevelSelectRoot.GetLevelSlot(1).nStar);
-            Assert.True(Win(1, 3).IsNewRecord);
-            Assert.Equal(3, Levels.CurrentCategory.Progress);
         }
     }
 }

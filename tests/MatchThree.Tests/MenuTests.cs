@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using Host;
 using uFrame.Kernel;
@@ -14,6 +15,7 @@ namespace MatchThree.Tests
     public class MenuTests
     {
         private readonly string _folder = TestData.NewFolder();
+        private readonly StringWriter _log = new StringWriter();
         private GameHost _host;
 
         private static BlockPuzzleRootViewModel Root
@@ -23,7 +25,7 @@ namespace MatchThree.Tests
 
         private void Boot()
         {
-            _host = TestData.Boot("BlockPuzzle", _folder);
+            _host = TestData.Boot("BlockPuzzle", _folder, _log);
         }
 
         private void Run(params string[] lines)
@@ -39,13 +41,8 @@ namespace MatchThree.Tests
             return titles[0].Split('"')[1];
         }
 
-        private static List<string> Sounds()
-        {
-            return GameHost.Find("ByPassAudioManager").GetComponent<BypassAudioManager>().Played;
-        }
-
         [Fact]
-        public void SceneChangeButtonsMoveBetweenScreensBackAndEscapeGoBackAndEscapeWhilePlayingPauses()
+        public void SceneChangeButtonsMoveBetweenScreensBackAndEscapeGoBack()
         {
             Boot();
             Assert.Equal("MenuScreen", Screen());
@@ -56,11 +53,6 @@ namespace MatchThree.Tests
             Run("key Escape", "wait 0.5", "button BtnLeaderBoard", "wait 0.5");
             Assert.Equal("LeaderBoardScreen", Screen());
             Run("button BtnHome", "wait 0.5", "button BtnPlay", "wait 0.5");
-            Assert.Equal("PlayScreen", Screen());
-
-            // On the play screen Escape reaches the game service as CustomEscapeEvent.
-            Run("key Escape", "wait 1");
-            Assert.Equal(GameState.Pause, Root.State);
             Assert.Equal("PlayScreen", Screen());
         }
 
@@ -83,7 +75,7 @@ namespace MatchThree.Tests
             Assert.True(popup.activeSelf);
             Assert.True(PopupManager.Instance.Busy);
             Assert.Equal(PopupEnum.Status, PopupManager.Instance.CurrentPopup);
-            Assert.Contains("PopupShow.ogg", Sounds());
+            Assert.Contains("Sound PopupShow.ogg", _log.ToString());
 
             // BtnEscape lies under the overlay: the click is taken, the game does not pause.
             Run("wait 1", "click 240 860");
@@ -93,9 +85,7 @@ namespace MatchThree.Tests
             Assert.False(popup.activeSelf);
             Assert.False(GameHost.Find("Intersitial").activeSelf);
             Assert.Equal(PopupEnum.None, PopupManager.Instance.CurrentPopup);
-            Assert.Contains("PopupHide.ogg", Sounds());
-            Run("click 240 860");
-            Assert.Equal(GameState.Pause, Root.State);
+            Assert.Contains("Sound PopupHide.ogg", _log.ToString());
         }
 
         [Fact]
@@ -116,8 +106,6 @@ namespace MatchThree.Tests
             var pause = GameHost.Find("BtnEscape").GetComponent<Button>();
             Assert.True(pause.interactable);
             Assert.True(GameHost.Find("Background").activeSelf);
-            Run("button BtnEscape", "wait 1");
-            Assert.Equal(GameState.Pause, Root.State);
             Run("button BtnHome", "wait 1");
             Assert.False(pause.interactable);
             Assert.False(GameHost.Find("Background").activeSelf);

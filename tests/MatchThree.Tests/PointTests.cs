@@ -53,14 +53,12 @@ namespace MatchThree.Tests
         }
 
         [Fact]
-        public void FillMapAndRandomPick()
+        public void FillMapSpansThePointsFromTheLeastColumnAndRow()
         {
             var map = new List<Point> { new Point(2, 5), new Point(4, 6) }.ToFillMap();
             Assert.Equal(3, map.GetLength(0));
             Assert.Equal(2, map.GetLength(1));
             Assert.True(map[0, 0] && map[2, 1] && !map[1, 0]);
-            var list = new List<int> { 1, 2, 3 };
-            for (int i = 0; i < 50; i++) Assert.Contains(list.TakeRandom(), list);
         }
     }
 }

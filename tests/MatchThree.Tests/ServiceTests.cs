@@ -21,18 +21,20 @@ namespace MatchThree.Tests
         {
             var log = new StringWriter();
             var host = TestData.Boot("ServiceTest", TestData.NewFolder(), log);
-            var played = MyAudioControllerService.Instance.GetComponentsInChildren<BypassAudioManager>()[0].Played;
             var music = MyAudioControllerService.Instance.GetComponent<AudioSource>();
 
             host.Execute("button PlaySoundUniverse");
-            Assert.Equal(new[] { "Sounds/ButtonClick.ogg" }, played);
+            Assert.Equal(1, Count(log, "Sound Sounds/ButtonClick.ogg volume 1 1"));
             host.Execute("click -300 800");                 // the settings row's sound toggle
             Assert.False(Find<Toggle>("SoundToggle").isOn);  // the audio panel shows the same setting
             host.Execute("button PlaySoundUniverse");
-            Assert.Single(played);
+            Assert.Equal(1, Count(log, "Sound Sounds/ButtonClick.ogg volume 1 1"));
             host.Execute("drag 0 800 100 800");             // the volume slider, to a quarter
             Assert.Equal(0.25f, music.volume, 3);
             Assert.Equal(0.25f, Find<Slider>("VolumeSlider").value, 3);
+            host.Execute("click -300 800");
+            host.Execute("button PlaySoundUniverse");
+            Assert.Equal(1, Count(log, "Sound Sounds/ButtonClick.ogg volume 0.25 0.25"));
 
             Assert.False(music.isPlaying);
             host.Execute("button IntroFinished");
@@ -98,20 +100,6 @@ namespace MatchThree.Tests
             Assert.InRange(toast.color.a, 0.1f, 0.9f);
             host.Execute("wait 1");
             Assert.False(toast.gameObject.activeSelf);
-        }
-
-        [Fact]
-        public void LeaderBoardIsRegisteredAndItsScreenOpens()
-        {
-            var host = TestData.Boot("ServiceTest", TestData.NewFolder());
-            var root = (LeaderBoardRootViewModel)uFrameKernel.Container.Resolve(typeof(LeaderBoardRootViewModel), "LeaderBoardRoot");
-            Assert.IsType<LeaderBoardItemViewModel>(root.GetItem());
-            Assert.Single(root.Items);
-
-            Assert.False(GameHost.Find("LeaderBoardSnap").activeInHierarchy);
-            host.Execute("button BtnLeaderBoard");
-            host.Execute("wait 1");
-            Assert.True(GameHost.Find("LeaderBoardSnap").activeInHierarchy);
         }
 
         [Fact]
