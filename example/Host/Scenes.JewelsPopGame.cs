@@ -11,14 +11,17 @@ namespace Host
     /// the scene has not built them): the root and board views on the screen object, so they bind
     /// at start, and what they show in the screen's container, hidden off the play screen: the
     /// board's 100 tiles and 100 jewels, the hint, the pool manager, the bonus and intro objects,
-    /// the buttons; ArcadePlayBtn on the menu screen, the buttons on the popups.
+    /// the buttons; ArcadePlayBtn on the menu screen, the buttons on the popups. The root view's
+    /// inspector sets a limit of 11 moves: the round is lost when they run out, and a win gives 3
+    /// stars in up to 5 moves, 2 in up to 8, else 1.
     /// Screen positions (y up, origin at the centre): the board is 600 x 600 at (0, 0), so cell
     /// (c, r) of an n-by-n level is at (-300 + (c + 0.5) 600 / n, same for r): (-200 + 200 c,
     /// -200 + 200 r) on 3x3, (-225 + 150 c, ...) on 4x4, (-240 + 120 c, ...) on 5x5, (-270 + 60 c,
     /// ...) on the 10x10 arcade board; BtnHint (-300, -750), BtnUndo (300, -750); ArcadePlayBtn
     /// (0, 0); ArcadeConfirmYes (-250, -400) and ArcadeConfirmNo (250, -400) in the ConfirmPlay
-    /// popup, BtnNext (-250, -400) in the win popup in arcade mode, BtnReplay (-250, -400) in the
-    /// game-over popup. BoardText shows the board, top row first: '.' empty, 0-5 a jewel's colour,
+    /// popup, BtnNext (-250, -400) in the win popup in arcade mode, BtnPlayPrevious (-250, -250)
+    /// and BtnPlayNext (250, -250) in it in level mode, BtnReplay (-250, -400) in the game-over
+    /// popup. BoardText shows the board, top row first: '.' empty, 0-5 a jewel's colour,
     /// A-F a selected jewel, a-f a hinted one; StatusText the level or stage, score (and the
     /// stage's target), hints and moves.
     /// </summary>
@@ -60,6 +63,8 @@ namespace Host
             ButtonAt(screen, "BtnUndo", new Vector2(300, -750), new Vector2(200, 100)).onClick.AddListener(root.ExecuteJP_Undo);
             root.LevelMode = new List<GameObject> { hint.gameObject };
             root.EndlessMode = new List<GameObject>();
+            root._LimitType = LimitType.Move;
+            root._nLimit = 11;
 
             root.ArcadePlayBtn = ButtonAt(GameHost.Find("MenuScreen").GetComponent<SubScreenView>().ScreenUIContainer, "ArcadePlayBtn", Vector2.zero, new Vector2(300, 100));
             var confirm = GameHost.Find("PopupConfirmPlay");
@@ -68,6 +73,11 @@ namespace Host
             var next = ButtonAt(GameHost.Find("PopupWin"), "BtnNext", new Vector2(-250, -400), new Vector2(200, 100));
             next.onClick.AddListener(JewelsPopService.Instance.NextEndlessGame);
             root.EndlessMode.Add(next.gameObject);
+            var playNext = ButtonAt(GameHost.Find("PopupWin"), "BtnPlayNext", new Vector2(250, -250), new Vector2(200, 100));
+            playNext.onClick.AddListener(root.ExecuteGameRoot_PlayNext);
+            var playPrevious = ButtonAt(GameHost.Find("PopupWin"), "BtnPlayPrevious", new Vector2(-250, -250), new Vector2(200, 100));
+            playPrevious.onClick.AddListener(root.ExecuteGameRoot_PlayPrevious);
+            root.LevelMode.AddRange(new[] { playNext.gameObject, playPrevious.gameObject });
             ButtonAt(GameHost.Find("PopupGameOver"), "BtnReplay", new Vector2(-250, -400), new Vector2(200, 100)).onClick.AddListener(root.ExecuteGameRoot_Replay);
 
             var picture = screen.AddComponent<JewelsPopPicture>();

@@ -11,6 +11,8 @@ namespace Host
     /// no views of its own beyond these, so its buttons call MazeGameService as a scene's OnClick
     /// lists would, and BtnWin publishes the win the missing board rules would. Buttons at x 800:
     /// BtnNewGame (y 300), BtnContinue (150), BtnSave (0), BtnNextLevel (-150), BtnWin (-300).
+    /// The root view's inspector sets a limit of 60 seconds: a win gives 3 stars in up to 30
+    /// seconds, 2 in up to 45, else 1, and endless play is over when they run out.
     /// </summary>
     public static partial class Scenes
     {
@@ -32,6 +34,8 @@ namespace Host
             root.Identifier = "MazeGameRoot";
             root.LevelMode = new List<GameObject>();
             root.EndlessMode = new List<GameObject>();
+            root._LimitType = LimitType.Time;
+            root._nLimit = 60;
             root._Board = Child<MazeGameBoardView>(rootObject, "MazeGameBoard");
 
             var size = new Vector2(250, 100);

@@ -294,11 +294,15 @@ namespace MatchThree
         {
             base.JP_DoUndo(viewModel);
             // The board is rebuilt from the moves, so dropping the last move brings its jewels
-            // back when the board updates.
+            // back when the board updates. The score the burst added, its group's size on the
+            // board before it, is taken back.
             if (viewModel.Moves.Count > 0)
             {
                 viewModel.CurrentItem = null;
+                var undonePoint = viewModel.Moves[viewModel.Moves.Count - 1].Point;
                 viewModel.Moves.RemoveAt(viewModel.Moves.Count - 1);
+                var boardAtMoves = (viewModel.LevelDescriptor as JewelsPopLevel).GetBoardAtMoves(viewModel.Moves.ToList());
+                this.JewelsPopService.JewelsPopRoot.Score -= JewelsPopHelper.OilSpill(boardAtMoves, undonePoint).Count;
                 viewModel.JP_UpdateBoard.Publish();
                 MatchThree.JewelsPopService.Instance.SaveGame(false);
             }

@@ -72,9 +72,10 @@ namespace MatchThree {
 
         }
         private void InputHandle() {
-            // Input is polled every frame, but only while the game is playing and no popup is
-            // open, so taps behind a popup never reach the board.
-            UpdateAsObservable().Where(c => JewelsPopBoard.IsPlaying &&
+            // Input is polled every frame, but only while the game is playing, the board is not
+            // busy and no popup is open, so taps during a burst or behind a popup never reach the
+            // board.
+            UpdateAsObservable().Where(c => JewelsPopBoard.IsPlaying && !JewelsPopBoard.Busy &&
                 PopupManager.Instance.CurrentPopup == PopupEnum.None).Subscribe(HandleClick);
         }
 

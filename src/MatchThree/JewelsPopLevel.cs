@@ -411,6 +411,11 @@ namespace MatchThree
 
         public void SaveGame(bool includeLevel = false)
         {
+            // Only endless play is saved; a level game leaves the arcade save as it was.
+            if (JewelsPopRoot.PlayMode != GamePlayMode.Endless)
+            {
+                return;
+            }
             // The root's live stats are copied into the save first, so the save holds the current
             // game.
             ArcadeSave.GameSaveStats = JewelsPopRoot.GetJewelsPopSaveStats();
