@@ -5,6 +5,7 @@ using System.Reflection;
 using Host;
 using UnityEngine;
 using Xunit;
+using static MatchThree.Tests.TestData;
 
 namespace MatchThree.Tests
 {
@@ -23,11 +24,6 @@ namespace MatchThree.Tests
         static HexaBlockPuzzleBoardViewModel Board => (HexaBlockPuzzleBoardViewModel)Root.Board;
 
         static PopupEnum Popup => PopupManager.Instance.CurrentPopup;
-
-        static void Run(GameHost host, params string[] lines)
-        {
-            foreach (var line in lines) host.Execute(line);
-        }
 
         static string At(string command, params Vector3[] points)
         {

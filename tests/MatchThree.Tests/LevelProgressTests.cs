@@ -4,6 +4,7 @@ using Host;
 using uFrame.Kernel;
 using UniRx;
 using Xunit;
+using static MatchThree.Tests.TestData;
 
 namespace MatchThree.Tests
 {
@@ -37,11 +38,6 @@ namespace MatchThree.Tests
         {
             uFrameKernel.EventAggregator.Publish(new RequestMainMenuScreenCommand { ScreenType = typeof(CategorySelectScreenViewModel) });
             host.Execute("wait 1");
-        }
-
-        static void Run(GameHost host, params string[] lines)
-        {
-            foreach (var line in lines) host.Execute(line);
         }
 
         static LevelSlotState[] SlotStates()
