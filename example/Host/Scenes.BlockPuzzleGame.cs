@@ -54,15 +54,15 @@ namespace Host
             view.AnimIntroLevel = Child<GAui>(root, "AnimIntroLevel");
             view.TxtIntroLevel = Label(view.AnimIntroLevel.gameObject, "TxtIntroLevel");
             view.AnimNewHighScore = Child<GAui>(root, "AnimNewHighScore");
-            ButtonAt(root, "HintBtn", new Vector2(0, -800), new Vector2(200, 100)).onClick.AddListener(commands.ExecuteGameRoot_Hint);
+            Widget<Button>(root, "HintBtn", new Vector2(0, -800), new Vector2(200, 100)).onClick.AddListener(commands.ExecuteGameRoot_Hint);
 
             var menu = GameHost.Find("MenuScreen").GetComponent<SubScreenView>().ScreenUIContainer;
-            view.ArcadePlayBtn = ButtonAt(menu, "ArcadePlayBtn", Vector2.zero, new Vector2(300, 100));
-            view.ClearBtn = ButtonAt(menu, "ClearBtn", new Vector2(0, -200), new Vector2(200, 100));
+            view.ArcadePlayBtn = Widget<Button>(menu, "ArcadePlayBtn", Vector2.zero, new Vector2(300, 100));
+            view.ClearBtn = Widget<Button>(menu, "ClearBtn", new Vector2(0, -200), new Vector2(200, 100));
             view.TxtStatsBestScore = Label(menu, "TxtStatsBestScore");
             var confirm = GameHost.Find("PopupConfirmPlay");
-            view.ArcadeConfirmYes = ButtonAt(confirm, "ArcadeConfirmYes", new Vector2(-200, -200), new Vector2(200, 100));
-            view.ArcadeConfirmNo = ButtonAt(confirm, "ArcadeConfirmNo", new Vector2(200, -200), new Vector2(200, 100));
+            view.ArcadeConfirmYes = Widget<Button>(confirm, "ArcadeConfirmYes", new Vector2(-200, -200), new Vector2(200, 100));
+            view.ArcadeConfirmNo = Widget<Button>(confirm, "ArcadeConfirmNo", new Vector2(200, -200), new Vector2(200, 100));
             var gameOver = GameHost.Find("PopupGameOver");
             view.TxtGameOverScore = Label(gameOver, "TxtGameOverScore");
             view.TxtGameOverBest = Label(gameOver, "TxtGameOverBest");
@@ -79,8 +79,8 @@ namespace Host
                 item._SpawnSlot = k;
                 item.SlotTransforms = slots;
             }
-            SetField(board, typeof(BlockPuzzleBoardViewBase), "_ItemsParent", tray.transform);
-            SetField(board, typeof(BlockPuzzleBoardViewBase), "_ItemsViewFirst", true);
+            SetField(board, "_ItemsParent", tray.transform);
+            SetField(board, "_ItemsViewFirst", true);
 
             var picture = root.AddComponent<BlockPuzzlePicture>();
             picture.Board = board;
@@ -120,8 +120,8 @@ namespace Host
             item._Descriptor = new BlockPuzzleItem { Points = new bool[0] };
             item.SlotTransforms = new List<Transform>();
             for (int i = 0; i < 9; i++) BlockPuzzleTile(item.gameObject, "Cell" + i, sprites, PointAlign.BottomLeft);
-            SetField(item, typeof(BlockPuzzleItemViewBase), "_TilesParent", item.transform);
-            SetField(item, typeof(BlockPuzzleItemViewBase), "_TilesViewFirst", true);
+            SetField(item, "_TilesParent", item.transform);
+            SetField(item, "_TilesViewFirst", true);
             return item;
         }
 

@@ -1,9 +1,7 @@
 using System.Collections.Generic;
-using System.Reflection;
 using MatchThree;
 using Newtonsoft.Json.Linq;
 using UnityEngine;
-using UnityEngine.Events;
 using UnityEngine.UI;
 
 namespace Host
@@ -20,6 +18,7 @@ namespace Host
     public static partial class Scenes
     {
         const float HexaTrayScale = 0.35f;
+        static readonly Vector2 HexaButtonSize = new Vector2(200, 120);
 
         static void HexaBlockPuzzle()
         {
@@ -41,8 +40,7 @@ namespace Host
         /// <summary>The tile and piece prefabs the board's collections instantiate, in an inactive Resources root.</summary>
         static void HexaPrefabs()
         {
-            var resources = new GameObject("Resources");
-            resources.SetActive(false);
+            var resources = PrefabRoot();
             var tile = Child(resources, "HexaBlockTileView");
             var tileView = tile.AddComponent<HexaBlockTileView>();
             tileView.Img = tile.AddComponent<Image>();
@@ -62,7 +60,7 @@ namespace Host
             var view = item.AddComponent<HexaBlockItemView>();
             view.CenteringPoint = (RectTransform)Child(item, "CenteringPoint").transform;
             view.RotateRectTransform = view.CenteringPoint;
-            HexaField(view, "_TilesParent", view.CenteringPoint);
+            SetField(view, "_TilesParent", view.CenteringPoint);
             return view;
         }
 
@@ -81,38 +79,39 @@ namespace Host
             board.BoardSizeRect = boardRect;
             board.MyCanvas = canvas.GetComponent<Canvas>();
             board.Canvas = board.MyCanvas;
-            HexaField(board, "_BgTiles3Parent", Child(boardObject, "BgTiles3").transform);
-            HexaField(board, "_BgTiles2Parent", Child(boardObject, "BgTiles2").transform);
-            HexaField(board, "_BgTilesParent", Child(boardObject, "BgTiles").transform);
-            HexaField(board, "_TilesParent", Child(boardObject, "Tiles").transform);
+            SetField(board, "_BgTiles3Parent", Child(boardObject, "BgTiles3").transform);
+            SetField(board, "_BgTiles2Parent", Child(boardObject, "BgTiles2").transform);
+            SetField(board, "_BgTilesParent", Child(boardObject, "BgTiles").transform);
+            SetField(board, "_TilesParent", Child(boardObject, "Tiles").transform);
             var hintTiles = Child(boardObject, "HintTiles");
             hintTiles.AddComponent<CanvasGroup>();
-            HexaField(board, "_HintTilesParent", hintTiles.transform);
-            HexaField(board, "_ShadowTilesParent", Child(boardObject, "ShadowTiles").transform);
+            SetField(board, "_HintTilesParent", hintTiles.transform);
+            SetField(board, "_ShadowTilesParent", Child(boardObject, "ShadowTiles").transform);
             board._DragItemShadow = HexaItem(boardObject, "DragItemShadow");
             board.DragParent = Child(boardObject, "DragParent").transform;
 
             var tray = Child(rootObject, "Tray");
             tray.transform.localPosition = new Vector3(0, -450);
             tray.transform.localScale = new Vector3(HexaTrayScale, HexaTrayScale, 1);
-            HexaField(board, "_SpawnBgTilesParent", Child(tray, "SpawnBgTiles").transform);
-            HexaField(board, "_SlotsParent", Child(tray, "Slots").transform);
-            HexaField(board, "_ItemsParent", Child(tray, "Items").transform);
+            SetField(board, "_SpawnBgTilesParent", Child(tray, "SpawnBgTiles").transform);
+            SetField(board, "_SlotsParent", Child(tray, "Slots").transform);
+            SetField(board, "_ItemsParent", Child(tray, "Items").transform);
 
             var root = rootObject.AddComponent<HexaBlockPuzzleRootView>();
             root._Board = board;
             root.LevelMode = new List<GameObject>();
             root.EndlessMode = new List<GameObject>();
-            root.TxtScore = HexaText(rootObject, "TxtScore", new Vector3(0, 850));
-            root.TxtStatus = HexaText(rootObject, "TxtStatus", new Vector3(0, 750));
-            var hint = HexaButton(rootObject, "BtnHint", new Vector3(400, 850), bindUI.ExecuteGameRoot_Hint);
+            root.TxtScore = Label(rootObject, "TxtScore", new Vector3(0, 850));
+            root.TxtStatus = Label(rootObject, "TxtStatus", new Vector3(0, 750));
+            var hint = Widget<Button>(rootObject, "BtnHint", new Vector2(400, 850), HexaButtonSize);
+            hint.onClick.AddListener(bindUI.ExecuteGameRoot_Hint);
             root.ButtonHint = hint.transform;
-            root.TxtUseHint = HexaText(hint.gameObject, "TxtUseHint", Vector3.zero);
+            root.TxtUseHint = Label(hint.gameObject, "TxtUseHint", Vector3.zero);
 
             var skills = Child(rootObject, "Skills");
             skills.transform.localPosition = new Vector3(0, -850);
-            HexaField(root, "_SkillsParent", skills.transform);
-            HexaField(root, "_SkillsViewFirst", true);
+            SetField(root, "_SkillsParent", skills.transform);
+            SetField(root, "_SkillsViewFirst", true);
             HexaSkill(skills, "BtnUndo", new Vector3(-300, 0), HexaSkillEnum.Undo, 50);
             HexaSkill(skills, "BtnTrash", new Vector3(0, 0), HexaSkillEnum.Trash, 100);
             HexaSkill(skills, "BtnSpawn", new Vector3(300, 0), HexaSkillEnum.Spawn, 200);
@@ -121,13 +120,13 @@ namespace Host
 
         static void HexaSkill(GameObject parent, string name, Vector3 position, HexaSkillEnum type, int price)
         {
-            var button = HexaButton(parent, name, position, null);
+            var button = Widget<Button>(parent, name, position, HexaButtonSize);
             var view = button.gameObject.AddComponent<HexaBlockPuzzleSkillView>();
             view._SkillType = type;
             view._Price = price;
             view.Icon = Child<Image>(button.gameObject, "Icon");
             view.Icon.raycastTarget = false;
-            view.TxtPrice = HexaText(button.gameObject, "TxtPrice", Vector3.zero);
+            view.TxtPrice = Label(button.gameObject, "TxtPrice", Vector3.zero);
         }
 
         /// <summary>
@@ -138,70 +137,26 @@ namespace Host
         {
             var bindUI = root.GetComponent<GameRootBaseBindUIComponent>();
             var menu = canvas.GetComponentsInChildren<MenuScreenViewBase>(true)[0].ScreenUIContainer;
-            HexaButton(menu, "BtnEndlessPlay", new Vector3(0, 100), root.BtnEndlessPlay);
-            var container = canvas.GetComponentsInChildren<PopupManager>(true)[0].PopupContainer;
+            Widget<Button>(menu, "BtnEndlessPlay", new Vector2(0, 100), HexaButtonSize).onClick.AddListener(root.BtnEndlessPlay);
 
-            var win = HexaPopup(container, "PopupWin", PopupEnum.Win);
-            root.TxtCongratulation = HexaText(win, "TxtCongratulation", new Vector3(0, 100));
-            root.BtnPlayNextLevel = HexaButton(win, "BtnPlayNextLevel", new Vector3(150, -200), bindUI.ExecuteGameRoot_PlayNext).gameObject;
-            root.BtnCategory = HexaButton(win, "BtnCategorySelect", new Vector3(-150, -200), null).gameObject;
+            var win = GameHost.Find("PopupWin");
+            root.TxtCongratulation = Label(win, "TxtCongratulation", new Vector3(0, 100));
+            var playNext = Widget<Button>(win, "BtnPlayNextLevel", new Vector2(150, -200), HexaButtonSize);
+            playNext.onClick.AddListener(bindUI.ExecuteGameRoot_PlayNext);
+            root.BtnPlayNextLevel = playNext.gameObject;
+            root.BtnCategory = Widget<Button>(win, "BtnCategorySelect", new Vector2(-150, -200), HexaButtonSize).gameObject;
             root.BtnCategory.AddComponent<SceneChangeButton>().ToScreen = SubScreenState.Category;
 
-            var gameOver = HexaPopup(container, "PopupGameOver", PopupEnum.GameOver);
-            root.TxtGameOverScore = HexaText(gameOver, "TxtGameOverScore", new Vector3(0, 200));
-            root.TxtGameOverBest = HexaText(gameOver, "TxtGameOverBest", new Vector3(0, 100));
-            root.TxtGameOverCoin = HexaText(gameOver, "TxtGameOverCoin", new Vector3(0, 0));
+            var gameOver = GameHost.Find("PopupGameOver");
+            root.TxtGameOverScore = Label(gameOver, "TxtGameOverScore", new Vector3(0, 200));
+            root.TxtGameOverBest = Label(gameOver, "TxtGameOverBest", new Vector3(0, 100));
+            root.TxtGameOverCoin = Label(gameOver, "TxtGameOverCoin", new Vector3(0, 0));
             root.GameOverNewBest = Child(gameOver, "GameOverNewBest");
 
-            var confirm = HexaPopup(container, "PopupConfirmPlay", PopupEnum.ConfirmPlay);
-            HexaText(confirm, "TxtConfirm", new Vector3(0, 100)).text = "Continue the saved game?";
-            HexaButton(confirm, "BtnContinueYes", new Vector3(150, -200), root.BtnContinueYes);
-            HexaButton(confirm, "BtnContinueNo", new Vector3(-150, -200), root.BtnContinueNo);
-        }
-
-        /// <summary>The container's popup of that kind, or a new blank one.</summary>
-        static GameObject HexaPopup(Transform container, string name, PopupEnum popup)
-        {
-            foreach (var held in container.GetComponentsInChildren<PopupItem>(true))
-            {
-                if (held.Popup == popup) return held.gameObject;
-            }
-            var popupObject = Child(container.gameObject, name);
-            ((RectTransform)popupObject.transform).sizeDelta = new Vector2(800, 800);
-            popupObject.AddComponent<GAui>();
-            popupObject.AddComponent<PopupItem>().Popup = popup;
-            popupObject.SetActive(false);
-            return popupObject;
-        }
-
-        static Text HexaText(GameObject parent, string name, Vector3 position)
-        {
-            var text = Child<Text>(parent, name);
-            text.transform.localPosition = position;
-            text.raycastTarget = false;
-            return text;
-        }
-
-        static Button HexaButton(GameObject parent, string name, Vector3 position, UnityAction onClick)
-        {
-            var button = Child<Button>(parent, name);
-            button.transform.localPosition = position;
-            ((RectTransform)button.transform).sizeDelta = new Vector2(200, 120);
-            button.gameObject.AddComponent<Image>();
-            if (onClick != null) button.onClick.AddListener(onClick);
-            return button;
-        }
-
-        /// <summary>Sets a serialized field the inspector would fill, protected ones included.</summary>
-        static void HexaField(object target, string name, object value)
-        {
-            for (var type = target.GetType(); type != null; type = type.BaseType)
-            {
-                var field = type.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-                if (field == null) continue;
-                field.SetValue(target, value);
-                return;
-            }
+            var confirm = GameHost.Find("PopupConfirmPlay");
+            Label(confirm, "TxtConfirm", new Vector3(0, 100)).text = "Continue the saved game?";
+            Widget<Button>(confirm, "BtnContinueYes", new Vector2(150, -200), HexaButtonSize).onClick.AddListener(root.BtnContinueYes);
+            Widget<Button>(confirm, "BtnContinueNo", new Vector2(-150, -200), HexaButtonSize).onClick.AddListener(root.BtnContinueNo);
         }
     }
 }

@@ -58,27 +58,27 @@ namespace Host
             bonus.TxtItemsLeft = Label(bonus.FinalizingUI, "TxtItemsLeft");
             bonus.FinalizingUI.SetActive(false);
 
-            var hint = ButtonAt(screen, "BtnHint", new Vector2(-300, -750), new Vector2(200, 100));
+            var hint = Widget<Button>(screen, "BtnHint", new Vector2(-300, -750), new Vector2(200, 100));
             hint.onClick.AddListener(root.ExecuteGameRoot_Hint);
-            ButtonAt(screen, "BtnUndo", new Vector2(300, -750), new Vector2(200, 100)).onClick.AddListener(root.ExecuteJP_Undo);
+            Widget<Button>(screen, "BtnUndo", new Vector2(300, -750), new Vector2(200, 100)).onClick.AddListener(root.ExecuteJP_Undo);
             root.LevelMode = new List<GameObject> { hint.gameObject };
             root.EndlessMode = new List<GameObject>();
             root._LimitType = LimitType.Move;
             root._nLimit = 11;
 
-            root.ArcadePlayBtn = ButtonAt(GameHost.Find("MenuScreen").GetComponent<SubScreenView>().ScreenUIContainer, "ArcadePlayBtn", Vector2.zero, new Vector2(300, 100));
+            root.ArcadePlayBtn = Widget<Button>(GameHost.Find("MenuScreen").GetComponent<SubScreenView>().ScreenUIContainer, "ArcadePlayBtn", Vector2.zero, new Vector2(300, 100));
             var confirm = GameHost.Find("PopupConfirmPlay");
-            root.ArcadeConfirmYes = ButtonAt(confirm, "ArcadeConfirmYes", new Vector2(-250, -400), new Vector2(200, 100));
-            root.ArcadeConfirmNo = ButtonAt(confirm, "ArcadeConfirmNo", new Vector2(250, -400), new Vector2(200, 100));
-            var next = ButtonAt(GameHost.Find("PopupWin"), "BtnNext", new Vector2(-250, -400), new Vector2(200, 100));
+            root.ArcadeConfirmYes = Widget<Button>(confirm, "ArcadeConfirmYes", new Vector2(-250, -400), new Vector2(200, 100));
+            root.ArcadeConfirmNo = Widget<Button>(confirm, "ArcadeConfirmNo", new Vector2(250, -400), new Vector2(200, 100));
+            var next = Widget<Button>(GameHost.Find("PopupWin"), "BtnNext", new Vector2(-250, -400), new Vector2(200, 100));
             next.onClick.AddListener(JewelsPopService.Instance.NextEndlessGame);
             root.EndlessMode.Add(next.gameObject);
-            var playNext = ButtonAt(GameHost.Find("PopupWin"), "BtnPlayNext", new Vector2(250, -250), new Vector2(200, 100));
+            var playNext = Widget<Button>(GameHost.Find("PopupWin"), "BtnPlayNext", new Vector2(250, -250), new Vector2(200, 100));
             playNext.onClick.AddListener(root.ExecuteGameRoot_PlayNext);
-            var playPrevious = ButtonAt(GameHost.Find("PopupWin"), "BtnPlayPrevious", new Vector2(-250, -250), new Vector2(200, 100));
+            var playPrevious = Widget<Button>(GameHost.Find("PopupWin"), "BtnPlayPrevious", new Vector2(-250, -250), new Vector2(200, 100));
             playPrevious.onClick.AddListener(root.ExecuteGameRoot_PlayPrevious);
             root.LevelMode.AddRange(new[] { playNext.gameObject, playPrevious.gameObject });
-            ButtonAt(GameHost.Find("PopupGameOver"), "BtnReplay", new Vector2(-250, -400), new Vector2(200, 100)).onClick.AddListener(root.ExecuteGameRoot_Replay);
+            Widget<Button>(GameHost.Find("PopupGameOver"), "BtnReplay", new Vector2(-250, -400), new Vector2(200, 100)).onClick.AddListener(root.ExecuteGameRoot_Replay);
 
             var picture = screen.AddComponent<JewelsPopPicture>();
             picture.Board = board;
@@ -115,10 +115,10 @@ namespace Host
                 item.ImgSprites = sprites;
                 item.ImgSpritesOn = spritesOn;
             }
-            SetField(board, typeof(JewelsPopBoardViewBase), "_TilesParent", tiles.transform);
-            SetField(board, typeof(JewelsPopBoardViewBase), "_TilesViewFirst", true);
-            SetField(board, typeof(JewelsPopBoardViewBase), "_ItemsParent", items.transform);
-            SetField(board, typeof(JewelsPopBoardViewBase), "_ItemsViewFirst", true);
+            SetField(board, "_TilesParent", tiles.transform);
+            SetField(board, "_TilesViewFirst", true);
+            SetField(board, "_ItemsParent", items.transform);
+            SetField(board, "_ItemsViewFirst", true);
         }
     }
 

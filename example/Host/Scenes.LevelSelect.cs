@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Reflection;
 using MatchThree;
 using UnityEngine;
 using UnityEngine.UI;
@@ -40,10 +39,10 @@ namespace Host
             view.PagePrefab = page.gameObject;
             view.PageColors = new List<Color>();
             view.UPlayCategories = new List<uFramePlayCategory>();
-            SetField(view, typeof(LevelSelectRootViewBase), "_CategoryGroupsParent", categoryGroupSnap.GetComponent<ScrollRect>().content);
-            SetField(view, typeof(LevelSelectRootViewBase), "_PagesParent", levelPageSnap.GetComponent<ScrollRect>().content);
+            SetField(view, "_CategoryGroupsParent", categoryGroupSnap.GetComponent<ScrollRect>().content);
+            SetField(view, "_PagesParent", levelPageSnap.GetComponent<ScrollRect>().content);
 
-            var back = ButtonAt(levelScreen, "BtnCategories", new Vector2(0, -700), new Vector2(300, 100));
+            var back = Widget<Button>(levelScreen, "BtnCategories", new Vector2(0, -700), new Vector2(300, 100));
             back.gameObject.AddComponent<SceneChangeButton>().ToScreen = SubScreenState.Category;
 
             UnlockPopup(Popups(canvas));
@@ -104,26 +103,7 @@ namespace Host
             slot.IsUnlocked = Mark(go, "IsUnlocked");
             slot.IsPassed = Mark(go, "IsPassed");
             slot.IsIndicated = Mark(go, "IsIndicated");
-            slot.BtnHit = ButtonAt(go, "BtnHit", Vector2.zero, new Vector2(140, 140));
-        }
-
-        /// <summary>
-        /// The container of the scene's PopupManager; without the menus, the least of one (overlay
-        /// and container) that PopupManager.ShowPopup needs.
-        /// </summary>
-        static Transform Popups(GameObject canvas)
-        {
-            var existing = canvas.GetComponentsInChildren<PopupManager>(true);
-            if (existing.Length > 0) return existing[0].PopupContainer;
-            var popups = Child(canvas, "Popups");
-            var overlay = Child(popups, "Intersitial");
-            ((RectTransform)overlay.transform).sizeDelta = new Vector2(2000, 3000);
-            overlay.AddComponent<Image>();
-            var manager = popups.AddComponent<PopupManager>();
-            manager.PopupUI = popups;
-            manager.Intersitial = overlay.AddComponent<CanvasGroup>();
-            manager.PopupContainer = Child(popups, "PopupContainer").transform;
-            return manager.PopupContainer;
+            slot.BtnHit = Widget<Button>(go, "BtnHit", Vector2.zero, new Vector2(140, 140));
         }
 
         static void UnlockPopup(Transform container)
@@ -135,7 +115,7 @@ namespace Host
             popup.AddComponent<GAui>();
             var item = popup.AddComponent<PopupItem>();
             item.Popup = PopupEnum.CategoryUnlock;
-            item.Close = ButtonAt(popup, "BtnClose", new Vector2(0, -100), new Vector2(200, 80));
+            item.Close = Widget<Button>(popup, "BtnClose", new Vector2(0, -100), new Vector2(200, 80));
             var unlock = popup.AddComponent<UnlockPopupController>();
             unlock.StarCondition = Child(popup, "StarCondition");
             unlock.TxtStarsNeeded = Label(unlock.StarCondition, "TxtStarsNeeded");
@@ -144,34 +124,9 @@ namespace Host
             unlock.TxtPreviousCategory = Label(unlock.PreviousCondition, "TxtPreviousCategory");
         }
 
-        /// <summary>Where prefabs live: an inactive root, so they never wake; Resources.Load finds them by name.</summary>
-        static GameObject PrefabRoot()
-        {
-            var prefabs = new GameObject("Resources");
-            prefabs.SetActive(false);
-            return prefabs;
-        }
-
         static T Prefab<T>(GameObject prefabs, string name) where T : Component
         {
             return Child<T>(prefabs, name);
-        }
-
-        static Button ButtonAt(GameObject parent, string name, Vector2 position, Vector2 size)
-        {
-            var go = Child(parent, name);
-            go.transform.localPosition = position;
-            ((RectTransform)go.transform).sizeDelta = size;
-            go.AddComponent<Image>();
-            return go.AddComponent<Button>();
-        }
-
-        /// <summary>A text that shows in `show` and lets clicks through.</summary>
-        static Text Label(GameObject parent, string name)
-        {
-            var text = Child<Text>(parent, name);
-            text.raycastTarget = false;
-            return text;
         }
 
         /// <summary>A blank image that shows in `show` while active and lets clicks through.</summary>
@@ -188,12 +143,6 @@ namespace Host
             placement.First = first;
             placement.Step = step;
             placement.Columns = columns;
-        }
-
-        /// <summary>A serialized field the scene file sets and the code keeps protected.</summary>
-        static void SetField(object target, System.Type declaringType, string name, object value)
-        {
-            declaringType.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(target, value);
         }
     }
 

@@ -39,29 +39,13 @@ namespace Host
             root._Board = Child<MazeGameBoardView>(rootObject, "MazeGameBoard");
 
             var size = new Vector2(250, 100);
-            MazeButton(rootObject, "BtnNewGame", new Vector2(800, 300), size).onClick.AddListener(() => MazeGameService.Instance.ContinueGameSave(true));
-            MazeButton(rootObject, "BtnContinue", new Vector2(800, 150), size).onClick.AddListener(() => MazeGameService.Instance.ContinueGameSave(false));
-            MazeButton(rootObject, "BtnSave", new Vector2(800, 0), size).onClick.AddListener(() => MazeGameService.Instance.SaveGame(true));
-            MazeButton(rootObject, "BtnNextLevel", new Vector2(800, -150), size).onClick.AddListener(() => MazeGameService.Instance.NextEndlessGame());
+            Widget<Button>(rootObject, "BtnNewGame", new Vector2(800, 300), size).onClick.AddListener(() => MazeGameService.Instance.ContinueGameSave(true));
+            Widget<Button>(rootObject, "BtnContinue", new Vector2(800, 150), size).onClick.AddListener(() => MazeGameService.Instance.ContinueGameSave(false));
+            Widget<Button>(rootObject, "BtnSave", new Vector2(800, 0), size).onClick.AddListener(() => MazeGameService.Instance.SaveGame(true));
+            Widget<Button>(rootObject, "BtnNextLevel", new Vector2(800, -150), size).onClick.AddListener(() => MazeGameService.Instance.NextEndlessGame());
 
-            var win = MazeButton(rootObject, "BtnWin", new Vector2(800, -300), size).gameObject;
-            win.SetActive(false);
-            var publish = win.AddComponent<PublishEventButton>();
-            publish.EventClassName = "GameEndEvent";
-            publish.BooleanProperties = new List<BooleanPropertyDescriptor> { new BooleanPropertyDescriptor { Key = "Win", Value = true } };
-            publish.IntegerProperties = new List<IntegerPropertyDescriptor>();
-            publish.FloatProperties = new List<FloatPropertyDescriptor>();
-            publish.StringProperties = new List<StringPropertyDescriptor>();
-            win.SetActive(true);
-        }
-
-        static Button MazeButton(GameObject parent, string name, Vector2 position, Vector2 size)
-        {
-            var go = Child(parent, name);
-            go.transform.localPosition = position;
-            ((RectTransform)go.transform).sizeDelta = size;
-            go.AddComponent<Image>();
-            return go.AddComponent<Button>();
+            var win = Widget<Button>(rootObject, "BtnWin", new Vector2(800, -300), size).gameObject;
+            PublishOn(win, "GameEndEvent", new List<BooleanPropertyDescriptor> { new BooleanPropertyDescriptor { Key = "Win", Value = true } });
         }
     }
 }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Reflection;
 using MatchThree;
 using TMPro;
 using UnityEngine;
@@ -25,6 +24,8 @@ namespace Host
     /// </summary>
     public static partial class Scenes
     {
+        static readonly Vector2 MenuButtonSize = new Vector2(180, 50);
+
         public static void Menus(GameObject canvas)
         {
             var root = Child(canvas, "MainMenuRoot");
@@ -32,12 +33,7 @@ namespace Host
             var view = root.AddComponent<MainMenuRootView>();
 
             var menu = MenuScreen<MenuScreenView>(root, "MenuScreen", true);
-            var menuBackground = MenuImage(menu.transform.parent.gameObject, "MenuBackground", 0, 0, 1080, 1920);
-            menuBackground.raycastTarget = false;
-            var menuShown = menuBackground.gameObject.AddComponent<ActiveBindingComponent>();
-            menuShown.PropertyName = "IsActive";
-            menuShown.Conditon = MyEnumCondition.True;
-            menuBackground.transform.SetAsFirstSibling();
+            ScreenBackground(menu, "MenuBackground");
             SceneChange(menu, "BtnCategory", -400, -935, SubScreenState.Category);
             SceneChange(menu, "BtnPlay", -200, -935, SubScreenState.Play);
             SceneChange(menu, "BtnSetting", 0, -935, SubScreenState.Setting);
@@ -56,20 +52,10 @@ namespace Host
             OnEventText(level, "TxtProgress", 0, 860, "LevelScreenOnEvent", "Progress");
 
             var play = MenuScreen<SubScreenView>(root, "PlayScreen", false);
-            var background = MenuImage(play.transform.parent.gameObject, "Background", 0, 0, 1080, 1920);
-            background.raycastTarget = false;
-            var shown = background.gameObject.AddComponent<ActiveBindingComponent>();
-            shown.PropertyName = "IsActive";
-            shown.Conditon = MyEnumCondition.True;
-            background.transform.SetAsFirstSibling();
-            MenuButton(play, "BtnStatus", -240, 860).gameObject.AddComponent<ShowPopupButton>().popUpEnum = PopupEnum.Status;
-            var escape = MenuButton(play, "BtnEscape", 240, 860).gameObject;
-            var publish = escape.AddComponent<PublishEventButton>();
-            publish.EventClassName = "CustomEscapeEvent";
-            publish.BooleanProperties = new List<BooleanPropertyDescriptor>();
-            publish.IntegerProperties = new List<IntegerPropertyDescriptor>();
-            publish.FloatProperties = new List<FloatPropertyDescriptor>();
-            publish.StringProperties = new List<StringPropertyDescriptor>();
+            ScreenBackground(play, "Background");
+            Widget<Button>(play, "BtnStatus", new Vector2(-240, 860), MenuButtonSize).gameObject.AddComponent<ShowPopupButton>().popUpEnum = PopupEnum.Status;
+            var escape = Widget<Button>(play, "BtnEscape", new Vector2(240, 860), MenuButtonSize).gameObject;
+            PublishOn(escape, "CustomEscapeEvent");
             var usable = escape.AddComponent<InteractableBindingComponent>();
             usable.PropertyName = "IsActive";
             usable.Conditon = MyEnumCondition.True;
@@ -107,7 +93,7 @@ namespace Host
             view._IsActive = active;
             var container = Child(view.gameObject, "Container");
             view.ScreenUIContainer = container;
-            MenuText(container, "TxtTitle", 0, 940).text = identifier;
+            Label(container, "TxtTitle", new Vector2(0, 940)).text = identifier;
             if (identifier == "MenuScreen")
             {
                 view._BindHome = false;
@@ -115,25 +101,31 @@ namespace Host
             }
             else
             {
-                SetScreenButton(view, "_HomeButton", MenuButton(container, "BtnHome", -440, 935));
-                SetScreenButton(view, "_BackButton", MenuButton(container, "BtnBack", 440, 935));
+                SetField(view, "_HomeButton", Widget<Button>(container, "BtnHome", new Vector2(-440, 935), MenuButtonSize));
+                SetField(view, "_BackButton", Widget<Button>(container, "BtnBack", new Vector2(440, 935), MenuButtonSize));
             }
             return container;
         }
 
-        static void SetScreenButton(SubScreenView view, string field, Button button)
+        /// <summary>A full-screen image under the screen's other objects, shown while the screen is active.</summary>
+        static void ScreenBackground(GameObject container, string name)
         {
-            typeof(SubScreenViewBase).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(view, button);
+            var background = MenuImage(container.transform.parent.gameObject, name, 0, 0, 1080, 1920);
+            background.raycastTarget = false;
+            var shown = background.gameObject.AddComponent<ActiveBindingComponent>();
+            shown.PropertyName = "IsActive";
+            shown.Conditon = MyEnumCondition.True;
+            background.transform.SetAsFirstSibling();
         }
 
         static void SceneChange(GameObject parent, string name, float x, float y, SubScreenState screen)
         {
-            MenuButton(parent, name, x, y).gameObject.AddComponent<SceneChangeButton>().ToScreen = screen;
+            Widget<Button>(parent, name, new Vector2(x, y), MenuButtonSize).gameObject.AddComponent<SceneChangeButton>().ToScreen = screen;
         }
 
         static void OnEventText(GameObject parent, string name, float x, float y, string eventName, string propertyName)
         {
-            var text = MenuText(parent, name, x, y);
+            var text = Label(parent, name, new Vector2(x, y));
             var binding = text.gameObject.AddComponent<TextBindingOnEventComponent>();
             binding.EventName = eventName;
             binding.PropertyName = propertyName;
@@ -146,14 +138,13 @@ namespace Host
             pages.PlayerPrefKey = "DoNotShowInstruction";
             pages.Contents = new List<string> { "Choose a mode and a level.", "Clear the board to win stars.", "Stars unlock new categories." };
             pages.Items = new List<GameObject>();
-            pages.Content = MenuText(pages.gameObject, "TxtContent", 0, 760);
+            pages.Content = Label(pages.gameObject, "TxtContent", new Vector2(0, 760));
             pages.PageNumber = Child<TextMeshProUGUI>(pages.gameObject, "TxtPageNumber");
             pages.PageNumber.raycastTarget = false;
             pages.PageNumber.transform.position = new Vector3(0, -880);
-            pages.BtnPre = MenuButton(pages.gameObject, "BtnPrev", -400, -935);
-            pages.BtnNext = MenuButton(pages.gameObject, "BtnNext", 400, -935);
-            var toggle = MenuImage(pages.gameObject, "ToggleDoNotShow", 0, -935, 180, 50);
-            pages.DoNotShowAgainBtn = toggle.gameObject.AddComponent<Toggle>();
+            pages.BtnPre = Widget<Button>(pages.gameObject, "BtnPrev", new Vector2(-400, -935), MenuButtonSize);
+            pages.BtnNext = Widget<Button>(pages.gameObject, "BtnNext", new Vector2(400, -935), MenuButtonSize);
+            pages.DoNotShowAgainBtn = Widget<Toggle>(pages.gameObject, "ToggleDoNotShow", new Vector2(0, -935), MenuButtonSize);
         }
 
         /// <summary>
@@ -162,9 +153,7 @@ namespace Host
         /// </summary>
         static void LeaderBoardPages(GameObject container)
         {
-            var prefabs = new GameObject("MenuPrefabs");
-            prefabs.SetActive(false);
-            var dot = Child<PaginationScript>(prefabs, "PageDot");
+            var dot = Child<PaginationScript>(PrefabRoot(), "PageDot");
             ((RectTransform)dot.transform).sizeDelta = new Vector2(30, 30);
             dot.gameObject.AddComponent<Image>().raycastTarget = false;
 
@@ -175,38 +164,14 @@ namespace Host
             {
                 var page = MenuImage(content, name, 0, 0, 900, 1200).gameObject;
                 page.AddComponent<VerticalScrollRect>();
-                MenuText(page, "TxtPage", 0, 0).text = name.Substring(4);
+                Label(page, "TxtPage", new Vector2(0, 0)).text = name.Substring(4);
             }
         }
 
-        /// <summary>
-        /// The popups the code shows, in the scene's PopupManager: the one already in the canvas, or a
-        /// new one whose dimming overlay (it takes the clicks while a popup is open) and popups lie in
-        /// a canvas over the game's.
-        /// </summary>
+        /// <summary>The popups the code shows, in the scene's PopupManager.</summary>
         static void MenuPopups(GameObject canvas)
         {
-            var manager = canvas.GetComponentsInChildren<PopupManager>(true);
-            Transform container;
-            if (manager.Length > 0)
-            {
-                container = manager[0].PopupContainer;
-            }
-            else
-            {
-                var popupUI = new GameObject("PopupCanvas");
-                popupUI.AddComponent<Canvas>();
-                var overlay = MenuImage(popupUI, "Intersitial", 0, 0, 1080, 1920);
-                overlay.color = new Color(0, 0, 0, 1);
-                var managerObject = Child(canvas, "PopupManager");
-                managerObject.SetActive(false);
-                var created = managerObject.AddComponent<PopupManager>();
-                created.PopupUI = popupUI;
-                created.Intersitial = overlay.gameObject.AddComponent<CanvasGroup>();
-                created.PopupContainer = container = Child(popupUI, "PopupContainer").transform;
-                managerObject.SetActive(true);
-            }
-
+            var container = Popups(canvas);
             MenuPopup(container, "PopupConfirmPlay", PopupEnum.ConfirmPlay);
             MenuPopup(container, "PopupPause", PopupEnum.Pause);
             var win = MenuPopup(container, "PopupWin", PopupEnum.Win);
@@ -230,7 +195,7 @@ namespace Host
             panel.AddComponent<GAui>();
             var item = panel.AddComponent<PopupItem>();
             item.Popup = popup;
-            item.Close = MenuButton(panel, "BtnClose", 0, -400);
+            item.Close = Widget<Button>(panel, "BtnClose", new Vector2(0, -400), MenuButtonSize);
             return panel;
         }
 
@@ -246,26 +211,12 @@ namespace Host
             }
         }
 
-        static Button MenuButton(GameObject parent, string name, float x, float y)
-        {
-            var image = MenuImage(parent, name, x, y, 180, 50);
-            return image.gameObject.AddComponent<Button>();
-        }
-
         static Image MenuImage(GameObject parent, string name, float x, float y, float width, float height)
         {
             var image = Child<Image>(parent, name);
             image.transform.position = new Vector3(x, y);
             image.rectTransform.sizeDelta = new Vector2(width, height);
             return image;
-        }
-
-        static Text MenuText(GameObject parent, string name, float x, float y)
-        {
-            var text = Child<Text>(parent, name);
-            text.raycastTarget = false;
-            text.transform.position = new Vector3(x, y);
-            return text;
         }
     }
 }

@@ -18,6 +18,8 @@ namespace Host
         /// </summary>
         static class ServiceTestObjects
         {
+            static readonly Vector2 WidgetSize = new Vector2(160, 80);
+
             public static void Build()
             {
                 var kernel = Kernel(new[] { typeof(MyServiceSystemLoader), typeof(LocalLeaderBoardSystemLoader), typeof(MainMenuSystemLoader) },
@@ -34,55 +36,55 @@ namespace Host
 
                 var root = Place(canvas, "MyServiceRoot", 0, 0, 0, 0);
                 var rootView = root.AddComponent<MyServiceRootView>();
-                root.AddComponent<SoundToggleComponent>().SoundToggle = Widget<Toggle>(root, "Sound", -300, 800);
-                root.AddComponent<MusicToggleComponent>().MusicToggle = Widget<Toggle>(root, "Music", -100, 800);
-                root.AddComponent<VolumeSliderComponent>().VolumeSlider = Widget<Slider>(root, "Volume", 200, 800, 400);
-                rootView.TxtToast = Label(root, "TxtToast", 0, -800);
+                root.AddComponent<SoundToggleComponent>().SoundToggle = Widget<Toggle>(root, "Sound", new Vector2(-300, 800), WidgetSize);
+                root.AddComponent<MusicToggleComponent>().MusicToggle = Widget<Toggle>(root, "Music", new Vector2(-100, 800), WidgetSize);
+                root.AddComponent<VolumeSliderComponent>().VolumeSlider = Widget<Slider>(root, "Volume", new Vector2(200, 800), new Vector2(400, 80));
+                rootView.TxtToast = Label(root, "TxtToast", new Vector2(0, -800));
                 rootView.TxtToast.gameObject.SetActive(false);
 
                 var audioPanel = Place(root, "MyAudioServiceTest", 0, 600, 0, 0);
                 var audioTest = audioPanel.AddComponent<MyAudioServiceTest>();
-                audioTest.MusicToggle = Widget<Toggle>(audioPanel, "MusicToggle", -450, 0);
-                audioTest.SoundToggle = Widget<Toggle>(audioPanel, "SoundToggle", -270, 0);
-                audioTest.VolumeSlider = Widget<Slider>(audioPanel, "VolumeSlider", 0, 0, 300);
-                audioTest.TxtSoundKey = Label(audioPanel, "TxtSoundKey", 350, 0);
-                audioTest.PlaySoundUnity = Widget<Button>(audioPanel, "PlaySoundUnity", -450, -100);
-                audioTest.PlaySoundUniverse = Widget<Button>(audioPanel, "PlaySoundUniverse", -270, -100);
-                audioTest.PlayMusic = Widget<Button>(audioPanel, "PlayMusic", -90, -100);
-                audioTest.StopMusic = Widget<Button>(audioPanel, "StopMusic", 90, -100);
-                audioTest.ChangeSound = Widget<Button>(audioPanel, "ChangeSound", 270, -100);
+                audioTest.MusicToggle = Widget<Toggle>(audioPanel, "MusicToggle", new Vector2(-450, 0), WidgetSize);
+                audioTest.SoundToggle = Widget<Toggle>(audioPanel, "SoundToggle", new Vector2(-270, 0), WidgetSize);
+                audioTest.VolumeSlider = Widget<Slider>(audioPanel, "VolumeSlider", new Vector2(0, 0), new Vector2(300, 80));
+                audioTest.TxtSoundKey = Label(audioPanel, "TxtSoundKey", new Vector2(350, 0));
+                audioTest.PlaySoundUnity = Widget<Button>(audioPanel, "PlaySoundUnity", new Vector2(-450, -100), WidgetSize);
+                audioTest.PlaySoundUniverse = Widget<Button>(audioPanel, "PlaySoundUniverse", new Vector2(-270, -100), WidgetSize);
+                audioTest.PlayMusic = Widget<Button>(audioPanel, "PlayMusic", new Vector2(-90, -100), WidgetSize);
+                audioTest.StopMusic = Widget<Button>(audioPanel, "StopMusic", new Vector2(90, -100), WidgetSize);
+                audioTest.ChangeSound = Widget<Button>(audioPanel, "ChangeSound", new Vector2(270, -100), WidgetSize);
 
                 var adsPanel = Place(root, "MyGoogleMobileAdsTest", 0, 350, 0, 0);
                 var adsTest = adsPanel.AddComponent<MyGoogleMobileAdsTestView>();
-                adsTest.LoadIntersitital = Widget<Button>(adsPanel, "LoadIntersitital", -450, 0);
-                adsTest.ShowIntersitial = Widget<Button>(adsPanel, "ShowIntersitial", -270, 0);
-                adsTest.HideBanner = Widget<Button>(adsPanel, "HideBanner", -90, 0);
-                adsTest.ShowBanner = Widget<Button>(adsPanel, "ShowBanner", 90, 0);
-                adsTest.RefreshBanner = Widget<Button>(adsPanel, "RefreshBanner", 270, 0);
+                adsTest.LoadIntersitital = Widget<Button>(adsPanel, "LoadIntersitital", new Vector2(-450, 0), WidgetSize);
+                adsTest.ShowIntersitial = Widget<Button>(adsPanel, "ShowIntersitial", new Vector2(-270, 0), WidgetSize);
+                adsTest.HideBanner = Widget<Button>(adsPanel, "HideBanner", new Vector2(-90, 0), WidgetSize);
+                adsTest.ShowBanner = Widget<Button>(adsPanel, "ShowBanner", new Vector2(90, 0), WidgetSize);
+                adsTest.RefreshBanner = Widget<Button>(adsPanel, "RefreshBanner", new Vector2(270, 0), WidgetSize);
 
                 var socialPanel = Place(root, "MySocialTest", 0, 200, 0, 0);
                 var socialTest = socialPanel.AddComponent<MySocialTestView>();
-                socialTest.LoginFacebook = Widget<Button>(socialPanel, "LoginFacebook", -450, 0);
-                socialTest.LogoutFacebook = Widget<Button>(socialPanel, "LogoutFacebook", -270, 0);
-                socialTest.ShareFacebook = Widget<Button>(socialPanel, "ShareFacebook", -90, 0);
-                socialTest.ShareTwitter = Widget<Button>(socialPanel, "ShareTwitter", 90, 0);
-                socialTest.ShareUltilities = Widget<Button>(socialPanel, "ShareUltilities", 270, 0);
+                socialTest.LoginFacebook = Widget<Button>(socialPanel, "LoginFacebook", new Vector2(-450, 0), WidgetSize);
+                socialTest.LogoutFacebook = Widget<Button>(socialPanel, "LogoutFacebook", new Vector2(-270, 0), WidgetSize);
+                socialTest.ShareFacebook = Widget<Button>(socialPanel, "ShareFacebook", new Vector2(-90, 0), WidgetSize);
+                socialTest.ShareTwitter = Widget<Button>(socialPanel, "ShareTwitter", new Vector2(90, 0), WidgetSize);
+                socialTest.ShareUltilities = Widget<Button>(socialPanel, "ShareUltilities", new Vector2(270, 0), WidgetSize);
 
                 var gamePanel = Place(root, "MyGameServiceTest", 0, 50, 0, 0);
                 var gameTest = gamePanel.AddComponent<MyGameServiceTestView>();
-                gameTest.Login = Widget<Button>(gamePanel, "Login", -450, 0);
-                gameTest.Logout = Widget<Button>(gamePanel, "Logout", -270, 0);
-                gameTest.ShowLeaderboard = Widget<Button>(gamePanel, "ShowLeaderboard", -90, 0);
-                gameTest.SubmitScore = Widget<Button>(gamePanel, "SubmitScore", 90, 0);
-                gameTest.ScoreInput = Widget<InputField>(gamePanel, "ScoreInput", 270, 0);
+                gameTest.Login = Widget<Button>(gamePanel, "Login", new Vector2(-450, 0), WidgetSize);
+                gameTest.Logout = Widget<Button>(gamePanel, "Logout", new Vector2(-270, 0), WidgetSize);
+                gameTest.ShowLeaderboard = Widget<Button>(gamePanel, "ShowLeaderboard", new Vector2(-90, 0), WidgetSize);
+                gameTest.SubmitScore = Widget<Button>(gamePanel, "SubmitScore", new Vector2(90, 0), WidgetSize);
+                gameTest.ScoreInput = Widget<InputField>(gamePanel, "ScoreInput", new Vector2(270, 0), WidgetSize);
                 gameTest.ScoreInput.text = "1200";
 
-                EventButton(root, "IntroFinished", -450, -100, "IntroFinishedEvent", null);
-                EventButton(root, "Toast", -270, -100, "ToastBroadcastEvent", "Hello from the service test");
+                PublishOn(Widget<Button>(root, "IntroFinished", new Vector2(-450, -100), WidgetSize).gameObject, "IntroFinishedEvent");
+                PublishOn(Widget<Button>(root, "Toast", new Vector2(-270, -100), WidgetSize).gameObject, "ToastBroadcastEvent", null,
+                    new List<StringPropertyDescriptor> { new StringPropertyDescriptor { Key = "Message", Value = "Hello from the service test" } });
 
                 var log = Place(root, "OnScreenDebugLog", 0, -450, 0, 0).AddComponent<OnScreenDebugLog>();
-                log.TxtLog = Label(log.gameObject, "TxtLog", 0, 0, 1000, 400);
-                log.TxtLog.raycastTarget = false;
+                log.TxtLog = Label(log.gameObject, "TxtLog");
 
                 Menus(canvas);
             }
@@ -93,36 +95,6 @@ namespace Host
                 placed.transform.localPosition = new Vector3(x, y);
                 ((RectTransform)placed.transform).sizeDelta = new Vector2(width, height);
                 return placed;
-            }
-
-            /// <summary>A widget with an image under it that takes the pointer, as uGUI's prefabs have.</summary>
-            static T Widget<T>(GameObject parent, string name, float x, float y, float width = 160) where T : Component
-            {
-                var placed = Place(parent, name, x, y, width, 80);
-                placed.AddComponent<Image>();
-                return placed.AddComponent<T>();
-            }
-
-            static Text Label(GameObject parent, string name, float x, float y, float width = 300, float height = 80)
-            {
-                return Place(parent, name, x, y, width, height).AddComponent<Text>();
-            }
-
-            /// <summary>A button with a PublishEventButton set up before it wakes, as a scene holds it.</summary>
-            static void EventButton(GameObject parent, string name, float x, float y, string eventClass, string message)
-            {
-                var button = Place(parent, name, x, y, 160, 80);
-                button.SetActive(false);
-                button.AddComponent<Image>();
-                button.AddComponent<Button>();
-                var publisher = button.AddComponent<PublishEventButton>();
-                publisher.EventClassName = eventClass;
-                publisher.BooleanProperties = new List<BooleanPropertyDescriptor>();
-                publisher.IntegerProperties = new List<IntegerPropertyDescriptor>();
-                publisher.FloatProperties = new List<FloatPropertyDescriptor>();
-                publisher.StringProperties = new List<StringPropertyDescriptor>();
-                if (message != null) publisher.StringProperties.Add(new StringPropertyDescriptor { Key = "Message", Value = message });
-                button.SetActive(true);
             }
         }
     }

@@ -1,11 +1,11 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Text.RegularExpressions;
 using Host;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static MatchThree.Tests.TestData;
 
 namespace MatchThree.Tests
 {
@@ -13,11 +13,6 @@ namespace MatchThree.Tests
     public class MazeGameTests
     {
         static MazeGameRootViewModel Root => MazeGameService.Instance.MazeGameRoot;
-
-        static void Run(GameHost host, params string[] lines)
-        {
-            foreach (var line in lines) host.Execute(line);
-        }
 
         [Fact]
         public void AChosenLevelStartsAndItsWinIsRecorded()
@@ -93,14 +88,6 @@ namespace MatchThree.Tests
             Assert.Equal(new Vector3(-50f, 0f), img.transform.localPosition, Near);
         }
 
-        [Fact]
-        public void TheReadmeListsEveryNameTheHostStarts()
-        {
-            var readme = File.ReadAllText(Path.Combine(Repo(), "README.md"));
-            var section = Regex.Match(readme, "## Start a game(.*?)\n## ", RegexOptions.Singleline).Groups[1].Value;
-            Assert.All(GameHost.Games, game => Assert.Contains("`" + game + "`", section));
-        }
-
         static Image[] Tiles(string tool) => GameHost.Find(tool).GetComponentsInChildren<Image>().Where(image => image.name == "tile").ToArray();
 
         static readonly NearComparer Near = new NearComparer();
@@ -111,13 +98,6 @@ namespace MatchThree.Tests
             public bool Equals(Vector2 a, Vector2 b) => Mathf.Abs(a.x - b.x) < 0.01f && Mathf.Abs(a.y - b.y) < 0.01f;
             public int GetHashCode(Vector3 v) => 0;
             public int GetHashCode(Vector2 v) => 0;
-        }
-
-        static string Repo()
-        {
-            var dir = new DirectoryInfo(System.AppContext.BaseDirectory);
-            while (!File.Exists(Path.Combine(dir.FullName, "MatchThree.sln"))) dir = dir.Parent;
-            return dir.FullName;
         }
     }
 }
