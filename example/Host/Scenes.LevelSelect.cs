@@ -19,8 +19,7 @@ namespace Host
         {
             var prefabs = PrefabRoot();
             var view = Child(canvas, "LevelSelectRoot").AddComponent<LevelSelectRootView>();
-            var pageDot = Prefab<PaginationScript>(prefabs, "PageDot");
-            pageDot.gameObject.AddComponent<Image>().raycastTarget = false;
+            var pageDot = PageDot(prefabs);
 
             var categoryGroupSnap = Snap(ScreenContainer(canvas, "CategorySelectScreen", view.gameObject), "CategoryGroupSnap", new Vector2(0, 500), new Vector2(1000, 600), pageDot);
             var categoryGroup = Prefab<CategoryGroupView>(prefabs, "CategoryGroupView");
@@ -73,6 +72,15 @@ namespace Host
             snap.PaginationContainer.localPosition = new Vector3(0, -pageSize.y / 2);
             snap.PaginationPrefab = pageDot;
             return snap;
+        }
+
+        /// <summary>The page dot prefab of the snapped lists: one per page, lit on the shown one.</summary>
+        static PaginationScript PageDot(GameObject prefabs)
+        {
+            var dot = Prefab<PaginationScript>(prefabs, "PageDot");
+            ((RectTransform)dot.transform).sizeDelta = new Vector2(30, 30);
+            dot.gameObject.AddComponent<Image>().raycastTarget = false;
+            return dot;
         }
 
         static GameObject CategoryPrefab(GameObject prefabs)

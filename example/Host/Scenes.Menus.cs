@@ -153,18 +153,14 @@ namespace Host
         /// </summary>
         static void LeaderBoardPages(GameObject container)
         {
-            var dot = Child<PaginationScript>(PrefabRoot(), "PageDot");
-            ((RectTransform)dot.transform).sizeDelta = new Vector2(30, 30);
-            dot.gameObject.AddComponent<Image>().raycastTarget = false;
-
-            var snap = Snap(container, "LeaderBoardSnap", Vector2.zero, new Vector2(900, 1200), dot);
+            var snap = Snap(container, "LeaderBoardSnap", Vector2.zero, new Vector2(900, 1200), PageDot(PrefabRoot()));
             snap.viewFirst = true;
             var content = snap.GetComponent<ScrollRect>().content.gameObject;
             foreach (var name in new[] { "PageToday", "PageWeek", "PageAllTime" })
             {
                 var page = MenuImage(content, name, 0, 0, 900, 1200).gameObject;
                 page.AddComponent<VerticalScrollRect>();
-                Label(page, "TxtPage", new Vector2(0, 0)).text = name.Substring(4);
+                Label(page, "TxtPage").text = name.Substring(4);
             }
         }
 
