@@ -47,8 +47,9 @@ public class AdmobAds : IAdsTemplate
         {
             AdRequest request = new AdRequest.Builder()
                 .AddTestDevice(TestDeviceId).Build();
-            // Each load builds a new InterstitialAd with its own handlers, so the previous
-            // object's events no longer reach this instance's state.
+            // Each load builds a new InterstitialAd with its own handlers; the previous one is
+            // destroyed first, so its events no longer reach this instance's state.
+            if (interstitialAd != null) interstitialAd.Destroy();
             SetupInterstitial();
             interstitialAd.LoadAd(request);
         }
@@ -112,6 +113,7 @@ public class AdmobAds : IAdsTemplate
 
     public override void StartBanner()
     {
+        if (bannerView != null) bannerView.Destroy();
         bannerView = new BannerView(admob_banner_id, AdSize.SmartBanner, AdPosition.Bottom);
         bannerView.OnAdLoaded += HandleOnBannerAdLoaded;
         bannerView.OnAdFailedToLoad += HandleOnBannerAdFailedToLoad;
@@ -122,8 +124,8 @@ public class AdmobAds : IAdsTemplate
 
     public override void RefreshBanner()
     {
-        // While the flag is false, whether the load failed or is still pending, each call creates
-        // a new BannerView and sends a new request.
+        // While the flag is false, whether the load failed or is still pending, each call destroys
+        // the BannerView, creates a new one and sends a new request.
         if (!isBannerLoaded)
         {
             StartBanner();

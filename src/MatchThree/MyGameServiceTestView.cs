@@ -46,9 +46,13 @@ namespace MatchThree
             });
             this.BindButtonToHandler(SubmitScore, () =>
             {
-                // int.Parse throws on empty or non-numeric text and on values outside the int
-                // range, so the field must hold a whole number.
-                MyGameService.Instance.SubmitScore(int.Parse(ScoreInput.text));
+                // Only a whole number within the int range is submitted; other text is reported on
+                // the log.
+                int score;
+                if (int.TryParse(ScoreInput.text, out score))
+                    MyGameService.Instance.SubmitScore(score);
+                else
+                    OnScreenDebugLog.AddLog("Score is not a whole number: " + ScoreInput.text);
             });
         }
     }

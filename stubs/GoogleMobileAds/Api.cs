@@ -60,6 +60,10 @@ namespace GoogleMobileAds.Api
         public void Hide()
         {
         }
+
+        public void Destroy()
+        {
+        }
     }
 
     public class InterstitialAd
@@ -93,6 +97,10 @@ namespace GoogleMobileAds.Api
             if (OnAdOpening != null) OnAdOpening(this, EventArgs.Empty);
             Debug.Log("Interstitial ad closed");
             if (OnAdClosed != null) OnAdClosed(this, EventArgs.Empty);
+        }
+
+        public void Destroy()
+        {
         }
     }
 }
