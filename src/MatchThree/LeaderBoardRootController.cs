@@ -35,7 +35,7 @@ public class LeaderBoardData
 
     public override string ToString()
     {
-        return string.Format("[LeaderBoardData: Id={0}, PlayerName={1}, Score={2}, CategoryId={3}]", Id, PlayerName, Score, CategoryId);
+        return string.Format("[Name: Id={0}, Score={1},  Surname={2}, CategoryId={3}]", Id, Score, PlayerName, CategoryId);
     }
 
 
