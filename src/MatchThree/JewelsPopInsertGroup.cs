@@ -13,7 +13,7 @@ namespace MatchThree
             foreach (var point in Points)
             {
                 // The points are cloned, so changing the copy does not change the source group.
-                newInsertGroup.Points.Add(new JewelsPopInsertPoint { Point = point.Point.Clone(), Color = point.Color});
+                newInsertGroup.Points.Add(new JewelsPopInsertPoint { Point = point.Point.Clone(), Color = point.Color, AddColumn = point.AddColumn});
             }
 
             return newInsertGroup;
