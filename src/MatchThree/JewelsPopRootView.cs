@@ -80,6 +80,7 @@ namespace MatchThree {
                 ArcadeCalBonusComponent.Reset();
 
                 ClearedSymbol.DOKill();
+                ClearedSymbol.transform.DOKill();
                 ClearedSymbol.gameObject.SetActive(false);
 
                 if (JewelsPopRoot.PlayMode == GamePlayMode.Endless) {
