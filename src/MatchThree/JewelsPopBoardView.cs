@@ -63,7 +63,7 @@ namespace MatchThree {
                     }
                     else {
                         TxtScoreEsimate.DOFade(0, 0.3f).OnComplete(() => {
-                            TxtScoreEsimate.gameObject.SetActive(true);
+                            TxtScoreEsimate.gameObject.SetActive(false);
                         });
                     }
 
