@@ -1,5 +1,6 @@
 using System;
 using uFrame.MVVM;
+using uFrame.MVVM.Bindings;
 using UniRx;
 using UnityEngine;
 using UnityEngine.UI;
@@ -39,7 +40,7 @@ namespace MatchThree {
                 }
 
 
-            });
+            }).DisposeWith(this.gameObject);
         }
     }
 }
