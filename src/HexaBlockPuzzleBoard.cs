@@ -48,13 +48,13 @@ public class HexaBlockPuzzleBoard
     /// <summary>
     /// Rebuilds Map from scratch and replays only Place moves, in order. A move touching an
     /// off-grid, blocked or filled cell is logged and skipped, and the board keeps its earlier
-    /// state.
+    /// state. Returns the replayed Map.
     /// </summary>
     public int[,] BoardAtMoves(IEnumerable<HexaBlockPuzzleMove> Moves)
     {
         ResetMap();
 
-        int[,] _Map = null;
+        int[,] _Map = Map;
 
         foreach (var move in Moves)
         {
