@@ -102,14 +102,13 @@ public class HexaBlockItem
 
     public int[,] ItemMap(int setColor, bool placeOnEvenRow = true)
     {
-        var points = Points;
+        var points = Points.Select(x => x.CloneHexa()).ToList();
 
         // True when the smallest Row is even; an empty piece counts as odd.
         bool hasEvenRow = points.Count > 0 ? points.Select(x => x.Row).Min() % 2 == 0 : false;
 
 
-        // These shifts change the cached Points in place, so they carry into every later read of
-        // Points and RootPoint.
+        // These shifts change copies, so the cached Points and RootPoint keep the piece's shape.
         if (!hasEvenRow)
         {
             if (placeOnEvenRow)

@@ -599,7 +599,7 @@ namespace MatchThree
         /// </summary>
         public int[,] PlaceMap(bool isEvenRowPlaced)
         {
-            var points = this.Descriptor.Points;
+            var points = this.Descriptor.Points.Select(x => x.CloneHexa()).ToList();
             // True only when there is at least one point and the smallest row is even. An empty
             // list counts as odd-first, but the loop below then has nothing to shift.
             bool isEvenRowFirst = points.Count > 0 && points.Select(x => x.Row).Min() % 2 == 0;
@@ -612,9 +612,8 @@ namespace MatchThree
                 {
                     if (point.Row % 2 == 0)
                     {
-                        // This changes the HexaPoint objects in points themselves, not copies.
-                        // Anything else holding them sees the shifted columns, and ToFillMap below
-                        // works from the shifted values.
+                        // This changes copies, so the descriptor keeps its columns, and ToFillMap
+                        // below works from the shifted values.
                         point.Col--;
                     }
                 }
