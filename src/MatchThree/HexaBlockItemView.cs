@@ -120,7 +120,7 @@ namespace MatchThree {
                         this.transform.DOScale(Vector3.one,0.3f);
                         this.transform.DOLocalMove(SpawnPos, 0.3f);
                     }
-                );
+                ).DisposeWith(this.gameObject);
             
             this.BindProperty(HexaBlockItem.IsSelectingProperty, isSelecting =>
             {
@@ -155,7 +155,7 @@ namespace MatchThree {
                     this.transform.DOKill();
                     _rectTransform.sizeDelta = Point.PointSize;
                     _rectTransform.localPosition = point.GetPosHexa(PointAlign.Center);
-                });
+                }).DisposeWith(this.gameObject);
             
             this.HexaBlockItem.HB_ShowPlaceScore
                 .Subscribe(data =>
@@ -164,7 +164,7 @@ namespace MatchThree {
                         // piece's position.
                         var go = AdvancedPoolManager.Instance.SpawnText("ItemPlaceScore","+"+data.Argument, HexaBlockPuzzleBoardController.PlaceScorePosition);
                     }
-                );
+                ).DisposeWith(this.gameObject);
             
             HexaBlockItem.IsHintingProperty.Subscribe(value =>
             {
@@ -182,7 +182,7 @@ namespace MatchThree {
                     _hintTweener = _TilesParent.DOScale(new Vector3(1.2f,1.2f),
                         0.3f ).SetLoops(-1,LoopType.Yoyo);
                 }
-            });
+            }).DisposeWith(this.gameObject);
 
             
         }
