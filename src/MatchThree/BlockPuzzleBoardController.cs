@@ -230,12 +230,6 @@ namespace MatchThree
                 item.Display = false;
                 item.SpawnSlot = -1;
             }
-            int numberOfTiles = ProportionValue.ChooseByRandom(_randomProportionValues);
-
-            BlockPuzzleItem item1 = BlockPuzzleLevel.StandardItems
-                .Where(x => x.Points.Length == numberOfTiles)
-                .ToList()
-                .TakeRandom();
             {
                 // Eight colour indices are shuffled so the three pieces get distinct colours.
                 // Items needs at least three entries.
@@ -244,6 +238,13 @@ namespace MatchThree
 
                 for (int i = 0; i < 3; i++)
                 {
+                    // Each piece draws its own size and shape.
+                    int numberOfTiles = ProportionValue.ChooseByRandom(_randomProportionValues);
+
+                    BlockPuzzleItem item1 = BlockPuzzleLevel.StandardItems
+                        .Where(x => x.Points.Length == numberOfTiles)
+                        .ToList()
+                        .TakeRandom();
                     viewModel.Items[i].Active = true;
                     viewModel.Items[i].Display = true;
                     viewModel.Items[i].Color = list[i];

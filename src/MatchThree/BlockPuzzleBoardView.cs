@@ -48,12 +48,12 @@ public class BlockPuzzleBoardView : BlockPuzzleBoardViewBase
         InputHandle();
         // On every GB_Init, the board background is rebuilt from the current map after every cell
         // of the map is filled with true.
-        BlockPuzzleBoard.GB_Init.Subscribe(_ =>
+        AddBinding(BlockPuzzleBoard.GB_Init.Subscribe(_ =>
         {
             var mask = BlockPuzzleBoard.GetCurrentMap();
             mask.Populate(true);
             TilesBoardBg.Init(mask);
-        });
+        }));
     }
 
     void InputHandle()

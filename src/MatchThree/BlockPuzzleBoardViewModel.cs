@@ -41,8 +41,10 @@ namespace MatchThree
                 foreach (var item in items)
                 {
                     // Slot indexes Items directly, so every saved slot must be below Items.Count.
-                    // Only Active, Color, Descriptor and the spawn slot are restored here.
+                    // Only Active, Color, Descriptor and the spawn slot are restored here, and an
+                    // active piece is displayed again.
                     this.Items[item.Slot].Active = item.Active;
+                    this.Items[item.Slot].Display = item.Active;
                     this.Items[item.Slot].Color = item.Color;
                     this.Items[item.Slot].Descriptor = item.Descriptor;
                     this.Items[item.Slot].SpawnSlot = item.Slot;

@@ -176,7 +176,7 @@ namespace MatchThree
             });
             BindProperty(BlockPuzzleRoot.TotalScoreProperty, score =>
             {
-                TxtTotalScore.text = score.ToString();
+                TxtTotalScore.text = DisplayScore.Value.ToString("N0");
                 TotalScoreChanged(score);
                 // "Best" is saved as soon as the total beats it, so it survives a game that never
                 // reaches game over.

@@ -25,10 +25,10 @@ namespace MatchThree
             base.Bind();
             thisRectTransform = GetComponent<RectTransform>();
 
-            BlockPuzzleTile.BP_Burst.Subscribe(data =>
+            AddBinding(BlockPuzzleTile.BP_Burst.Subscribe(data =>
             {
                 Observable.FromCoroutine(()=> BP_BurstExecuted(data)).Subscribe();
-            });
+            }));
             BindProperty(BlockPuzzleTile.DisplayProperty, display =>
             {
                 gameObject.SetActive(display);

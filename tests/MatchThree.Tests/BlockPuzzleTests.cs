@@ -114,6 +114,7 @@ namespace MatchThree.Tests
             Assert.Equal(PopupEnum.ConfirmPlay, PopupManager.Instance.CurrentPopup);
             Run("button ArcadeConfirmYes");
             Assert.Equal(board, Board.GetCurrentMap());
+            Assert.All(Board.Items.Where(item => item.Active), item => Assert.True(item.Display));
             Assert.Equal(score, Root.TotalScore);
             Assert.Equal(score.ToString(), Shown("TxtTotalScore"));
             Assert.Equal(tray, _host.Show("Tray") + Shown("TrayText"));
@@ -129,8 +130,7 @@ namespace MatchThree.Tests
         [Fact]
         public void ADraggedPieceIsPlacedWhereItFitsAndGoesBackWhereItDoesNot()
         {
-            Boot();
-            Play();
+            Continue(new Point[0], new[] { Piece(2, 2), Piece(2, 2), Piece(2, 2) }, 5);
             var shadow = new List<bool>();
             Board.DragItemShadow.ActiveProperty.Subscribe(shadow.Add);
             var cells = Board.Items[0].Descriptor.Map.CountValue(true);
@@ -146,7 +146,7 @@ namespace MatchThree.Tests
             Assert.Equal(cells, save.GameSaveStats.Tiles.Count);
             Assert.Equal(cells, save.GameSaveStats.Score);
 
-            // The three pieces have one shape: the second one overlaps the first.
+            // The second piece overlaps the first.
             Drag(1, 0, 0);
             Assert.True(Board.Items[1].Active);
             Assert.Equal("Slot1", GameHost.Find("Item1").transform.parent.name);
@@ -168,7 +168,14 @@ namespace MatchThree.Tests
             Assert.Equal(4, Root.HintCount);
             Assert.All(Board.Items, item => Assert.True(item.Active));
 
-            for (int i = 0; i < 4; i++) Run("button HintBtn");
+            // Each piece draws its own shape, so some tray holds more than one.
+            var trays = new List<string> { Shown("TrayText") };
+            for (int i = 0; i < 4; i++)
+            {
+                Run("button HintBtn");
+                trays.Add(Shown("TrayText"));
+            }
+            Assert.Contains(trays, tray => tray.Split('\n').Select(line => line.Split(' ').Last()).Distinct().Count() > 1);
             Drag(0, 5, 5);
             Run("button HintBtn");
             Assert.Equal(0, Root.HintCount);
