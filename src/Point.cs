@@ -88,7 +88,7 @@ public class Point
 
   public override int GetHashCode()
   {
-    return base.GetHashCode();
+    return Col * 397 ^ Row;
   }
 
   /// <summary>

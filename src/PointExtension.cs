@@ -751,7 +751,7 @@ public static class PointExtension
         }
         else
         {
-            return (point.Col * nCols + point.Row);
+            return (point.Row * nCols + point.Col);
         }
     }
 

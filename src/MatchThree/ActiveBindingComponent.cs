@@ -48,7 +48,7 @@ namespace MatchThree
                 Debug.Log("Error : " + viewModelName + " doesn't contain  " + _propertyName);
                 return false;
             }
-            if (propertyInfo.PropertyType.IsAssignableFrom(typeof(P<>)))
+            if (!propertyInfo.PropertyType.IsGenericType || propertyInfo.PropertyType.GetGenericTypeDefinition() != typeof(P<>))
             {
                 Debug.Log("Error : " + _propertyName + " is not a Property");
                 return false;
@@ -69,7 +69,7 @@ namespace MatchThree
             var viewModel = View.GetType().GetProperty(viewModelName).GetValue(View, null) as ViewModel;
             var propertyInfo = viewModel.GetType().GetProperty(_propertyName);
             var value = propertyInfo.GetValue(viewModel, null);
-            // Only P<bool> and P<int> are bound; any other property type binds nothing and logs
+            // Only P<bool> and P<int> are bound; any other P<T> binds nothing and logs
             // nothing. Bool takes only True/False and int only the comparisons; any other pairing
             // logs an error and binds nothing.
             if (value is P<bool>)

@@ -134,6 +134,11 @@ namespace MatchThree
         public override bool Check()
         {
             var type = Type.GetType(GetType().Namespace + "." + EventName);
+            if (type == null)
+            {
+                Debug.LogError(EventName+" event not found");
+                return false;
+            }
             var propertyInfo = type.GetProperty(PropertyName);
             if (propertyInfo == null)
             {

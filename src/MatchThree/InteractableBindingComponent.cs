@@ -49,7 +49,7 @@ namespace MatchThree
                 Debug.Log("Error : " + viewModelName + " doesn't contain  " + _propertyName);
                 return false;
             }
-            if (propertyInfo.PropertyType.IsAssignableFrom(typeof(P<>)))
+            if (!propertyInfo.PropertyType.IsGenericType || propertyInfo.PropertyType.GetGenericTypeDefinition() != typeof(P<>))
             {
                 Debug.Log("Error : " + _propertyName + " is not a Property");
                 return false;
@@ -74,7 +74,7 @@ namespace MatchThree
             var propertyInfo = viewModel.GetType().GetProperty(_propertyName);
             var value = propertyInfo.GetValue(viewModel, null);
             // P<bool> accepts only True/False, and P<int> only Greater, GreaterOrEqual, Equal,
-            // LessOrEqual and Less. Other pairings log an error, and other property types bind
+            // LessOrEqual and Less. Other pairings log an error, and other P<T> types bind
             // nothing silently.
             if (value is P<bool>)
             {

@@ -4,6 +4,7 @@ using System.Reflection;
 using UniRx;
 using UnityEngine;
 using uFrame.Kernel;
+using uFrame.MVVM.Bindings;
 namespace MatchThree
 {
     public class OnEventComponentBase : uFrameComponent
@@ -33,7 +34,8 @@ namespace MatchThree
                 {
                     _typeOfEvent = Type.GetType(GetType().Namespace + "." + EventName);
                     // Calls OnEvent<T>() for the runtime event type and then subscribes
-                    // Handler<T>, so subclasses receive each event through their override.
+                    // Handler<T>, so subclasses receive each event through their override, until
+                    // this GameObject is destroyed.
                     var evento = GetType().GetMethod("OnEvent", Type.EmptyTypes).MakeGenericMethod(_typeOfEvent)
                         .Invoke(this, null);
                     // Picks the ObservableExtensions method by index. It must take an observable
@@ -44,7 +46,7 @@ namespace MatchThree
                         .GetMethod("Handler")
                         .MakeGenericMethod(_typeOfEvent);
                     var delegateObject = Delegate.CreateDelegate(actionType, this, action);
-                    tester.Invoke(null, new [] {evento, delegateObject});
+                    ((IDisposable)tester.Invoke(null, new [] {evento, delegateObject})).DisposeWith(gameObject);
                 }
                 // Set even when Check fails, so a misconfigured component is never re-checked or
                 // subscribed later.
@@ -62,6 +64,11 @@ namespace MatchThree
         public virtual bool Check()
         {
             var type = Type.GetType(GetType().Namespace+"."+EventName);
+            if (type == null)
+            {
+                Debug.LogError(EventName+" event not found");
+                return false;
+            }
             var propertyInfo = type.GetProperty(PropertyName);
             if(propertyInfo == null)
             {

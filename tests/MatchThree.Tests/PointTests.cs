@@ -21,7 +21,22 @@ namespace MatchThree.Tests
             Assert.Equal(cell, ((Vector2)(pos + new Vector3(50, 50))).GetPoint());
             Assert.Equal(new Point(2, 6), ((Vector2)(pos + new Vector3(-51, -51))).GetPoint());
             Assert.Equal(73, cell.ToIndex(10, 10));
+            Assert.Equal(73, cell.ToIndexIn2D(10, 8));
             Assert.Equal(cell, 73.ToPoint(10, 10));
+        }
+
+        [Fact]
+        public void EqualPointsAreOneKeyAndTheSpillCountsACellOnce()
+        {
+            Assert.Single(new HashSet<Point> { new Point(1, 1), new Point(1, 1) });
+            var items = new List<PathItem>
+            {
+                new PathItem { Point = new Point(0, 0), Adjacents = { new Point(1, 0), new Point(0, 1) } },
+                new PathItem { Point = new Point(1, 0), Adjacents = { new Point(1, 1) } },
+                new PathItem { Point = new Point(0, 1), Adjacents = { new Point(1, 1) } },
+                new PathItem { Point = new Point(1, 1) },
+            };
+            Assert.Equal(4, new PathFinding(items).OilSpill(new Point(0, 0)).Count);
         }
 
         [Fact]
