@@ -241,14 +241,14 @@ namespace MatchThree
                     // Each piece draws its own size and shape.
                     int numberOfTiles = ProportionValue.ChooseByRandom(_randomProportionValues);
 
-                    BlockPuzzleItem item1 = BlockPuzzleLevel.StandardItems
+                    BlockPuzzleItem randomItem = BlockPuzzleLevel.StandardItems
                         .Where(x => x.Points.Length == numberOfTiles)
                         .ToList()
                         .TakeRandom();
                     viewModel.Items[i].Active = true;
                     viewModel.Items[i].Display = true;
                     viewModel.Items[i].Color = list[i];
-                    viewModel.Items[i].Descriptor = item1;
+                    viewModel.Items[i].Descriptor = randomItem;
                     viewModel.Items[i].SpawnSlot = i;
                 }
             }

@@ -60,7 +60,7 @@ public class BlockPuzzleBoardView : BlockPuzzleBoardViewBase
     {
         // Input is read once per frame, but only while the board is playing and no popup is open.
         var observable = this.UpdateAsObservable().Where(c => BlockPuzzleBoard.IsPlaying && PopupManager.Instance.CurrentPopup == PopupEnum.None);
-        observable.Subscribe(aob);
+        observable.Subscribe(HandlePointer);
     }
 
     public override uFrame.MVVM.ViewBase TilesCreateView(uFrame.MVVM.ViewModel viewModel)
@@ -78,7 +78,7 @@ public class BlockPuzzleBoardView : BlockPuzzleBoardViewBase
         base.TilesRemoved(view);
     }
 
-    void aob(Unit a)
+    void HandlePointer(Unit a)
     {
         // On press, the first raycast hit that is a tile view with an item model becomes the drag
         // item. A tile's direct parent must carry BlockPuzzleItemView.
