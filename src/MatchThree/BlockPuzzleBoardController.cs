@@ -290,7 +290,7 @@ namespace MatchThree
                 }
                 BlockPuzzleService.BlockPuzzleRoot.TotalScore += score + comboScore;
                 BlockPuzzleService.BlockPuzzleRoot.Score += score + comboScore;
-                var t = AdvancedPoolManager.Instance.SpawnText("Score", "+" + (score + comboScore), Vector3.zero);
+                AdvancedPoolManager.Instance.SpawnText("Score", "+" + (score + comboScore), Vector3.zero);
                 // Plays the burst sound once, 50 ms later.
                 Observable.Interval(TimeSpan.FromMilliseconds(50)).Take(1).Subscribe(_ =>
                 {

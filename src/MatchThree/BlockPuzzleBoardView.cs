@@ -85,10 +85,9 @@ public class BlockPuzzleBoardView : BlockPuzzleBoardViewBase
         if (Input.GetMouseButtonDown(0))
         {
             //Creating a new PointerEventData with the current EventSystem
-            PointerEventData pte = new PointerEventData(EventSystem.current);
+            PointerEventData eventDataCurrentPosition = new PointerEventData(EventSystem.current);
             //Setting the position to the current mouse position
-            pte.position = Input.mousePosition;
-            PointerEventData eventDataCurrentPosition = pte;
+            eventDataCurrentPosition.position = Input.mousePosition;
             //Getting a list of all raycast targets hit by the mouse position
             List<RaycastResult> results = new List<RaycastResult>();
             EventSystem.current.RaycastAll(eventDataCurrentPosition, results);

@@ -112,7 +112,7 @@ namespace MatchThree
 
             BlockPuzzleItem.BP_ItemPlaceScore.Subscribe(data =>
             {
-                var pointText = AdvancedPoolManager.Instance.SpawnText("ItemPlaceScore", "+" + data.Argument, BlockPuzzleBoardView.ItemDropPos);
+                AdvancedPoolManager.Instance.SpawnText("ItemPlaceScore", "+" + data.Argument, BlockPuzzleBoardView.ItemDropPos);
             });
         }
         

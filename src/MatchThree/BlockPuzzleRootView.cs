@@ -113,7 +113,7 @@ namespace MatchThree
 
             if (difference > 0)
             {
-               ScoreTweenDisposable = Observable.Interval(TimeSpan.FromMilliseconds(timePerPoint)).Take((int) difference).Subscribe(
+               ScoreTweenDisposable = Observable.Interval(TimeSpan.FromMilliseconds(timePerPoint)).Take(difference).Subscribe(
                     l =>
                     {
                         DisplayScore.Value++;
