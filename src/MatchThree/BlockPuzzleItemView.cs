@@ -55,7 +55,7 @@ namespace MatchThree
                     {
                         if (gameObject.activeInHierarchy)
                         {
-                            transform.DOScale(new Vector2(.6f, .6f), .3f);
+                            transform.DOScale(scaleVector, .3f);
                         }
                         else
                         {
@@ -81,7 +81,7 @@ namespace MatchThree
                 {
                     // Starts from zero so the new piece grows into its slot over 0.5s.
                     transform.localScale = Vector3.zero;
-                    transform.DOScale(new Vector3(.6f, .6f, 0), 0.5f);
+                    transform.DOScale(scaleVector, 0.5f);
                     transform.SetParent(SlotTransforms[slot]);
                     transform.localPosition = GetSpawnPos(BlockPuzzleItem.Descriptor.Map);
                 }else if (slot < 0)
