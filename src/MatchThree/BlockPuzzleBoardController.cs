@@ -241,14 +241,14 @@ namespace MatchThree
                     // Each piece draws its own size and shape.
                     int numberOfTiles = ProportionValue.ChooseByRandom(_randomProportionValues);
 
-                    BlockPuzzleItem item1 = BlockPuzzleLevel.StandardItems
+                    BlockPuzzleItem randomItem = BlockPuzzleLevel.StandardItems
                         .Where(x => x.Points.Length == numberOfTiles)
                         .ToList()
                         .TakeRandom();
                     viewModel.Items[i].Active = true;
                     viewModel.Items[i].Display = true;
                     viewModel.Items[i].Color = list[i];
-                    viewModel.Items[i].Descriptor = item1;
+                    viewModel.Items[i].Descriptor = randomItem;
                     viewModel.Items[i].SpawnSlot = i;
                 }
             }
@@ -290,7 +290,7 @@ namespace MatchThree
                 }
                 BlockPuzzleService.BlockPuzzleRoot.TotalScore += score + comboScore;
                 BlockPuzzleService.BlockPuzzleRoot.Score += score + comboScore;
-                var t = AdvancedPoolManager.Instance.SpawnText("Score", "+" + (score + comboScore), Vector3.zero);
+                AdvancedPoolManager.Instance.SpawnText("Score", "+" + (score + comboScore), Vector3.zero);
                 // Plays the burst sound once, 50 ms later.
                 Observable.Interval(TimeSpan.FromMilliseconds(50)).Take(1).Subscribe(_ =>
                 {
