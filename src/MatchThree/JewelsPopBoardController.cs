@@ -112,9 +112,9 @@ namespace MatchThree
             Point.TotalRows = descriptor.nRows;
             // The cell size is the smaller of width/cols and height/rows, so square cells fit both
             // ways. For example, a 800x600 board with 10x10 cells gives min(80, 60) = 60.
-            var temp1 = jViewModel.BoardSize.x*(1f/Point.TotalCols);
-            var temp2 = jViewModel.BoardSize.y * (1f / Point.TotalRows);
-            var pointSize = temp1 < temp2 ? temp1 : temp2 ;
+            var cellWidth = jViewModel.BoardSize.x*(1f/Point.TotalCols);
+            var cellHeight = jViewModel.BoardSize.y * (1f / Point.TotalRows);
+            var pointSize = cellWidth < cellHeight ? cellWidth : cellHeight ;
             Point.PointSize = new Vector2(pointSize, pointSize);
 
             // The board at hint index Count is the full starting layout. With no items, the level
