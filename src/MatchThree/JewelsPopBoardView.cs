@@ -57,9 +57,9 @@ namespace MatchThree {
                         TxtScoreEsimate.color = Color.white;
                         TxtScoreEsimate.transform.localScale = Vector3.zero;
                         TxtScoreEsimate.transform.DOScale(Vector3.one, 0.5f);
-                        int scor = JewelsPopBoard.CountItemSelected();
+                        int score = JewelsPopBoard.CountItemSelected();
                         TxtScoreEsimate.text = "+" +
-                          scor + " \n (" + scor + " stars)";
+                          score + " \n (" + score + " stars)";
                     }
                     else {
                         TxtScoreEsimate.DOFade(0, 0.3f).OnComplete(() => {
@@ -100,8 +100,8 @@ namespace MatchThree {
                 EventSystem.current.RaycastAll(pointerEvent, res);
                 foreach (var item in res) {
                     if (item.gameObject.IsView<JewelsPopItemTileView>()) {
-                        var pt = item.gameObject.GetViewModel<JewelsPopItemTileViewModel>();
-                        ExecuteJP_ClickOn(pt.Point);
+                        var tile = item.gameObject.GetViewModel<JewelsPopItemTileViewModel>();
+                        ExecuteJP_ClickOn(tile.Point);
                         break;
                     }
                 }
