@@ -59,14 +59,14 @@ namespace MatchThree
                 return false;
             }
             var colCount = board.Items.Count(x => x.Point.Col == Col);
-            // btn counts the filled columns from the left up to the first empty one; with columns
-            // 0 and 1 filled and column 2 empty, btn is 2.
-            int btn = 0;
+            // filledCols counts the filled columns from the left up to the first empty one; with
+            // columns 0 and 1 filled and column 2 empty, filledCols is 2.
+            int filledCols = 0;
             for (int i = 0; i < board.nCols; i++)
             {
                 if (board.Items.Count(x => x.Point.Col == i) > 0)
                 {
-                    btn = i + 1;
+                    filledCols = i + 1;
                 }
                 else
                 {
@@ -78,13 +78,13 @@ namespace MatchThree
             // right.
             if (Row == -1)
             {
-                return Col < btn && btn < board.nCols;
+                return Col < filledCols && filledCols < board.nCols;
             }
             else
             {
                 // Otherwise the column must not be full, Col may be the first empty column, and
                 // Row may not exceed the stack height.
-                return colCount < board.nRows && Col <= btn && Row <= colCount;
+                return colCount < board.nRows && Col <= filledCols && Row <= colCount;
             }
         }
 
