@@ -27,8 +27,8 @@ namespace MatchThree {
                 _rectTransform.sizeDelta = Point.PointSize;
             }, true);
 
-            this.BindProperty(JewelsPopItemTile.IsSelectingProperty, display => {
-                Hint.gameObject.SetActive(display);
+            this.BindProperty(JewelsPopItemTile.IsSelectingProperty, isSelecting => {
+                Hint.gameObject.SetActive(isSelecting);
             }, true);
 
             this.JewelsPopItemTile.PointProperty.Subscribe(point => {

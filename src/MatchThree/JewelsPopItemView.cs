@@ -60,7 +60,7 @@ namespace MatchThree
                 }, true);
 
             this.JewelsPopItem.IsSelectingProperty
-                .Subscribe((state) =>
+                .Subscribe((isSelecting) =>
                 {
 
 
@@ -102,10 +102,10 @@ namespace MatchThree
                         JewelsPopItem.IsTweening = true;
                         // Duration is 0.2 s per cell of distance. A move of two cells (2 ×
                         // PointSize.x) takes 0.4 s.
-                        float tempPos = Vector2.Distance(point.GetPos(), _rectTransform.localPosition) /
+                        float cellDistance = Vector2.Distance(point.GetPos(), _rectTransform.localPosition) /
                             Point.PointSize.x;
                         _rectTransform.DOLocalMove(point.GetPos(),
-                        (tempPos) * 0.2f, false).OnComplete(() =>
+                        (cellDistance) * 0.2f, false).OnComplete(() =>
                         {
                             // IsTweening stays true only until the move completes or a newer point
                             // kills it.
