@@ -266,7 +266,7 @@ namespace MatchThree
 
             // The popup shows count² × 2, so 5 jewels show 50. This needs at least one burst item,
             // or listBurstItems[0] throws.
-            var text = AdvancedPoolManager.Instance.SpawnText("HUDScore", string.Empty + listBurstItems.Count * listBurstItems.Count * 2,
+            AdvancedPoolManager.Instance.SpawnText("HUDScore", string.Empty + listBurstItems.Count * listBurstItems.Count * 2,
                 listBurstItems[0].Point.GetPos());
             
             viewModel.Busy = false;
@@ -318,10 +318,9 @@ namespace MatchThree
             // Update active jewel
             foreach (var itemVm in viewModel.Items)
             {
-                var itemVm1 = itemVm;
                 // Only view models whose visibility changed are touched, so items already hidden
                 // are left alone.
-                var display = board.Items.Find(x => x.Id == itemVm1.Id) != null;
+                var display = board.Items.Find(x => x.Id == itemVm.Id) != null;
                 if (itemVm.Display != display)
                 {
                     itemVm.Active = display;

@@ -38,11 +38,11 @@ namespace MatchThree
             JewelsPopItem.JP_ItemBurst.Subscribe(data => {
                 JewelsPopItem.Display = false;
 
-                var txt = AdvancedPoolManager.Instance.
+                AdvancedPoolManager.Instance.
                     SpawnText("ItemBurstScore", string.Empty + data.Argument,
                     transform.localPosition);
 
-                var part = AdvancedPoolManager.Instance.SpawnParticle("Particle",
+                AdvancedPoolManager.Instance.SpawnParticle("Particle",
                     transform.localPosition);
 
             });
