@@ -49,21 +49,19 @@ namespace MatchThree
         public override void GameRoot_Clear(GameRootBaseViewModel viewModel)
         {
             base.GameRoot_Clear(viewModel);
-            var _viewModel = viewModel as JewelsPopRootViewModel;
-            _viewModel.Board.GB_Clear.Publish();
+            viewModel.Board.GB_Clear.Publish();
             // The board is cleared first, then the counter is reset to match an empty move list.
-            _viewModel.MoveCount = 0;
+            viewModel.MoveCount = 0;
         }
 
         public override void GameRoot_Hint(GameRootBaseViewModel viewModel)
         {
             base.GameRoot_Hint(viewModel);
-            var _viewModel = viewModel as JewelsPopRootViewModel;
             // A hint is spent only while at least one remains; at zero nothing is published.
             if (viewModel.HintCount > 0)
             {
                 viewModel.HintCount -= 1;
-                _viewModel.Board.GB_DoHint.Publish();
+                viewModel.Board.GB_DoHint.Publish();
 
             }
         }
