@@ -112,9 +112,9 @@ namespace MatchThree
             Point.TotalRows = descriptor.nRows;
             // The cell size is the smaller of width/cols and height/rows, so square cells fit both
             // ways. For example, a 800x600 board with 10x10 cells gives min(80, 60) = 60.
-            var temp1 = jViewModel.BoardSize.x*(1f/Point.TotalCols);
-            var temp2 = jViewModel.BoardSize.y * (1f / Point.TotalRows);
-            var pointSize = temp1 < temp2 ? temp1 : temp2 ;
+            var cellWidth = jViewModel.BoardSize.x*(1f/Point.TotalCols);
+            var cellHeight = jViewModel.BoardSize.y * (1f / Point.TotalRows);
+            var pointSize = cellWidth < cellHeight ? cellWidth : cellHeight ;
             Point.PointSize = new Vector2(pointSize, pointSize);
 
             // The board at hint index Count is the full starting layout. With no items, the level
@@ -266,7 +266,7 @@ namespace MatchThree
 
             // The popup shows count² × 2, so 5 jewels show 50. This needs at least one burst item,
             // or listBurstItems[0] throws.
-            var text = AdvancedPoolManager.Instance.SpawnText("HUDScore", string.Empty + listBurstItems.Count * listBurstItems.Count * 2,
+            AdvancedPoolManager.Instance.SpawnText("HUDScore", string.Empty + listBurstItems.Count * listBurstItems.Count * 2,
                 listBurstItems[0].Point.GetPos());
             
             viewModel.Busy = false;
@@ -318,10 +318,9 @@ namespace MatchThree
             // Update active jewel
             foreach (var itemVm in viewModel.Items)
             {
-                var itemVm1 = itemVm;
                 // Only view models whose visibility changed are touched, so items already hidden
                 // are left alone.
-                var display = board.Items.Find(x => x.Id == itemVm1.Id) != null;
+                var display = board.Items.Find(x => x.Id == itemVm.Id) != null;
                 if (itemVm.Display != display)
                 {
                     itemVm.Active = display;
