@@ -63,7 +63,7 @@ public class HexaBlockPuzzleBoard
                 var item = Descriptor.HexaItems[move.ItemIndex];
                 List<HexaPoint> Points = item.PlacePoints(move.PlacePoint.ToPoint().CloneHexa());
 
-                bool isInvalid = Points.Any(x => Map.OutOfRange(x) || Map.GetAtPoint((Point)x) != 0);
+                bool isInvalid = Points.Any(x => Map.OutOfRange(x) || Map.GetAtPoint(x) != 0);
 
                 if (!isInvalid)
                 {
@@ -104,7 +104,7 @@ public class HexaBlockPuzzleBoard
         var item = Descriptor.HexaItems[newMove.ItemIndex];
         List<HexaPoint> Points = item.PlacePoints(newMove.PlacePoint.ToPoint().CloneHexa());
 
-        bool isInvalid = Points.Any(x => Map.OutOfRange(x) || Map.GetAtPoint((Point)x) != 0);
+        bool isInvalid = Points.Any(x => Map.OutOfRange(x) || Map.GetAtPoint(x) != 0);
 
         if (!isInvalid)
         {

@@ -476,11 +476,11 @@ namespace MatchThree
             {
                 var item = levelDes.HexaItems[i];
                 var points = item.Points;
-                if (points.All(x => gameBoard.Board.Map.GetAtPoint((Point)(x)) == (i + 1)))
+                if (points.All(x => gameBoard.Board.Map.GetAtPoint(x) == (i + 1)))
                     continue;
 
 
-                if (points.All(x => gameBoard.HintMap.GetAtPoint((Point)x) == (i + 1)))
+                if (points.All(x => gameBoard.HintMap.GetAtPoint(x) == (i + 1)))
                     continue;
                 foreach (var p in points)
                 {
