@@ -54,8 +54,6 @@ public class HexaBlockPuzzleBoard
     {
         ResetMap();
 
-        int[,] _Map = Map;
-
         foreach (var move in Moves)
         {
             if (move.MoveType == MatchThree.HexaSkillEnum.None)
@@ -81,7 +79,7 @@ public class HexaBlockPuzzleBoard
             }
         }
 
-        return _Map;
+        return Map;
     }
 
     public List<HexaPoint> PlacePointsOfItem(HexaBlockPuzzleMove move)

@@ -162,7 +162,7 @@ namespace MatchThree {
                     {
                         // The popup always uses the board's shared PlaceScorePosition, not this
                         // piece's position.
-                        var go = AdvancedPoolManager.Instance.SpawnText("ItemPlaceScore","+"+data.Argument, HexaBlockPuzzleBoardController.PlaceScorePosition);
+                        AdvancedPoolManager.Instance.SpawnText("ItemPlaceScore","+"+data.Argument, HexaBlockPuzzleBoardController.PlaceScorePosition);
                     }
                 ).DisposeWith(this.gameObject);
             

@@ -108,9 +108,8 @@ namespace MatchThree
                     {
                         var pointData = new PointerEventData(EventSystem.current);
                         pointData.position = Input.mousePosition;
-                        var cast = pointData;
                         var raycastResults = new List<RaycastResult>();
-                        EventSystem.current.RaycastAll(cast, raycastResults);
+                        EventSystem.current.RaycastAll(pointData, raycastResults);
                         // Only the first tile view that yields an item is handled; the break skips
                         // any tiles behind it.
                         foreach (var r in raycastResults)
@@ -284,9 +283,8 @@ namespace MatchThree
                         {
                             var pointData = new PointerEventData(EventSystem.current);
                             pointData.position = Input.mousePosition;
-                            var cast = pointData;
                             var raycastResults = new List<RaycastResult>();
-                            EventSystem.current.RaycastAll(cast, raycastResults);
+                            EventSystem.current.RaycastAll(pointData, raycastResults);
                             foreach (var r in raycastResults)
                             {
                                 // Only the first board tile in the raycast results adds the

@@ -27,7 +27,6 @@ namespace MatchThree
             viewModel.BoardProperty.Where(board => board != null).Take(1).Subscribe(board =>
             {
 
-                var gsgameBoard = board as HexaBlockPuzzleBoardViewModel;
             });
 
 
