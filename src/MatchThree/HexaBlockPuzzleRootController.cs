@@ -52,7 +52,7 @@ namespace MatchThree
                         skill.IsUsing = skill == sk;
                     }
                     var boardGame = viewModel.Board as HexaBlockPuzzleBoardViewModel;
-                    boardGame.CurrentSkill = (HexaSkillEnum)(sk != null ? (int)sk.SkillType : 0);
+                    boardGame.CurrentSkill = sk != null ? sk.SkillType : HexaSkillEnum.None;
                 });
 
 
