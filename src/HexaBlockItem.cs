@@ -94,10 +94,10 @@ public class HexaBlockItem
     /// </summary>
     public List<HexaPoint> PlacePoints(HexaPoint placePoint)
     {
-        var Points = RelativePoints.Select(x => HexaPoint.GetPointByRelative(placePoint, x)).ToList();
-        Points.Add(placePoint);
+        var placePoints = RelativePoints.Select(x => HexaPoint.GetPointByRelative(placePoint, x)).ToList();
+        placePoints.Add(placePoint);
 
-        return Points;
+        return placePoints;
     }
 
     public int[,] ItemMap(int setColor, bool placeOnEvenRow = true)

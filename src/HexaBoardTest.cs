@@ -16,10 +16,10 @@ public class HexaBoardTest : MonoBehaviour
 
         for (int i = 0; i < transform.childCount; i++)
         {
-            var _i = transform.GetChild(i).GetComponent<Image>();
-            if (_i != null)
+            var image = transform.GetChild(i).GetComponent<Image>();
+            if (image != null)
             {
-                Images.Add(_i);
+                Images.Add(image);
             }
         }
         // These are static, so they change grid size and cell size for every Point user, not just

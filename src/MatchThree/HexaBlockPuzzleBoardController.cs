@@ -397,7 +397,7 @@ namespace MatchThree
                 viewModel.Items[i].Display = false;
                 viewModel.Items[i].Descriptor = null;
             }
-            var itemLst = levelDes.SpawnPoints();
+            var spawnPoints = levelDes.SpawnPoints();
 
             // One piece per HexaItems entry, with Color i + 1. SpawnPoints must have at least as
             // many entries.
@@ -407,7 +407,7 @@ namespace MatchThree
                 item.Active = true;
                 item.Display = true;
                 item.Color = i + 1;
-                item.SpawnPoint = itemLst[i];
+                item.SpawnPoint = spawnPoints[i];
                 item.Descriptor = levelDes.HexaItems[i];
                 // A piece that a move holds on the board stays out of the tray.
                 item.Display = !viewModel.Moves.Any(x => x.MoveType == HexaSkillEnum.None && x.ItemIndex == i);

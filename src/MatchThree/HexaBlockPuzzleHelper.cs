@@ -13,7 +13,7 @@ namespace MatchThree
         {
             var board = (root.Board as HexaBlockPuzzleBoardViewModel);
 
-            List<HexaBlockPuzzleMove> List = board.Moves.ToList();
+            List<HexaBlockPuzzleMove> moves = board.Moves.ToList();
 
             var stats = new HexaBlockPuzzleSaveStats();
             stats.GroupId = 0;
@@ -22,7 +22,7 @@ namespace MatchThree
             stats.MoveCount = root.MoveCount;
             stats.Time = root.TimeCount;
             stats.Score = root.Score;
-            stats.Moves = List;
+            stats.Moves = moves;
             stats.Colors = board.Items.Where(x => x.Active).Select(x => x.Color).ToList();
 
             return stats;

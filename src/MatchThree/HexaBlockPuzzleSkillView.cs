@@ -41,7 +41,7 @@ namespace MatchThree
                 TxtPrice.color = usable ? btn.colors.normalColor : btn.colors.disabledColor;
                 Icon.color = usable ? btn.colors.normalColor: btn.colors.disabledColor;
             },true);
-            this.BindProperty(HexaBlockPuzzleSkill.IsUsingProperty, usable =>
+            this.BindProperty(HexaBlockPuzzleSkill.IsUsingProperty, isUsing =>
             {
               
 
