@@ -625,14 +625,14 @@ namespace MatchThree
             // fillMap has the same dimensions as map. New int arrays start at 0, so only cells
             // that map marks true are changed.
             var fillMap = new int[map.GetLength(0), map.GetLength(1)];
-            for (int row = 0; row < map.GetLength(0); row++)
+            for (int col = 0; col < map.GetLength(0); col++)
             {
-                for (int col = 0; col < map.GetLength(1); col++)
+                for (int row = 0; row < map.GetLength(1); row++)
                 {
                     // For example, with Color 4 and map true only at [0,1], fillMap holds 4 at
                     // [0,1] and 0 everywhere else. A Color of 0 makes filled and empty cells
                     // indistinguishable.
-                    if (map[row, col]) fillMap[row, col] = Color;
+                    if (map[col, row]) fillMap[col, row] = Color;
                     
                 }
             }
