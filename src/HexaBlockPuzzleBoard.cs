@@ -54,8 +54,6 @@ public class HexaBlockPuzzleBoard
     {
         ResetMap();
 
-        int[,] _Map = Map;
-
         foreach (var move in Moves)
         {
             if (move.MoveType == MatchThree.HexaSkillEnum.None)
@@ -63,7 +61,7 @@ public class HexaBlockPuzzleBoard
                 var item = Descriptor.HexaItems[move.ItemIndex];
                 List<HexaPoint> Points = item.PlacePoints(move.PlacePoint.ToPoint().CloneHexa());
 
-                bool isInvalid = Points.Any(x => Map.OutOfRange(x) || Map.GetAtPoint((Point)x) != 0);
+                bool isInvalid = Points.Any(x => Map.OutOfRange(x) || Map.GetAtPoint(x) != 0);
 
                 if (!isInvalid)
                 {
@@ -81,7 +79,7 @@ public class HexaBlockPuzzleBoard
             }
         }
 
-        return _Map;
+        return Map;
     }
 
     public List<HexaPoint> PlacePointsOfItem(HexaBlockPuzzleMove move)
@@ -104,7 +102,7 @@ public class HexaBlockPuzzleBoard
         var item = Descriptor.HexaItems[newMove.ItemIndex];
         List<HexaPoint> Points = item.PlacePoints(newMove.PlacePoint.ToPoint().CloneHexa());
 
-        bool isInvalid = Points.Any(x => Map.OutOfRange(x) || Map.GetAtPoint((Point)x) != 0);
+        bool isInvalid = Points.Any(x => Map.OutOfRange(x) || Map.GetAtPoint(x) != 0);
 
         if (!isInvalid)
         {
