@@ -36,17 +36,17 @@ namespace MatchThree
                     // Calls OnEvent<T>() for the runtime event type and then subscribes
                     // Handler<T>, so subclasses receive each event through their override, until
                     // this GameObject is destroyed.
-                    var evento = GetType().GetMethod("OnEvent", Type.EmptyTypes).MakeGenericMethod(_typeOfEvent)
+                    var eventStream = GetType().GetMethod("OnEvent", Type.EmptyTypes).MakeGenericMethod(_typeOfEvent)
                         .Invoke(this, null);
                     // Picks the ObservableExtensions method by index. It must take an observable
                     // and an Action<T>, matching the two arguments passed below.
-                    var tester = typeof(ObservableExtensions).GetMethods()[1].MakeGenericMethod(_typeOfEvent);
+                    var subscribeMethod = typeof(ObservableExtensions).GetMethods()[1].MakeGenericMethod(_typeOfEvent);
                     var actionType = typeof(Action<>).MakeGenericType(_typeOfEvent);
-                    var action = GetType()
+                    var handlerMethod = GetType()
                         .GetMethod("Handler")
                         .MakeGenericMethod(_typeOfEvent);
-                    var delegateObject = Delegate.CreateDelegate(actionType, this, action);
-                    ((IDisposable)tester.Invoke(null, new [] {evento, delegateObject})).DisposeWith(gameObject);
+                    var delegateObject = Delegate.CreateDelegate(actionType, this, handlerMethod);
+                    ((IDisposable)subscribeMethod.Invoke(null, new [] {eventStream, delegateObject})).DisposeWith(gameObject);
                 }
                 // Set even when Check fails, so a misconfigured component is never re-checked or
                 // subscribed later.
