@@ -60,22 +60,22 @@ namespace MatchThree
                 // apply in order, so a key repeated in a later list wins.
                 property.SetValue(instance, Convert.ChangeType(booleanProperty.Value, property.PropertyType), null);
             }
-            foreach (var booleanProperty in IntegerProperties)
+            foreach (var integerProperty in IntegerProperties)
             {
-                var property = type.GetProperty(booleanProperty.Key);
-                property.SetValue(instance, Convert.ChangeType(booleanProperty.Value, property.PropertyType), null);
+                var property = type.GetProperty(integerProperty.Key);
+                property.SetValue(instance, Convert.ChangeType(integerProperty.Value, property.PropertyType), null);
             }
 
-            foreach (var booleanProperty in FloatProperties)
+            foreach (var floatProperty in FloatProperties)
             {
-                var property = type.GetProperty(booleanProperty.Key);
-                property.SetValue(instance, Convert.ChangeType(booleanProperty.Value, property.PropertyType), null);
+                var property = type.GetProperty(floatProperty.Key);
+                property.SetValue(instance, Convert.ChangeType(floatProperty.Value, property.PropertyType), null);
             }
 
-            foreach (var booleanProperty in StringProperties)
+            foreach (var stringProperty in StringProperties)
             {
-                var property = type.GetProperty(booleanProperty.Key);
-                property.SetValue(instance, Convert.ChangeType(booleanProperty.Value, property.PropertyType), null);
+                var property = type.GetProperty(stringProperty.Key);
+                property.SetValue(instance, Convert.ChangeType(stringProperty.Value, property.PropertyType), null);
             }
             Publish(instance);
         }
@@ -103,32 +103,32 @@ namespace MatchThree
                     return false;
                 }
             }
-            foreach (var booleanProperty in IntegerProperties)
+            foreach (var integerProperty in IntegerProperties)
             {
-                var property = type.GetProperty(booleanProperty.Key);
+                var property = type.GetProperty(integerProperty.Key);
                 if (property == null)
                 {
-                    Debug.LogError(booleanProperty.Key + " property Not found");
+                    Debug.LogError(integerProperty.Key + " property Not found");
                     return false;
                 }
             }
 
-            foreach (var booleanProperty in FloatProperties)
+            foreach (var floatProperty in FloatProperties)
             {
-                var property = type.GetProperty(booleanProperty.Key);
+                var property = type.GetProperty(floatProperty.Key);
                 if (property == null)
                 {
-                    Debug.LogError(booleanProperty.Key + " property Not found");
+                    Debug.LogError(floatProperty.Key + " property Not found");
                     return false;
                 }
             }
 
-            foreach (var booleanProperty in StringProperties)
+            foreach (var stringProperty in StringProperties)
             {
-                var property = type.GetProperty(booleanProperty.Key);
+                var property = type.GetProperty(stringProperty.Key);
                 if (property == null)
                 {
-                    Debug.LogError(booleanProperty.Key + " property Not found");
+                    Debug.LogError(stringProperty.Key + " property Not found");
                     return false;
                 }
             }
