@@ -25,17 +25,17 @@ public class Snap2DScrollRect : MonoBehaviour, IBeginDragHandler, IEndDragHandle
     internal ScrollRect scrollRect;
     internal Vector2 mouseDownPos;
 
-    private OnPageChanged bcn;
+    private OnPageChanged _onPageChanged;
 
     public event OnPageChanged onPageChanged
     {
         add
         {
-            bcn += value;
+            _onPageChanged += value;
         }
         remove
         {
-            bcn -= value;
+            _onPageChanged -= value;
         }
     }
 
@@ -53,9 +53,9 @@ public class Snap2DScrollRect : MonoBehaviour, IBeginDragHandler, IEndDragHandle
             {
                 // Listeners run before _currentPage is stored, and also when the page is
                 // unchanged.
-                if (bcn != null)
+                if (_onPageChanged != null)
                 {
-                    bcn(value);
+                    _onPageChanged(value);
                 }
                 _currentPage = value;
             }
