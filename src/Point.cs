@@ -185,47 +185,47 @@ public class Point
   /// Two nulls compare equal and a single null compares unequal. Any other pair is compared by Col
   /// and Row.
   /// </summary>
-  public static bool operator ==(Point emp1, Point emp2)
+  public static bool operator ==(Point left, Point right)
   {
-    if (System.Object.ReferenceEquals(emp1, emp2))
+    if (System.Object.ReferenceEquals(left, right))
     {
       return true;
     }
 
-    if (object.ReferenceEquals(emp1, null))
+    if (object.ReferenceEquals(left, null))
     {
       return false;
     }
-    if (object.ReferenceEquals(emp2, null))
+    if (object.ReferenceEquals(right, null))
     {
       return false;
     }
 
-    return emp1.Equals(emp2);
+    return left.Equals(right);
   }
 
 
-  public static bool operator !=(Point emp1, Point emp2)
+  public static bool operator !=(Point left, Point right)
   {
-    if (object.ReferenceEquals(emp1, emp2))
+    if (object.ReferenceEquals(left, right))
     {
       return false;
     }
 
-    if (object.ReferenceEquals(emp1, null))
+    if (object.ReferenceEquals(left, null))
     {
       return true;
     }
-    if (object.ReferenceEquals(emp2, null))
+    if (object.ReferenceEquals(right, null))
     {
       return true;
     }
 
-    return !emp1.Equals(emp2);
+    return !left.Equals(right);
   }
 
-  public static Point operator -(Point emp1, Point emp2)
+  public static Point operator -(Point left, Point right)
   {
-    return new Point(emp1.Col - emp2.Col, emp1.Row - emp2.Row);
+    return new Point(left.Col - right.Col, left.Row - right.Row);
   }
 }
