@@ -68,7 +68,7 @@ namespace Host
         static HexaBlockPuzzleRootView HexaRoot(GameObject canvas)
         {
             var rootObject = Child(canvas, "HexaBlockPuzzleRoot");
-            ((RectTransform)rootObject.transform).sizeDelta = new Vector2(1080, 1920);
+            ((RectTransform)rootObject.transform).sizeDelta = new Vector2(Screen.width, Screen.height);
             var bindUI = rootObject.AddComponent<GameRootBaseBindUIComponent>();
 
             var boardObject = Child(rootObject, "HexaBlockPuzzleBoard");

@@ -65,7 +65,7 @@ namespace Host
             InfoPages(MenuScreen<SubScreenView>(root, "InstructionScreen", false));
             LeaderBoardPages(MenuScreen<SubScreenView>(root, "LeaderBoardScreen", false));
 
-            var interstitial = MenuImage(root, "IntersitialScene", 0, 0, 1080, 1920);
+            var interstitial = MenuImage(root, "IntersitialScene", 0, 0, Screen.width, Screen.height);
             interstitial.raycastTarget = false;
             interstitial.color = new Color(0, 0, 0, 1);
             view.Interstitial = true;
@@ -110,7 +110,7 @@ namespace Host
         /// <summary>A full-screen image under the screen's other objects, shown while the screen is active.</summary>
         static void ScreenBackground(GameObject container, string name)
         {
-            var background = MenuImage(container.transform.parent.gameObject, name, 0, 0, 1080, 1920);
+            var background = MenuImage(container.transform.parent.gameObject, name, 0, 0, Screen.width, Screen.height);
             background.raycastTarget = false;
             var shown = background.gameObject.AddComponent<ActiveBindingComponent>();
             shown.PropertyName = "IsActive";
