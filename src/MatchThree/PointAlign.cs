@@ -1,0 +1,9 @@
+namespace MatchThree
+{
+    // Point align according to point pivot
+    public enum PointAlign
+    {
+        Center = 0,
+        BottomLeft
+    }
+}
