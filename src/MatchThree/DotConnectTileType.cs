@@ -14,11 +14,4 @@ namespace MatchThree
         Bridge,
 
     }
-
-    [Serializable]
-    public enum LevelInCategoryUnlockCondition
-    {
-        None = 0,
-        PreviousFinished,
-    }
 }

@@ -1,0 +1,11 @@
+using System;
+
+namespace MatchThree
+{
+    [Serializable]
+    public enum LevelInCategoryUnlockCondition
+    {
+        None = 0,
+        PreviousFinished,
+    }
+}
