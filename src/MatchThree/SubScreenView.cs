@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using GAuiControllerExtension = GameAnimation.Runtime.Core.GameAnimationUIControllerExtensions;
 
 namespace MatchThree
 {
@@ -93,7 +92,7 @@ namespace MatchThree
             }
 
             // Polls every 0.05 s until no in-animation controller is still animating.
-            while (GAuiControllerExtension.IsAnimating(InAnims))
+            while (InAnims.IsAnimating())
             {
                 yield return new WaitForSeconds(0.05f);
             }
@@ -115,7 +114,7 @@ namespace MatchThree
                 }
             }
 
-            while (GAuiControllerExtension.IsAnimating(OutAnims))
+            while (OutAnims.IsAnimating())
             {
                 yield return null;
             }

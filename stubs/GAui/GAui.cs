@@ -1,4 +1,4 @@
-// Stand-in for GAui (GameAnimation UI animator): MoveIn and MoveOut animate nothing and finish after Duration seconds on the frame loop.
+// Stand-in for GAui (the UI animator): MoveIn and MoveOut animate nothing and finish after Duration seconds on the frame loop.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
