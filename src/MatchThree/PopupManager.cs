@@ -83,7 +83,7 @@ namespace MatchThree
       return Observable.FromCoroutine(DoNothing);
     }
 
-    public IObservable<Unit> ShowPopups(PopupEnum popupEnums1, PopupEnum popupEnums2,
+    public IObservable<Unit> ShowPopups(PopupEnum popup1, PopupEnum popup2,
       float popup1WaitIn = 0, float popup1WaitOut = 0)
     {
 
@@ -91,11 +91,11 @@ namespace MatchThree
       // Closes the current popup, shows the first, waits, hides it, waits, then shows the second.
       // The items are looked up while the chain is built.
       return Observable.FromCoroutine(IEClosePopup)
-        .SelectMany(Popups.Find(x => x.Popup == popupEnums1).DoAnimIn)
+        .SelectMany(Popups.Find(x => x.Popup == popup1).DoAnimIn)
         .SelectMany(() => IEWait(popup1WaitIn))
-        .SelectMany(Popups.Find(x => x.Popup == popupEnums1).DoAnimOut)
+        .SelectMany(Popups.Find(x => x.Popup == popup1).DoAnimOut)
         .SelectMany(() => IEWait(popup1WaitOut))
-        .SelectMany(Popups.Find(x => x.Popup == popupEnums2).DoAnimIn);
+        .SelectMany(Popups.Find(x => x.Popup == popup2).DoAnimIn);
     }
 
     public IObservable<Unit> DoClosePopup()
